@@ -36,7 +36,7 @@ namespace SelvaRa.Scanner.Define.Objects
 			}
 
 			//先将域排序一下，按Page,X,Y的方式排序
-			if(value.GetType()==typeof(McField))
+			if(this.nParent!=null && value.GetType()==typeof(McField))
 			{
 				string valKey=Common.BuildKey(value);
 				string key;

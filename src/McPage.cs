@@ -173,8 +173,8 @@ namespace SelvaRa.Scanner.Define.Objects
 		{
 			get
 			{
-				if(_ImageFile.IndexOf(":\\")>0)	return _ImageFile;
-				else							return PubVars.CurrentDir + "\\Data\\Templates\\"+_ImageFile;
+				if(_ImageFile.IndexOf(":\\")>0 || _ImageFile.StartsWith("/"))	return _ImageFile;
+				else							return (PubVars.CurrentDir + "\\Data\\Templates\\"+_ImageFile).Replace('\\', Path.DirectorySeparatorChar);
 			}
 			set
 			{

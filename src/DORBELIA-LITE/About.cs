@@ -404,8 +404,9 @@ namespace SelvaRa.Scanner
 			Register fReg = new Register();
 			if (fReg.ShowDialog() == DialogResult.Yes)
 			{
+				lblRegister.Text = "Đăng ký:";
 				About_Load(null, null);
-				PubVars.fMain.Text = PubVars.fMain.cl.GetString("Text", "Report Designer", true);
+				if (PubVars.fMain != null) PubVars.fMain.Text = PubVars.fMain.cl.GetString("Text", "Report Designer", true);
 			}
 		}
 

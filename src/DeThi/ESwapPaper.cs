@@ -170,8 +170,8 @@ namespace SelvaRa.Exam
             // oleDbInsertCommand1
             // 
             this.oleDbInsertCommand1.CommandText = "INSERT INTO [SwapPaper] ([PaperID], [PaperNbr], [SubjectID], [Content], [LockedDa" +
-                "te], [LockedBy], [LockedYN], [HeaderID], [FooterID], [TemplateID]) VALUES (?, ?, " +
-                "?, ?, ?, ?, ?, ?, ?, ?)";
+                "te], [LockedBy], [LockedYN], [HeaderID], [FooterID], [TemplateID], [StdPaperID]) VALUES (?, ?, " +
+                "?, ?, ?, ?, ?, ?, ?, ?, ?)";
             this.oleDbInsertCommand1.Parameters.AddRange(new System.Data.OleDb.OleDbParameter[] {
             new System.Data.OleDb.OleDbParameter("PaperID", System.Data.OleDb.OleDbType.Guid, 0, "PaperID"),
             new System.Data.OleDb.OleDbParameter("PaperNbr", System.Data.OleDb.OleDbType.VarChar, 0, "PaperNbr"),
@@ -182,7 +182,8 @@ namespace SelvaRa.Exam
             new System.Data.OleDb.OleDbParameter("LockedYN", System.Data.OleDb.OleDbType.Boolean, 0, "LockedYN"),
             new System.Data.OleDb.OleDbParameter("HeaderID", System.Data.OleDb.OleDbType.Guid, 0, "HeaderID"),
             new System.Data.OleDb.OleDbParameter("FooterID", System.Data.OleDb.OleDbType.Guid, 0, "FooterID"),
-            new System.Data.OleDb.OleDbParameter("TemplateID", System.Data.OleDb.OleDbType.Guid, 0, "TemplateID")});
+            new System.Data.OleDb.OleDbParameter("TemplateID", System.Data.OleDb.OleDbType.Guid, 0, "TemplateID"),
+            new System.Data.OleDb.OleDbParameter("StdPaperID", System.Data.OleDb.OleDbType.Guid, 0, "StdPaperID")});
             // 
             // sqlUpdateCommand1
             // 
@@ -272,6 +273,8 @@ namespace SelvaRa.Exam
 				DataRow p=dt.NewRow();
 				p["PaperID"]=PaperID;
 				p["StdPaperID"]=StdPaperID;
+				p["SubjectID"]=PublicVars.CurSubjectID;
+				p["PaperNbr"]=Sample.RandCode.getmade().ToString();
 				dt.Rows.Add(p);				
 			}
 			bindingSource1.Filter="PaperID=Convert('" + PaperID + "','System.Guid')" ;
@@ -327,7 +330,7 @@ namespace SelvaRa.Exam
 				{
 					DbConnect.ExecSql("Update dethi set made=? Where mamon=? And made=?",new OleDbParameter[]{new OleDbParameter("p1",txtNbr.Text),new OleDbParameter("p2",PublicVars.CurSubject),new OleDbParameter("p3",PaperNbr)});
 					DbConnect.ExecSql("Update hoanvi set made=? Where mamon=? And made=?",new OleDbParameter[]{new OleDbParameter("p1",txtNbr.Text),new OleDbParameter("p2",PublicVars.CurSubject),new OleDbParameter("p3",PaperNbr)});
-					string fName=PublicVars.ExamDir+"_"+PublicVars.CurSubject+"_"+PaperNbr+".doc";
+					string fName=PublicVars.ExamDir+"\\"+PublicVars.CurExam+"_"+PublicVars.CurSubject+"_"+PaperNbr+".doc";
 					if(System.IO.File.Exists(fName))
 					{
 						try

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using SelvaRa.Scanner.Define.Forms;
 using SelvaRa.Scanner.Define.Objects;
 using SelvaRa.Scanner.Tools;
+using IContainerControl = SelvaRa.Scanner.Define.Objects.IContainerControl;
 
 namespace SelvaRa.Scanner.Define.Forms
 {
@@ -19,6 +20,7 @@ namespace SelvaRa.Scanner.Define.Forms
 	    private readonly ArrayList MrobjectsL;
 	    private McComponent[] MrobjectsA;
 	    private PropertyGrid propertyGridView;
+	    private readonly Hashtable oldValues = new Hashtable();
 
 		public MainPropertyGrid()
 		{
@@ -150,7 +152,33 @@ namespace SelvaRa.Scanner.Define.Forms
 
         private void PropertyValueChangedHandler(object sender, PropertyValueChangedEventArgs e)
         {
+            // Record the change of the edited property (the whole Location of Location.X) for undo.
+            GridItem item = e.ChangedItem;
+            while (item.Parent != null && item.Parent.GridItemType == GridItemType.Property)
+                item = item.Parent;
+            foreach (object obj in propertyGridView.SelectedObjects)
+            {
+                PropertyDescriptor property = TypeDescriptor.GetProperties(obj)[item.PropertyDescriptor.Name];
+                object oldValue = ((Hashtable)oldValues[obj])[property.Name];
+                object newValue = property.GetValue(obj);
+                if (!object.Equals(oldValue, newValue))
+                    ((IMcMainService)Designer).ObjectPropertyChanged(obj, property.Name, newValue, oldValue);
+            }
+            SaveValues();
             Designer.UpdateView();
+        }
+
+        // Keeps the values shown in the grid: the old values of an edited property.
+        private void SaveValues()
+        {
+            oldValues.Clear();
+            foreach (object obj in propertyGridView.SelectedObjects)
+            {
+                Hashtable values = new Hashtable();
+                foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(obj, new Attribute[] { BrowsableAttribute.Yes }))
+                    values[property.Name] = property.GetValue(obj);
+                oldValues[obj] = values;
+            }
         }
 
         private void UpdateDocComboBox()
@@ -200,6 +228,7 @@ namespace SelvaRa.Scanner.Define.Forms
         {
             updatingOnly = true;
             propertyGridView.SelectedObjects = Designer.Selection.SelectedObjects;
+            SaveValues();
             if (MrComboBox.Visible == true)
             {
                 int idx = MrobjectsL.IndexOf(propertyGridView.SelectedObject);

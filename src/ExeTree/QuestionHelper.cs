@@ -3,8 +3,6 @@ using System.Data.OleDb;
 using System.Data;
 using System.Windows.Forms;
 using Aga.Controls.Tree;
-using SelvaRa.Supporting;
-using SelvaRa.ExeForm;
 
 namespace SelvaRa.TreeHelper
 {
@@ -29,7 +27,7 @@ namespace SelvaRa.TreeHelper
 			childNode.OrderNo = dr["ChildOrderNo"].ToString();
 			childNode.Descr = childNode.OrderNo.ToString();
 			childNode.SubjectID = dr["SubjectID"].ToString(); 
-			childNode.QuestionType = SelvaRa.Supporting.QuestionType.qtChild;
+			childNode.QuestionType = SelvaRa.TreeHelper.QuestionType.qtChild;
 			childNode.A1Swap = dr["Answer1SwapYN"].ToString() == "True";
 			childNode.A2Swap = dr["Answer2SwapYN"].ToString() == "True";
 			childNode.A3Swap = dr["Answer3SwapYN"].ToString() == "True";
@@ -115,7 +113,7 @@ namespace SelvaRa.TreeHelper
 				if(dr["GroupYN"].ToString() == "True")
 				{
 					node.Descr = node.Nbr + " (" + dr["NoOfChildren"].ToString() +")";
-					node.QuestionType = SelvaRa.Supporting.QuestionType.qtCombo;
+					node.QuestionType = SelvaRa.TreeHelper.QuestionType.qtCombo;
 					node.TheAnswer = "-";
 
 
@@ -134,7 +132,7 @@ namespace SelvaRa.TreeHelper
 						childNode.Nbr = cr["QuestionNbr"].ToString();
 						childNode.Descr = childNode.Nbr;
 						childNode.SubjectID = cr["SubjectID"].ToString(); 
-						childNode.QuestionType = SelvaRa.Supporting.QuestionType.qtChild;
+						childNode.QuestionType = SelvaRa.TreeHelper.QuestionType.qtChild;
 						
 						try
 						{
@@ -171,7 +169,7 @@ namespace SelvaRa.TreeHelper
 				else 
 				{
 					node.Descr = node.Nbr;
-					node.QuestionType = SelvaRa.Supporting.QuestionType.qtSingle;
+					node.QuestionType = SelvaRa.TreeHelper.QuestionType.qtSingle;
 					
 					if(dr["TheAnswer"].ToString() == null)
 					{

@@ -24,7 +24,7 @@ namespace SelvaRa
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
                 ExeDir = Application.ExecutablePath;
-                ExeDir = ExeDir.Substring(0, ExeDir.LastIndexOf("\\"));
+                ExeDir = System.IO.Path.GetDirectoryName(ExeDir);
                 PubFuncs.LoadPubVars();
                 if (!SingleApplication.Run(new MainFormMix()))
                 {

@@ -996,7 +996,7 @@ namespace SelvaRa.Scanner.Define.Forms {
                 switch (e.KeyCode)
                 {
                     case Keys.Delete:
-                        DeleteSelectedObjects();
+                        if (!Selection.IsEmpty) DeleteSelectedObjects();
                         break;
                     case Keys.Add:
                         ViewController.ZoomIn();
@@ -1199,9 +1199,9 @@ namespace SelvaRa.Scanner.Define.Forms {
                         int selectedControlIndex = 0;
                        
                         foreach (McControl ctrl in cpControls.Controls) {
-				   		    SetFieldDefault(parent.Controls.Count,ctrl as McField);
+				   		    (ctrl as McField).FieldNum = (ctrl as McField).Index = parent.Controls.Count;
 						    McControl cctrl = parent.Controls.Add(ctrl);
-						    AddCommand(new AddCommand(ctrl, parent.Controls, parent.Controls.Count - 1));
+						    AddCommand(new AddCommand(ctrl, parent.Controls, parent.Controls.IndexOf(ctrl)));
                             allSelectedControl[selectedControlIndex++] =ctrl;
                         }
                         CreateName();
@@ -1677,7 +1677,7 @@ namespace SelvaRa.Scanner.Define.Forms {
                 (Selection.Main != Document.Pages[PageNumber]);
             actionEditCopy.Enabled = actionFlag && Selection.Selection.Count > 0 && 
                 (Selection.Main != Document.Pages[PageNumber]);
-            actionEditPaste.Enabled = actionFlag && Clipboard.GetDataObject().GetDataPresent(typeof(string));
+            actionEditPaste.Enabled = actionFlag && Clipboard.GetDataObject() != null && Clipboard.GetDataObject().GetDataPresent(typeof(string));
 
             actionShowGrid.Enabled = actionFlag;
             actionSnapToGrid.Enabled = actionFlag;
@@ -1990,7 +1990,7 @@ namespace SelvaRa.Scanner.Define.Forms {
                     {
                         tempSelectFields = new CompositeCommand();
                     }
-                    tempSelectFields.Commands.Add(new ChangePropertyCommand(obj, pName, oldValue, newValue));
+                    tempSelectFields.Commands.Add(new ChangePropertyCommand(obj, pName, newValue, oldValue));
                 }
             }
             finally

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Stimulsoft.Controls;
 using System.Data.OleDb;
 
 using System.Data;
@@ -18,7 +17,6 @@ using SelvaRa.Scanner.Tools;
 using PmtSoft.Utilities;
 using PmtSoft.Windows.Forms;
 using SelvaRa.Scanner.Define.Objects;
-using PmtSoft.Data;
 
 
 namespace SelvaRa.Scanner
@@ -432,7 +430,7 @@ namespace SelvaRa.Scanner
 			catch{}
 			FileInfo fi					= new FileInfo(resultFile);
 			m_filewriter				= fi.CreateText();
-			string[] files				= System.IO.Directory.GetFiles(this.m_workingDir + "\\" + subfolder, "*" + ImageExt);
+			string[] files				= Array.FindAll(System.IO.Directory.GetFiles(this.m_workingDir + "\\" + subfolder), f => f.EndsWith(ImageExt, StringComparison.OrdinalIgnoreCase));
 
 			Array.Sort<string>(files);
 
@@ -445,7 +443,7 @@ namespace SelvaRa.Scanner
 			string ErrorNumbers						= "";
 			int cnt									= 0;
 
-			for (int k = 0; k < files.Length && (PubVars.IsValid || PubVars.DemoCount < 20); k += PageParam.Length)
+			for (int k = 0; k + PageParam.Length <= files.Length && (PubVars.IsValid || PubVars.DemoCount < 20); k += PageParam.Length)
 			{
 
 				PubVars.ErrCode				= ErrorCode.None;
@@ -462,7 +460,7 @@ namespace SelvaRa.Scanner
 
 					if (i == 0)
 					{
-						string tmp		= files[k + i].Substring(files[k + i].LastIndexOf("\\") + 1);
+						string tmp		= files[k + i].Substring(files[k + i].LastIndexOf(Path.DirectorySeparatorChar) + 1);
 						tmp				= tmp.Substring(0, tmp.LastIndexOf("."));
 						pagenames		+= Common.PadRight(tmp, 30);
 					}
@@ -505,7 +503,7 @@ namespace SelvaRa.Scanner
 
 					sdiff	+= pre.Dx.ToString().PadLeft(4, ' ') + pre.Dy.ToString().PadLeft(4, ' ');
 					sdiff	+= PageParam[i].DiffSize.X.ToString().PadLeft(4, ' ') + PageParam[i].DiffSize.Y.ToString().PadLeft(4, ' ');
-					ErrorNumbers += pre.ScanResult(ref row);
+					ErrorNumbers += pre.CompResult(ref row);
 				}
 
 
@@ -608,7 +606,7 @@ namespace SelvaRa.Scanner
 			if (!m_terminatedByUser)
 			   bnExit_Click(null, null);
 			e.Cancel = !b_DisposeOnExit;
-			if (th != null)
+			if (th != null && !e.Cancel)
 			{
 				try
 				{
@@ -643,8 +641,8 @@ namespace SelvaRa.Scanner
 			{
 				try
 				{
-					sx				= s.Substring(i * 12, 4);
-					sy				= s.Substring(i * 12 + 4, 4);
+					sx				= s.Substring(i * 16, 4);
+					sy				= s.Substring(i * 16 + 4, 4);
 					points[i]		= new Point(Convert.ToInt16(sx), Convert.ToInt16(sy));
 				}
 				catch {}
@@ -661,7 +659,7 @@ namespace SelvaRa.Scanner
 
 				string subdir				= PublicVars.ExamDir + "\\" + PublicVars.CurSubject + "\\" + exam;
 
-				if (System.IO.Directory.GetFiles(subdir, "*" + ImageExt).Length > 0)
+				if (Array.Exists(System.IO.Directory.GetFiles(subdir), f => f.EndsWith(ImageExt, StringComparison.OrdinalIgnoreCase)))
 				{
 					tblResult.Rows.Clear();
 					scanForm2(exam);
@@ -680,19 +678,19 @@ namespace SelvaRa.Scanner
 			{
 				if (!(m_checkedclick.Type == DataGridViewHitTestType.Cell)) return;
 				int rowIndex				= m_checkedclick.RowIndex;
-				string imgName				= dataGrid1.Rows[rowIndex].Cells[3].Value.ToString().Trim();
+				string imgName				= dataGrid1.Rows[rowIndex].Cells[2].Value.ToString().Trim();
 				int pages					= 0;
 				try
 				{
-					pages					= Convert.ToInt16(dataGrid1.Rows[rowIndex].Cells[2].Value);
+					pages					= Convert.ToInt16(dataGrid1.Rows[rowIndex].Cells[3].Value);
 				}
 				catch {}
 				string[] listFiles			= new string[pages + 1];
 				if (pages > 0)
 				{
-					string[] files			= System.IO.Directory.GetFiles(this.m_workingDir + "\\" + subdir, "*" + ImageExt);
+					string[] files			= Array.FindAll(System.IO.Directory.GetFiles(this.m_workingDir + "\\" + subdir), f => f.EndsWith(ImageExt, StringComparison.OrdinalIgnoreCase));
 					Array.Sort<string>(files);
-					int start				= rowIndex * (pages + 1);
+					int start				= (Convert.ToInt32(dataGrid1.Rows[rowIndex].Cells[1].Value) - 1) * (pages + 1);
 					for (int k = 0; k <= pages; k++) listFiles[k] = files[k + start];
 				}
 				else
@@ -742,7 +740,7 @@ namespace SelvaRa.Scanner
 
 		private void mnuViewError_Click(object sender, System.EventArgs e)
 		{
-			string error				= dataGrid1.CurrentRow.Cells[1].Value.ToString().Trim();
+			string error				= dataGrid1.CurrentRow.Cells[0].Value.ToString().Trim();
 			try
 			{
 				MsgBox.Show(Common.GetErrorDesc(Convert.ToInt16(error)), PubVars.ProNameBrief);
@@ -860,7 +858,7 @@ namespace SelvaRa.Scanner
 				new OleDbParameter[] { new OleDbParameter("mamon", PublicVars.CurSubject) });
 			try
 			{
-				nume					= (int) dtx.Rows[0][0];
+				nume					= Convert.ToInt32(dtx.Rows[0][0]);
 			}
 			catch {}
 			ArrayList a					= new ArrayList();

@@ -83,7 +83,7 @@ namespace SelvaRa.Marker
                 vt++;
             }
 
-            if (op != 0) // do option
+            if (op == 3) // do option
             {
                 switch (MarkOpt)
                 {
@@ -103,6 +103,8 @@ namespace SelvaRa.Marker
                         break;
                 }
             }
+            else
+                value += v1 + v2;
 
             return value;
         }
@@ -121,13 +123,13 @@ namespace SelvaRa.Marker
 
             if (No1 != 0 || No2 != 0)
             {
-                if (From1 + No1 > PublicVars.NumOfQuests)
+                if (From1 + No1 - 1 > PublicVars.NumOfQuests)
                 {
                     MsgBox.Show("Nhiệm ý 1 không đúng, vào 'Môn thi/Xem-Sửa môn thi' để sửa lại!");
                     return -1;
                 }
 
-                if (From2 + No2 > PublicVars.NumOfQuests)
+                if (From2 + No2 - 1 > PublicVars.NumOfQuests)
                 {
                     MsgBox.Show("Nhiệm ý 2 không đúng, vào 'Môn thi/Xem-Sửa môn thi' để sửa lại!");
                     return -1;
@@ -602,7 +604,7 @@ namespace SelvaRa.Marker
             rows = src.Select("mamon='" + PublicVars.CurSubject + "'");
             int i1 = rows.Length;
 
-            if (i1 != PublicVars.NumOfQuests)
+            if (i1 != PublicVars.NumOfQuests * dethiDt.Rows.Count)
             {
                 MsgBox.Show("Không đúng số câu hỏi.\nSố câu trong đề thi (nhập):" + PublicVars.NumOfQuests.ToString() +
                     "\nSố câu trong import:" + i1.ToString(), PublicVars.msgTitle);

@@ -18,7 +18,7 @@ using PmtSoft.Windows.Forms;
 
 namespace SelvaRa
 {
-    public class MainForm : FormBase
+    public class MainFormMix : FormBase
     {
         private PmtTree treeSubject;
         private ContextMenuStrip barSubject;
@@ -80,7 +80,7 @@ namespace SelvaRa
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainFormMix));
             NodeTextBox nodeTextBox1, nodeTextBox2, nodeTextBox3, nodeTextBox4, nodeTextBox5, nodeTextBox6, nodeTextBox7;
             TreeColumn trcolIndex = new TreeColumn();
             TreeColumn trcolExamNbr = new TreeColumn();
@@ -608,6 +608,7 @@ namespace SelvaRa
             this.mnuOpenFile.Name = "mnuOpenFile";
             this.mnuOpenFile.Size = new System.Drawing.Size(196, 22);
             this.mnuOpenFile.Text = "Mở file đề thi";
+            this.mnuOpenFile.Click += new System.EventHandler(this.mnuOpenFile_Click);
             // 
             // toolStripMenuItem3
             // 
@@ -733,6 +734,7 @@ namespace SelvaRa
             this.bnTemplate.TabIndex = 90;
             this.bnTemplate.Text = "Định dạng trang in";
             this.bnTemplate.UseVisualStyleBackColor = true;
+            this.bnTemplate.Click += new System.EventHandler(this.bnTemplate_Click);
             // 
             // MainForm
             // 
@@ -800,7 +802,7 @@ namespace SelvaRa
 
         #region Events
 
-        public MainForm()
+        public MainFormMix()
         {
             // Required for Windows Form Designer support
             InitializeComponent();
@@ -941,7 +943,7 @@ namespace SelvaRa
 
         private void bnAbout_Click(object sender, EventArgs e)
         {
-            About frm = new About();
+            Scanner.About frm = new Scanner.About();
             frm.ShowDialog(this);
         }
 
@@ -1200,6 +1202,35 @@ namespace SelvaRa
 
         private void bnMarker_Click(object sender, EventArgs e)
         {
+            Marker.MakeScore f = new Marker.MakeScore();
+            f.ShowDialog(this);
+        }
+
+        private void bnTemplate_Click(object sender, EventArgs e)
+        {
+            THFFMain f = new THFFMain();
+            f.ShowDialog(this);
+        }
+
+        private void mnuOpenFile_Click(object sender, EventArgs e)
+        {
+            Object file = PublicVars.ExamDir + "\\" + PublicVars.CurExam + "_" + PublicVars.CurSubject + "_DEGOC.doc";
+            if (!File.Exists(file.ToString())) file = file.ToString().Replace("_DEGOC.doc", "_DECHUAN.doc");
+            if (!File.Exists(file.ToString()))
+            {
+                MsgBox.Show("Chưa in đề thi.", PublicVars.msgTitle);
+                return;
+            }
+            Microsoft.Office.Interop.Word.ApplicationClass doc = new Microsoft.Office.Interop.Word.ApplicationClass();
+            doc.Visible = true;
+            Object oFileType = Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatDocument;
+            Object oMissing = System.Reflection.Missing.Value;
+            doc.Documents.Open(ref file,
+              ref oMissing, ref oMissing,
+              ref oMissing, ref oMissing, ref oMissing,
+              ref oMissing, ref oMissing, ref oMissing, ref oFileType,
+              ref oMissing, ref oMissing, ref oMissing,
+              ref oMissing, ref oMissing, ref oMissing);
         }
 
         private void contextMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
@@ -1241,12 +1272,19 @@ namespace SelvaRa
             }
             try
             {
-                File.Copy(PublicVars.CurDir + "\\Data.dat", PublicVars.CurDir + "\\Data\\SAMPLE\\Data.dat");
+                string source = PublicVars.CurDir + (File.Exists(PublicVars.CurDir + "\\SampleData.dat") ? "\\SampleData.dat" : "\\Data.dat");
+                File.Copy(source, PublicVars.CurDir + "\\Data\\SAMPLE\\Data.dat", true);
             }
             catch
             {
                 MsgBox.Show("Lỗi copy file, yêu cầu tắt các máy đang sử dụng chương trình.", PublicVars.msgTitle);
                 return;
+            }
+            if (DbConnect.Select("Select 1 From Exam Where ExamNbr='SAMPLE'", DbConnect.CnMain).Rows.Count == 0)
+            {
+                DataRow row = DbConnect.Select("Select * From Exam Where ExamNbr='SAMPLE'", new OleDbConnection("PROVIDER=Microsoft.Jet.OLEDB.4.0;Data Source=" + PublicVars.CurDir + "\\Data\\SAMPLE\\Data.dat")).Rows[0];
+                DbConnect.ExecSql("Insert Into Exam(ExamID,ExamNbr,Descr,Version) Values(" + PubFuncs.ToGuid(row["ExamID"]) + ",'SAMPLE',?,?)", DbConnect.CnMain,
+                    new OleDbParameter("@Descr", row["Descr"].ToString()), new OleDbParameter("@Version", PublicVars.ProductVersion));
             }
             MsgBox.Show("Đã phục hồi xong!", PublicVars.msgTitle);
         }
@@ -1254,6 +1292,7 @@ namespace SelvaRa
         private void bnRestoreDemo_Click(object sender, EventArgs e)
         {
             restoreSAMLPE(true);
+            LoadExam();
         }
 
         #endregion Subject tree

@@ -80,7 +80,7 @@ namespace SelvaRa.Sample
                     new OleDbParameter[] { new OleDbParameter("@SubjectID", PublicVars.CurSubjectID) });
             }
             DataRow[] dw = Table.Select("SubjectID=Convert('" + PublicVars.CurSubjectID + "','System.Guid')");
-            int Fir = (dw.Length + 1) % 10;
+            int Fir = dw.Length % 9 + 1;
             int[] Err;
             Err = new int[100];
             
@@ -94,7 +94,7 @@ namespace SelvaRa.Sample
                 TF = !Papers.Equals((object)(Fir * 100 + Fir * 10 + Fir));
                 if (TF)
                 {                 
-                    dw = Table.Select(Papers.ToString() + "=Convert(PaperNbr,'System.Int32')");
+                    dw = Table.Select("PaperNbr='" + Papers.ToString() + "'");
                     TF = (dw.Length == 0);
                 }
                 HasErr = 0;

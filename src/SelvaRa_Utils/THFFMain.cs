@@ -6,7 +6,6 @@ using SelvaRa.TreeHelper;
 using System.Data;
 using Aga.Controls.Tree.NodeControls;
 using System.Data.SqlClient;
-using PmtSoft.Data;
 using PmtSoft.Windows.Forms;
 
 namespace SelvaRa.Lists

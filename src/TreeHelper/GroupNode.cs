@@ -1,7 +1,5 @@
 using System.Drawing;
 using Aga.Controls.Tree;
-using DocHelper;
-using PerpetuumSoft.Reporting.Data;
 
 namespace SelvaRa.TreeHelper
 {

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace SelvaRa.Localize
+namespace SelvaRa.Scanner.Tools
 {
 	/// <summary>
 	/// Summary description for ControlLocalizer.

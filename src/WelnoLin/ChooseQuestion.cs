@@ -10,6 +10,7 @@ using Aga.Controls.Tree;
 using Aga.Controls.Tree.NodeControls;
 
 using PmtSoft.Windows.Forms;
+using PMT.Data;
 
 using SelvaRa.Exam;
 using SelvaRa.Print;

@@ -139,7 +139,7 @@ namespace SelvaRa.Sample
         {
             string template,header,footer;
             if (this.dbeExecDate.CustomText != "")
-                DbConnect.ExecSql("Update Subject Set ExecuteDate=#" + this.dbeExecDate.Text
+                DbConnect.ExecSql("Update Subject Set ExecuteDate=#" + this.dbeExecDate.Value.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture)
                     + "# Where SubjectNbr=?",
                     new OleDbParameter("SubjectNbr", PublicVars.CurSubject));
             else

@@ -40,6 +40,7 @@ namespace SelvaRa.Marker
         private bool ReadData()
         {
             grid.AutoGenerateColumns = false;
+            DbTools.DoMark(PublicVars.CurSubject);
             DataTable table = DbConnect.Select("Select distinct *,' ' as trangthai"
                                              + " From vBaithi Where mamon=?"
                                              + " And xoa <> -1 Order By mautin",
@@ -190,6 +191,7 @@ namespace SelvaRa.Marker
                 frm.CurRow = grid.CurrentRow;
                 if (frm.ShowDialog(this) == DialogResult.Yes)
                 {
+                    DbTools.DoMark(PublicVars.CurSubject);
                     DataTable table = (DataTable)grid.DataSource;
                     GetStatus(ref table);
 
@@ -213,10 +215,10 @@ namespace SelvaRa.Marker
                 try
                 {
                     string dir = PublicVars.ExamDir + "\\" + PublicVars.CurSubject;
-                    string file = grid[2, r].Value.ToString();
+                    string file = grid[3, r].Value.ToString();
                     try
                     {
-                        file = grid[1, r].Value.ToString() + "\\" + file;
+                        file = grid[2, r].Value.ToString() + "\\" + file;
                     }
                     catch
                     {
@@ -226,7 +228,7 @@ namespace SelvaRa.Marker
                     int n = 0;
                     try
                     {
-                        n = Convert.ToInt16(table1.Rows[r]["sotrang"]);
+                        n = Convert.ToInt16(((DataRowView)grid.Rows[r].DataBoundItem)["sotrang"]);
                     }
                     catch { };
                     string fileName;
@@ -313,7 +315,7 @@ namespace SelvaRa.Marker
         private void mnuPrintResult_Click(object sender, EventArgs e)
         {
             
-            PrintReport.PrintResult(PublicVars.CurSubject);
+            ResultPrinter.PrintResult(PublicVars.CurSubject);
         }
         /// <summary>
         /// Menu khác
@@ -326,8 +328,8 @@ namespace SelvaRa.Marker
 
         private void SkipSwapCheck()
         {
-            mnuStd.Enabled = DbTools.SkipSwapCheck;
-            made.Visible = DbTools.SkipSwapCheck;
+            mnuStd.Enabled = !DbTools.SkipSwapCheck;
+            made.Visible = !DbTools.SkipSwapCheck;
         }
 
         private void mnuDefine_Click(object sender, EventArgs e)

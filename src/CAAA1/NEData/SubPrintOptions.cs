@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Data;
 using PmtSoft.Windows.Forms;
-using PmtSoft.Data;
 namespace SelvaRa.Lists
 {
     public class SubPrintOptions : FormBase

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Data;
 using SelvaRa.Scanner;
 using SelvaRa.Common;
-using SelvaRa.Common.Controls;
 using PmtSoft.Windows.Forms;
 
 namespace SelvaRa.Scanner

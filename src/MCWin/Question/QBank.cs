@@ -1224,7 +1224,7 @@ namespace SelvaRa.Question
                     form.IsEdited = true;
                     form.QuestionID = nd.Id ;
                     ShowForm(form);
-                    SelvaRa.TreeHelper.QuestionHelper.AddQuestNodeFull(tvMain,nd.Parent as SelvaRa.TreeHelper.BaseNode,nd.Id ,nd as SelvaRa.TreeHelper.BaseNode);
+                    LoadQuestions();
                     tvMain.Refresh();
                     treeBank_SelectionChanged(null,null);
                 }
@@ -1340,7 +1340,7 @@ namespace SelvaRa.Question
                 {
                     nextID = tvMain.SelectedDataNode.Id;
                 }
-                else
+                else if (tvMain.SelectedDataNode != null)
                 {
                     if (((SelvaRa.TreeHelper.QuestionNode)tvMain.SelectedDataNode).QuestionType == SelvaRa.TreeHelper.QuestionType.qtChild)
                     {
@@ -1935,7 +1935,7 @@ namespace SelvaRa.Question
 
         private void OnEditOptions(object sender, EventArgs e)
         {
-            SelvaRa.Print.QPrintOption form = new SelvaRa.Print.QPrintOption(); 
+            SelvaRa.Lists.SubPrintOptions form = new SelvaRa.Lists.SubPrintOptions(); 
             ShowForm(form);
         }
 
@@ -1945,7 +1945,7 @@ namespace SelvaRa.Question
                 new System.Data.OleDb.OleDbParameter[] { new System.Data.OleDb.OleDbParameter("mamon", PublicVars.CurSubject) });
             for (Int32 i = 0; i < PublicVars.RealNumOfQuests; i++)
             {
-                if (dr.Select("cauhoi=" + i).Length == 0)
+                if (dr.Select("cauhoi=" + (i + 1)).Length == 0)
                     return false;
             }
             return true;

@@ -5,7 +5,6 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 using System.Drawing;
 
-using PmtSoft.Data;
  
 namespace SelvaRa.Marker
 {
@@ -711,6 +710,7 @@ namespace SelvaRa.Marker
                         new OleDbParameter[] { new OleDbParameter("@newmade", newMade), new OleDbParameter("@mamon", PublicVars.CurSubject), new OleDbParameter("@made", oldMade) });
                 }
             }
+            this.DialogResult = DialogResult.Yes;
             this.Close();
         }
 
@@ -745,7 +745,7 @@ namespace SelvaRa.Marker
         private void bnImport_Click(object sender, EventArgs e)
         {
             System.Windows.Forms.OpenFileDialog fd = new System.Windows.Forms.OpenFileDialog();
-            fd.Filter = "*.xls|Excel File";
+            fd.Filter = "Excel File|*.xls";
             if (fd.ShowDialog(this) == DialogResult.OK)
             {
                 DbTools.ImportDethi(DbTools.ReadFromExcel(fd.FileName));

@@ -59,7 +59,7 @@ namespace SelvaRa.Exam
 		private MenuItem mnuItem2;
 		private System.ComponentModel.IContainer components = null;
 
-		private static Random rndm = new Random(-1);
+		private static Random rndm = new Random();
 
 		public ESwapEditor()
 		{
@@ -197,7 +197,7 @@ namespace SelvaRa.Exam
         private static void AddQuestion(PmtTree tree, Aga.Controls.Tree.Node parentNode, string QuesID, string PaperID)
         {
             DataRow quest = DbConnect.Select("Select a.*, b.SkipAnswersYN From vESwapPaperQuestionAll a, Question b"
-                + " Where a.QuestionID=b.QuestionID And a.QuestionID=" + PubFuncs.ToGuid(QuesID)).Rows[0];
+                + " Where a.QuestionID=b.QuestionID And a.QuestionID=" + PubFuncs.ToGuid(QuesID) + " And a.PaperID=" + PubFuncs.ToGuid(PaperID)).Rows[0];
 
             if (quest["ChildYN"].ToString() == "True")
                 return;
@@ -307,7 +307,7 @@ namespace SelvaRa.Exam
             TreeHelper.QuestionNode parentNode = pmtTree2.SelectedDataNode as TreeHelper.QuestionNode;
             if (parentNode.QuestionType == TreeHelper.QuestionType.qtChild)
             {
-                if ((parentNode.Parent as TreeHelper.QuestionNode).ChildSwapYN == false)
+                if (parentNode.ChildSwapYN == false)
                     return;
             }
 			Aga.Controls.Tree.TreeNodeAdv[] sel = new Aga.Controls.Tree.TreeNodeAdv[pmtTree2.SelectedNodes.Count];
@@ -455,14 +455,16 @@ namespace SelvaRa.Exam
 
 					list.Remove(node1);
 					list.Remove(node2);
-					if (index1 < list.Count - 1)
+					if (index1 < index2)
+					{
 						list.Insert(index1, node2);
-					else
-						list.Add(node2);
-					if (index2 < list.Count - 1)
 						list.Insert(index2, node1);
+					}
 					else
-						list.Add(node1);
+					{
+						list.Insert(index2, node1);
+						list.Insert(index1, node2);
+					}
 				}
 			}
 		}

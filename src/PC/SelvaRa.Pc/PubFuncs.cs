@@ -27,7 +27,7 @@ namespace SelvaRa
             PublicVars.RegInfoLine1 = Config.ReadStrSetting("RegInfoLine1");
             PublicVars.RegInfoLine2 = Config.ReadStrSetting("RegInfoLine2");
             PublicVars.CurDir = Application.ExecutablePath;
-            PublicVars.CurDir = PublicVars.CurDir.Substring(0, PublicVars.CurDir.LastIndexOf(@"\"));
+            PublicVars.CurDir = Path.GetDirectoryName(PublicVars.CurDir);
             PublicVars.CodeTable = Config.ReadStrSetting("CodeTable");
             try
             {

@@ -162,8 +162,8 @@ namespace SelvaRa.Scanner.Define.Objects
 		{
 			get
 			{
-				int n = Direction == FieldDirection.Doc?Options:Number;
-				int m = Direction == FieldDirection.Doc?Number:Options;
+				int n = Direction == FieldDirection.Doc?Number:Options;
+				int m = Direction == FieldDirection.Doc?Options:Number;
 				return new Point(n, m);
 			}
 		}

@@ -2,8 +2,6 @@ using System.Data.OleDb;
 using System.Drawing;
 using System.Security.Cryptography;
 
-using DocHelper;
-using PmtSoft.Data;
 using PmtSoft.Windows.Forms;
 
 namespace SelvaRa.Scanner

@@ -117,14 +117,14 @@ namespace SelvaRa.Lists
             {
                 try
                 {
-                    int mod = Convert.ToInt16(mData.Rows[0]["RoundMode"]);
+                    int mod = Convert.ToInt16(((System.Data.DataRowView)mySource.Current)["RoundMode"]);
                     if (mod == 1) rad0.Checked = true;
                     else if (mod == 10) rad1.Checked = true;
                     else if (mod == 4) rad2.Checked = true;
                     else rad3.Checked = true;
-                    MarkOpt =Convert.ToInt16(mData.Rows[0]["MarkOpt"]);
+                    MarkOpt =Convert.ToInt16(((System.Data.DataRowView)mySource.Current)["MarkOpt"]);
                     
-                    mSubjectNbr= mData.Rows[0]["SubjectNbr"].ToString();
+                    mSubjectNbr= ((System.Data.DataRowView)mySource.Current)["SubjectNbr"].ToString();
                 }
                 catch { }
                 txtNbr.Enabled = false;

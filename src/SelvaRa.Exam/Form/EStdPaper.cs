@@ -459,7 +459,7 @@ namespace SelvaRa.Exam
         public static void SaveQuestions(string pGroup)
         {
 
-            DataTable v_dt = DbConnect.Select("Select * From Question Where SubjectID=" + PubFuncs.ToGuid(PublicVars.CurSubjectID) + " And ChildYN=false");
+            DataTable v_dt = DbConnect.Select("Select * From Question Where SubjectID=" + PubFuncs.ToGuid(PublicVars.CurSubjectID) + " And ChildYN=false Order By TestOrderNo");
             DataTable v_dt2 = null;
 
             int counter = 100;

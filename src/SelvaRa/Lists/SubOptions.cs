@@ -10,7 +10,6 @@ namespace SelvaRa.Lists
    using Aga.Controls;
 
    using PmtSoft.Windows.Forms;
-   using PmtSoft.Data;
 
    public class SubOptions : FormBase
     {
@@ -27,14 +26,14 @@ namespace SelvaRa.Lists
 			bindingSource1.Filter="[SubjectID]=Convert('"+SubjectID+"','System.Guid')";
 			try
 			{
-                int A=System.Convert.ToInt16(mySubjTable.Rows[0]["RoundMode"]);
+                int A=System.Convert.ToInt16(((DataRowView)bindingSource1.Current)["RoundMode"]);
                 if(A==1) rad0.Checked=true;
                 else if(A==10) rad1.Checked=true;
                 else if(A==4) rad2.Checked=true;
                 else rad3.Checked=true;
 
-                MarkOpt=System.Convert.ToInt16(mySubjTable.Rows[0]["MarkOpt"]);;
-                mySubID=mySubjTable.Rows[0]["SubjectNbr"].ToString();
+                MarkOpt=System.Convert.ToInt16(((DataRowView)bindingSource1.Current)["MarkOpt"]);;
+                mySubID=((DataRowView)bindingSource1.Current)["SubjectNbr"].ToString();
 			}
 			catch {}
 			nFrom1.DataBindings.Add("Value", this.bindingSource1, "From1",true, DataSourceUpdateMode.OnValidation);

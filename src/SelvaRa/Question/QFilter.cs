@@ -352,6 +352,7 @@ namespace SelvaRa.Question
 		{
 			this.InitializeComponent();
             InitList();
+            MasterReset();
 		}
 
         #region "Events & methods"

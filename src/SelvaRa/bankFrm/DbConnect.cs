@@ -205,18 +205,18 @@ namespace SelvaRa
 
 		private static void CopySampleDataFile()
 		{
-			if (!System.IO.File.Exists(PublicVars.CurDir + "\\data\\sample\\data.dat"))
+			if (!System.IO.File.Exists(PublicVars.CurDir + "\\Data\\SAMPLE\\Data.dat"))
 			{
 				try
 				{
-					System.IO.File.Copy(PublicVars.CurDir + "\\sampledata.dat", PublicVars.CurDir + "\\data\\sample\\data.dat"
+					System.IO.File.Copy(PublicVars.CurDir + "\\SampleData.dat", PublicVars.CurDir + "\\Data\\SAMPLE\\Data.dat"
 						);
 				}
 				catch
 				{
 					try
 					{
-						System.IO.File.Copy(PublicVars.CurDir + "\\data.dat", PublicVars.CurDir + "\\data\\sample\\data.dat"
+						System.IO.File.Copy(PublicVars.CurDir + "\\Data.dat", PublicVars.CurDir + "\\Data\\SAMPLE\\Data.dat"
 							);
 					}
 					catch
@@ -228,11 +228,11 @@ namespace SelvaRa
 
 		private static void CorrectSystemDataFile()
 		{
-			if (!System.IO.File.Exists(PublicVars.CurDir + "\\data\\system.dat"))
+			if (!System.IO.File.Exists(PublicVars.CurDir + "\\Data\\System.dat"))
 			{
 				try
 				{
-					System.IO.File.Copy(PublicVars.CurDir + "\\data.dat", PublicVars.CurDir + "\\data\\system1.dat");
+					System.IO.File.Copy(PublicVars.CurDir + "\\Data.dat", PublicVars.CurDir + "\\Data\\System1.dat");
 					string connString = "PROVIDER=Microsoft.Jet.OLEDB.4.0;Data Source=" + PublicVars.CurDir + "\\Data\\System";
 					OleDbConnection dt = new OleDbConnection(connString + "1.dat");
 					try
@@ -253,7 +253,7 @@ namespace SelvaRa
 					}
 					JRO.JetEngineClass jro = new JRO.JetEngineClass();
 					jro.CompactDatabase(connString + "1.dat", connString + ".dat");
-					System.IO.File.Delete(PublicVars.CurDir + "\\data\\system1.dat");
+					System.IO.File.Delete(PublicVars.CurDir + "\\Data\\System1.dat");
 				}
 				catch
 				{

@@ -238,13 +238,13 @@ namespace SelvaRa.Scanner.Define.Forms
 		public override VectorRect ObjectBounds2Screen(McControl control)
 		{
 			if(control==null)
-				new ArgumentException("Control can't be null", "control");
+				throw new ArgumentException("Control can't be null", "control");
 
 			if(control is McPage && control!=CurrentPage)
-				new ArgumentException("Can't find bounds of invisible control", "control");
+				throw new ArgumentException("Can't find bounds of invisible control", "control");
 
 			if(!(control is McPage) && control.Page!=CurrentPage)
-				new ArgumentException("Can't find bounds of invisible control", "control");
+				throw new ArgumentException("Can't find bounds of invisible control", "control");
 
 			VectorRect rect=control.PageBounds;
 			rect.Location=rect.Location*(ViewController.ScaleFactor*Zoom.Scale);
@@ -315,19 +315,22 @@ namespace SelvaRa.Scanner.Define.Forms
 			{
 				RectangleF rect=new VectorRect(page.Location, page.TemplateSize);
 				Bitmap viewedBitmap=this.ViewedBitmap==null ? page.GetBitmap(true) : this.ViewedBitmap;
-				rect=new RectangleF(page.Location.X, page.Location.Y, Unit.Convert(viewedBitmap.Size.Width, Unit.Point, Unit.InternalUnit), Unit.Convert(viewedBitmap.Size.Height, Unit.Point, Unit.InternalUnit));
-				try
+				if(viewedBitmap!=null)
 				{
-					g.DrawImage(viewedBitmap, 0, 0, rect.Width, rect.Height);
-				}
-				catch
-				{
-					g.DrawImage(page.GetBitmap(true), 0, 0, rect.Width, rect.Height);
-				}
-				finally
-				{
-					if(viewedBitmap!=null)
-						viewedBitmap.Dispose();
+					rect=new RectangleF(page.Location.X, page.Location.Y, Unit.Convert(viewedBitmap.Size.Width, Unit.Point, Unit.InternalUnit), Unit.Convert(viewedBitmap.Size.Height, Unit.Point, Unit.InternalUnit));
+					try
+					{
+						g.DrawImage(viewedBitmap, 0, 0, rect.Width, rect.Height);
+					}
+					catch
+					{
+						g.DrawImage(page.GetBitmap(true), 0, 0, rect.Width, rect.Height);
+					}
+					finally
+					{
+						if(viewedBitmap!=null)
+							viewedBitmap.Dispose();
+					}
 				}
 				//Draw grid
 				if(Document.ShowGrid==true)

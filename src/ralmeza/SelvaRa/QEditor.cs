@@ -11,7 +11,6 @@ using PmtSoft.Utilities.FontConvert;
 using PmtSoft.Windows.Forms;
 using Microsoft.Office.Interop.Word;
 
-using SelvaRa.DataViewLib;
 using SelvaRa.WordApp;
 using SelvaRa.TreeHelper;
 using System.ComponentModel;
@@ -230,6 +229,7 @@ namespace SelvaRa.Question
 
             sqlUpdateCommand1.Connection = oleDbConnection;
             sqlInsertCommand1.Connection = oleDbConnection;
+            oleDbDeleteCommand1.Connection = oleDbConnection;
             SetOrigValue();
         }
 
@@ -237,7 +237,7 @@ namespace SelvaRa.Question
 
         private void QEditorFrm_Load(object sender, System.EventArgs e)
         {
-            if(PublicVars.CurSubjectID == "") this.Close();
+            if(PublicVars.CurSubjectID == "") { this.Close(); return; }
 
             WaitingForm.DoWaiting();
 
@@ -504,16 +504,13 @@ namespace SelvaRa.Question
             if (oldCount != num && oldCount > 0)
             {
                 foreach (DataRow r in dqChilds)
-                    QuestionTable.Rows.Remove(r);
+                    r.Delete();
             }
 
             tvChild.Model.Nodes.Clear();
 
             if (oldCount != num && oldCount > 0)
             {
-                foreach (DataRow r in dqChilds)
-                    QuestionTable.Rows.Remove(r);
-
                 dqChilds = new DataRow[0];
             }
 

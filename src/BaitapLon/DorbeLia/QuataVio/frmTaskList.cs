@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
-using PmtSoft.Data;
 using PmtSoft.Windows.Forms;
 using SelvaRa.Scanner;
 
@@ -210,7 +209,7 @@ namespace SelvaRa.Marker
                     if (_num >= Convert.ToInt32(row["sbdmin"]) && _num <= Convert.ToInt32(row["sbdmax"]))
                         return false;
                 }
-                return true;
+                return _res;
             }
             else
                 return _sNumber.IndexOf("*") < 0 && _sNumber.IndexOf("-") < 0;
@@ -221,7 +220,7 @@ namespace SelvaRa.Marker
         {
             row["slblk"] = countString(row["traloi"].ToString(),"*");
             row["sldbl"] = countString(row["traloi"].ToString(),"-");
-            if (checkerrorSBD(row["sbd"].ToString()))
+            if (!checkerrorSBD(row["sbd"].ToString()))
                 row["loisbd"] = "X";
             else
                 row["loisbd"] = "";
@@ -334,10 +333,10 @@ namespace SelvaRa.Marker
                 try
                 {
                     string _dir = PublicVars.ExamDir + "\\" + PublicVars.CurSubject;
-                    string s = grid[2, n].Value.ToString();
+                    string s = grid[3, n].Value.ToString();
                     try
                     {
-                        s = grid[1,n].Value.ToString() + "\\" + s;
+                        s = grid[2,n].Value.ToString() + "\\" + s;
                     }catch
                     { }
                     s = s.Replace("\\\\", "\\");
@@ -346,7 +345,7 @@ namespace SelvaRa.Marker
                     int _Pages = 0;
                     try
                     {
-                        _Pages = Convert.ToInt16(dt.Rows[n]["sotrang"]);
+                        _Pages = Convert.ToInt16(((DataRowView)grid.Rows[n].DataBoundItem)["sotrang"]);
                     }
                     catch { }
 
@@ -493,7 +492,7 @@ namespace SelvaRa.Marker
             foreach (DataRow row in _dt.Rows)
             {
                 _s = row["made"].ToString();
-                for (int i = 0; i < _s.Length; i++)
+                for (int i = 0; i < _s.Length && _s.Length == _made.Length; i++)
                 {
 
                     string _s1 = _made.Substring(0, i) + _made.Substring(i + 1);
@@ -538,7 +537,7 @@ namespace SelvaRa.Marker
         private int FixErrorMade()
         {
             DataTable dt = (DataTable)grid.DataSource;
-            DataRow[] rows = dt.Select("loide=true");
+            DataRow[] rows = dt.Select("loide='X'");
             DataTable ddthi = DbConnect.Select("Select * From dethi Where mamon=?",
                 new OleDbParameter("mamon", PublicVars.CurSubject));
             int _count = 0;
@@ -629,7 +628,7 @@ namespace SelvaRa.Marker
 
         private void on_printResult(object sender, EventArgs e)
         {
-            PrintReport.PrintResult(PublicVars.CurSubject);
+            ResultPrinter.PrintResult(PublicVars.CurSubject);
         }
 
         private void on_subInfoClick(object sender, EventArgs e)
@@ -639,9 +638,9 @@ namespace SelvaRa.Marker
 
         private void updateView()
         {
-            mnuSwapEdit.Enabled = DbTools.SkipSwapCheck;
-            made.Visible = DbTools.SkipSwapCheck;
-            Emade.Visible = DbTools.SkipSwapCheck;
+            mnuSwapEdit.Enabled = !DbTools.SkipSwapCheck;
+            made.Visible = !DbTools.SkipSwapCheck;
+            Emade.Visible = !DbTools.SkipSwapCheck;
         }
 
         private void mnuSubEdit_Click(object sender, EventArgs e)
@@ -766,7 +765,7 @@ namespace SelvaRa.Marker
                     new OleDbParameter("locham", _locham),
                     new OleDbParameter("mamon", PublicVars.CurSubject));
 
-                int _mautin = 1;
+                int _mautin = 1; try { _mautin = Convert.ToInt32(DbConnect.Select("Select max(mautin) From baithi Where mamon=?", new OleDbParameter("mamon", PublicVars.CurSubject)).Rows[0][0]) + 1; } catch { }
                 while (!_reader.EndOfStream)
                 {
                     _line = _reader.ReadLine();
@@ -1277,7 +1276,7 @@ namespace SelvaRa.Marker
             // 
             // ESBD
             // 
-            this.ESBD.DataPropertyName = "loidbd";
+            this.ESBD.DataPropertyName = "loisbd";
             dataGridViewCellStyle8.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             this.ESBD.DefaultCellStyle = dataGridViewCellStyle8;
             this.ESBD.HeaderText = "Lỗi SBD";

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Collections;
-using SelvaRa.Common.Forms;
 using SelvaRa.Scanner.Define.Objects;
 using SelvaRa.Scanner.Tools;
 using SelvaRa.Scanner.Tools.GraphicTools;

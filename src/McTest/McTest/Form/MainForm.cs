@@ -510,11 +510,11 @@ namespace SelvaRa.Scanner
             appMenu.AddIcon(this.saveMenuItem, 12);
             appMenu.AddIcon(this.addPageMenuItem, 23);
             appMenu.AddIcon(this.deletePageMenuItem, 27);
-            if (!Directory.Exists(PublicVars.CurDir + "\\data\\templates"))
+            if (!Directory.Exists(PublicVars.CurDir + "\\Data\\Templates"))
             {
                 try
                 {
-                    System.IO.Directory.CreateDirectory(PublicVars.CurDir + "\\data\\templates");
+                    System.IO.Directory.CreateDirectory(PublicVars.CurDir + "\\Data\\Templates");
                 }
                 catch
                 { }

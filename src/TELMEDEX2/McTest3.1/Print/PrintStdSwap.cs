@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using PmtSoft.Windows.Forms;
 using Microsoft.Office.Interop.Word;
-using PmtSoft.Data;
 using SelvaRa.WordApp;
 
 namespace SelvaRa.Print

@@ -7,7 +7,6 @@ using Microsoft.Office.Interop.Word;
 using PmtSoft.Windows.Forms;
 using w = SelvaRa.WordApp.WordCommon;
 using PerpetuumSoft.Reporting.Export.Pdf;
-using SelvaRa.DataAccess;
 
 namespace SelvaRa.Question
 {

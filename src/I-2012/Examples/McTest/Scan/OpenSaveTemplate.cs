@@ -58,7 +58,7 @@ namespace SelvaRa.Scanner
 			// Required for Windows Form Designer support
 			//
 			BasePath=System.Windows.Forms.Application.ExecutablePath;
-			BasePath=BasePath.Substring(0,BasePath.LastIndexOf("\\"));
+			BasePath=System.IO.Path.GetDirectoryName(BasePath);
 			if(!System.IO.Directory.Exists(BasePath + strPath))
 			{
 				MsgBox.Show("Lỗi hệ thống!" + BasePath,PubVars.ProNameBrief);
@@ -279,7 +279,7 @@ namespace SelvaRa.Scanner
 			string [] arr=System.IO.Directory.GetFiles(BasePath + strPath, "*.tpl");
 			foreach(string s in arr)
 			{
-				fName=s.Substring(s.LastIndexOf("\\")+1);
+				fName=System.IO.Path.GetFileName(s);
 				lstFile.Items.Add(fName);
 			}
 			lstFile.ContextMenu=contextMenu1;
@@ -342,7 +342,7 @@ namespace SelvaRa.Scanner
 						tpl=(McTemplate)new SelvaRa.Scanner.Tools.XmlSerializationManager().DeSerialize(dirPath + o.ToString());
 						lstFile.Items.Remove(o);
 						foreach(McPage p in tpl.Pages) {
-							if(p.ImageFile.LastIndexOf("\\")>0) strFile=p.ImageFile.Substring(p.ImageFile.LastIndexOf("\\")+1); else strFile=p.ImageFile;
+							strFile=System.IO.Path.GetFileName(p.ImageFile);
 							System.IO.File.Delete(dirPath + strFile);
 						}
 						System.IO.File.Delete(dirPath + o.ToString());

@@ -4,9 +4,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.IO;
 using System.Windows.Forms;
-using McTest.Lib;
-using SelvaRa.Function;
-using McTest.Lists;
 using PmtSoft.Windows.Forms;
 using Word = Microsoft.Office.Interop.Word;
 

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Data.OleDb;
 
-using McComponents;
 using SelvaRa.WordApp;
 using SelvaRa.Question;
 using Microsoft.Office.Interop.Word;

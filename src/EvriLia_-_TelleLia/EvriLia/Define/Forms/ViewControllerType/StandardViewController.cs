@@ -119,6 +119,10 @@ namespace SelvaRa.Scanner.Define.Forms
                 }
             }
         }
+        protected void SetZoomScale(float scale)
+        {
+            fZoomScale = scale;
+        }
 
 
         private void DateNeedValidation()

@@ -10,6 +10,7 @@ namespace SelvaRa.Exam
 	/// </summary>
 	class SwapTools
 	{
+		static Random rnd = new Random ();
 		/// <summary>
 		/// Thao tac sao cac tinh chat trao cho nhau
 		/// </summary>
@@ -29,7 +30,6 @@ namespace SelvaRa.Exam
 											 rw["Answer4"].ToString(),
 											 rw["Answer5"].ToString()};
 			int numberOfAnswers = (int)rw["NoOfAnswers"];
-			Random rnd = new Random (-1);
 			for (int n = 0; n<numberOfAnswers; n ++)
 			{
 				int rnd1 = rnd.Next (numberOfAnswers);
@@ -49,7 +49,6 @@ namespace SelvaRa.Exam
 		//Trao cac dap an cho nhau
 		static void SwapAnswers (DataRow[] rws)
 		{
-			Random rnd = new Random (-1);
 			for (int n=0; n<rws.Length; n++)
 			{
 				SwapRow (ref rws [n]);
@@ -60,7 +59,7 @@ namespace SelvaRa.Exam
 				if (n!=j)
 				{
 					if (rws [j]["ChildYN"].ToString() == "False" ||
-						rws [n]["ChildSwapYN"].ToString() == "True")
+						rws [j]["ChildSwapYN"].ToString() == "True")
 					{
 						int swap;
 						swap = (int)rws [n]["OrderNo"];
@@ -116,7 +115,7 @@ namespace SelvaRa.Exam
 			}
 			dt.DefaultView.Sort = "GroupNo,OrderNo";
 			int no = 100;
-			rws1 = dt.Select ("ChildYN=False");
+			rws1 = dt.Select ("ChildYN=False", "GroupNo,OrderNo");
 			foreach (DataRow rw in rws1)
 			{
 				if (rw["ChildYN"].ToString() == "False")
@@ -131,7 +130,7 @@ namespace SelvaRa.Exam
 				}
 				if (rw["GroupYN"].ToString() == "True")
 				{
-					rws = dt.Select ("Convert(ParentID,'System.Guid')=Convert('" + rw["QuestionID"].ToString() + "','System.Guid')");
+					rws = dt.Select ("Convert(ParentID,'System.Guid')=Convert('" + rw["QuestionID"].ToString() + "','System.Guid')", "OrderNo");
 					foreach (DataRow rw1 in rws)
 					{
 						rw1["OrderNo"] = ++no;

@@ -1,0 +1,120 @@
+// Replacement for the Aga.Controls.Tree library (PMT's customised build), written from the program's calls:
+// the node controls. Each shows, in column Column of its tree, the value of the data node's property named
+// DataPropertyName (read and written by reflection); NodeTextBox/NodeComboBox edit it in place when EditEnabled,
+// NodeCheckBox shows and toggles a bool property.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Aga.Controls.Tree.NodeControls
+{
+    public abstract class NodeControl
+    {
+        public TreeViewAdv Parent { get; internal set; }
+
+        public int Column { get; set; }
+
+        public string DataPropertyName { get; set; }
+
+        public bool EditEnabled { get; set; }
+
+        public IToolTipProvider ToolTipProvider { get; set; }
+
+        private PropertyInfo GetProperty(TreeNodeAdv node)
+        {
+            if (node == null || node.Tag == null || string.IsNullOrEmpty(DataPropertyName))
+                return null;
+            foreach (PropertyInfo p in node.Tag.GetType().GetProperties())
+            {
+                if (p.Name == DataPropertyName && p.GetIndexParameters().Length == 0)
+                    return p;
+            }
+            return null;
+        }
+
+        internal object GetValue(TreeNodeAdv node)
+        {
+            PropertyInfo p = GetProperty(node);
+            if (p == null || !p.CanRead)
+                return null;
+            return p.GetValue(node.Tag, null);
+        }
+
+        internal Type GetValueType(TreeNodeAdv node)
+        {
+            PropertyInfo p = GetProperty(node);
+            return p == null ? null : p.PropertyType;
+        }
+
+        internal bool SetValue(TreeNodeAdv node, object value)
+        {
+            PropertyInfo p = GetProperty(node);
+            if (p == null || !p.CanWrite)
+                return false;
+            try
+            {
+                if (value != null && !p.PropertyType.IsInstanceOfType(value))
+                    value = Convert.ChangeType(value, p.PropertyType);
+                p.SetValue(node.Tag, value, null);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+    }
+
+    public abstract class EditableControl : NodeControl
+    {
+        public event CancelEventHandler EditorShowing;
+
+        public HorizontalAlignment TextAlign { get; set; }
+
+        public Font Font { get; set; }
+
+        internal bool OnEditorShowing()
+        {
+            CancelEventArgs e = new CancelEventArgs();
+            if (EditorShowing != null)
+                EditorShowing(this, e);
+            return !e.Cancel;
+        }
+    }
+
+    public class NodeTextBox : EditableControl
+    {
+        public MaskedTextBox MaskedTexBox { get; set; }
+    }
+
+    public class NodeComboBox : EditableControl
+    {
+        public object[] DropDownItems { get; set; }
+    }
+
+    public class NodeCheckBox : NodeControl
+    {
+        public event EventHandler<TreePathEventArgs> CheckStateChanged;
+
+        public NodeCheckBox()
+        {
+            EditEnabled = true;
+        }
+
+        internal bool IsChecked(TreeNodeAdv node)
+        {
+            object v = GetValue(node);
+            return v is bool && (bool)v;
+        }
+
+        internal void Toggle(TreeNodeAdv node)
+        {
+            if (GetValueType(node) != typeof(bool))
+                return;
+            if (SetValue(node, !IsChecked(node)) && CheckStateChanged != null)
+                CheckStateChanged(this, new TreePathEventArgs());
+        }
+    }
+}

@@ -1,0 +1,147 @@
+// Replacement for System.Data.OleDb (the Jet engine), handing the work to SQLite through Mono.Data.Sqlite:
+// the parameters of a command, in the order the '?' marks take them.
+using System.Collections;
+using System.Collections.Generic;
+using System.Data.Common;
+
+namespace System.Data.OleDb
+{
+    public sealed class OleDbParameterCollection : DbParameterCollection
+    {
+        private readonly List<OleDbParameter> items = new List<OleDbParameter>();
+
+        internal OleDbParameterCollection()
+        {
+        }
+
+        public new OleDbParameter this[int index]
+        {
+            get { return items[index]; }
+            set { items[index] = value; }
+        }
+
+        public new OleDbParameter this[string parameterName]
+        {
+            get { return items[IndexOf(parameterName)]; }
+            set { items[IndexOf(parameterName)] = value; }
+        }
+
+        public override int Count
+        {
+            get { return items.Count; }
+        }
+
+        public override object SyncRoot
+        {
+            get { return ((ICollection)items).SyncRoot; }
+        }
+
+        public OleDbParameter Add(OleDbParameter value)
+        {
+            items.Add(value);
+            return value;
+        }
+
+        public OleDbParameter Add(string parameterName, OleDbType oleDbType)
+        {
+            return Add(new OleDbParameter(parameterName, oleDbType));
+        }
+
+        public OleDbParameter AddWithValue(string parameterName, object value)
+        {
+            return Add(new OleDbParameter(parameterName, value));
+        }
+
+        public override int Add(object value)
+        {
+            items.Add((OleDbParameter)value);
+            return items.Count - 1;
+        }
+
+        public override void AddRange(Array values)
+        {
+            foreach (object value in values)
+                Add(value);
+        }
+
+        public override void Clear()
+        {
+            items.Clear();
+        }
+
+        public override bool Contains(object value)
+        {
+            return items.Contains(value as OleDbParameter);
+        }
+
+        public override bool Contains(string value)
+        {
+            return IndexOf(value) >= 0;
+        }
+
+        public override void CopyTo(Array array, int index)
+        {
+            ((ICollection)items).CopyTo(array, index);
+        }
+
+        public override IEnumerator GetEnumerator()
+        {
+            return items.GetEnumerator();
+        }
+
+        public override int IndexOf(object value)
+        {
+            return items.IndexOf(value as OleDbParameter);
+        }
+
+        public override int IndexOf(string parameterName)
+        {
+            return items.FindIndex(p => string.Equals(p.ParameterName, parameterName, StringComparison.OrdinalIgnoreCase));
+        }
+
+        public override void Insert(int index, object value)
+        {
+            items.Insert(index, (OleDbParameter)value);
+        }
+
+        public override void Remove(object value)
+        {
+            items.Remove(value as OleDbParameter);
+        }
+
+        public override void RemoveAt(int index)
+        {
+            items.RemoveAt(index);
+        }
+
+        public override void RemoveAt(string parameterName)
+        {
+            items.RemoveAt(IndexOf(parameterName));
+        }
+
+        protected override DbParameter GetParameter(int index)
+        {
+            return items[index];
+        }
+
+        protected override DbParameter GetParameter(string parameterName)
+        {
+            return items[IndexOf(parameterName)];
+        }
+
+        protected override void SetParameter(int index, DbParameter value)
+        {
+            items[index] = (OleDbParameter)value;
+        }
+
+        protected override void SetParameter(string parameterName, DbParameter value)
+        {
+            items[IndexOf(parameterName)] = (OleDbParameter)value;
+        }
+
+        internal List<object> SqliteValues()
+        {
+            return items.ConvertAll(p => p.SqliteValue);
+        }
+    }
+}

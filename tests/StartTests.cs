@@ -1,0 +1,28 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SelvaRa.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void ProgramMainOpensTheMcMixWindowAsTrial()
+        {
+            App.UseProgramFolder();
+            Thread run = new Thread(() => typeof(MainFormMix).Assembly.EntryPoint.Invoke(null, null));
+            run.SetApartmentState(ApartmentState.STA);
+            run.Start();
+
+            Form register = App.WaitForm(f => f is Register);
+            App.On(register, register.Close);
+            Form main = App.WaitForm(f => f is MainFormMix && f.Text.EndsWith("*****Bản Chạy Thử*****"));
+            string title = App.On(main, () => main.Text);
+            App.On(main, main.Close);
+
+            Assert.True(run.Join(20000));
+            Assert.StartsWith("McMIX", title);
+        }
+    }
+}
