@@ -192,7 +192,7 @@ namespace SelvaRa.Scanner.Define.Objects
 			this.SnapToGrid = src.SnapToGrid;
 			this.ShowGrid = src.ShowGrid;
 			this.IsTemplate = src.IsTemplate;
-			this.MetricUnit = src.MetricUnit;
+			this.Title = src.Title;
 			
 			//拷贝物理页的数据。
 			foreach (McPage p in src.Pages)

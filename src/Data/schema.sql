@@ -369,15 +369,15 @@ JOIN Question q ON q.QuestionID = w.QuestionID');
 
 -- (new subject, subject copied): the new subject takes the other's options
 INSERT INTO StoredProc VALUES ('proc_CopySubject',
-'UPDATE Subject SET (Prefix, NoOfAnswersMin, NoOfAnswersMax, Double1, GroupCount, TemplateID, HeaderID, FooterID,
+'UPDATE Subject SET (Prefix, NoOfAnswersMin, NoOfAnswersMax, Double1, TemplateID, HeaderID, FooterID,
     Text1, Text2, Text3, Text4, Text5, ExecuteDate, ExecuteTime, ExecutingTimeAmt, RoundMode, MarkOpt,
     From1, NoQuest1, From2, NoQuest2, SkipSwap, filemau, pfsbd, pnsbd, pfmade, pnmade, pftraloi, pntraloi,
     pfimage, pnimage, pblank, pdouble, cblank, cdouble, clogic, f_comucdo) =
-    (SELECT Prefix, NoOfAnswersMin, NoOfAnswersMax, Double1, GroupCount, TemplateID, HeaderID, FooterID,
+    (SELECT Prefix, NoOfAnswersMin, NoOfAnswersMax, Double1, TemplateID, HeaderID, FooterID,
     Text1, Text2, Text3, Text4, Text5, ExecuteDate, ExecuteTime, ExecutingTimeAmt, RoundMode, MarkOpt,
     From1, NoQuest1, From2, NoQuest2, SkipSwap, filemau, pfsbd, pnsbd, pfmade, pnmade, pftraloi, pntraloi,
     pfimage, pnimage, pblank, pdouble, cblank, cdouble, clogic, f_comucdo FROM Subject WHERE SubjectID = ?2)
-WHERE SubjectID = ?1');
+WHERE SubjectID = ?1 AND EXISTS (SELECT 1 FROM Subject WHERE SubjectID = ?2)');
 
 -- Rows there from the start: the demo exam, the default print template, header and footer
 -- (the template's Word document and the header/footer texts are empty)

@@ -511,7 +511,7 @@ namespace SelvaRa.Scanner
 				row["Err"]				= err;
 				row["STT"]				= (cnt + 1).ToString().PadLeft(6, '0');
 				row["Pages"]			= PageParam.Length - 1;
-				row["SourceFile"]		= pagenames.Trim() + ImageExt;
+				row["SourceFile"]		= pagenames.Trim() + Path.GetExtension(files[k]);
 				ErrorNumbers			= ErrorNumbers + "//" + sdiff;
 				row["Diff"]				= sdiff;
 				tblResult.Rows.InsertAt(row, 0);
@@ -858,7 +858,7 @@ namespace SelvaRa.Scanner
 				new OleDbParameter[] { new OleDbParameter("mamon", PublicVars.CurSubject) });
 			try
 			{
-				nume					= Convert.ToInt32(dtx.Rows[0][0]);
+				nume					= (int) dtx.Rows[0][0];
 			}
 			catch {}
 			ArrayList a					= new ArrayList();

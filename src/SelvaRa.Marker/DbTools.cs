@@ -36,7 +36,7 @@ namespace SelvaRa.Marker
 
         public static int CheckOption(object traloi)
         {
-            if (No1 == 0 && No2 == 0)
+            if ((No1 == 0 && No2 == 0) || traloi.ToString().Length < Math.Max(From1 + No1, From2 + No2) - 1)
                 return 0;
 
             string q1 = traloi.ToString().Substring(From1 - 1, No1);

@@ -113,7 +113,7 @@ namespace SelvaRa.Marker
         {
             string s1 = "";
             string s2 = "";
-            if (DbTools.From1 > 0)
+            if (DbTools.From1 > 0 && s.Length >= Math.Max(DbTools.From1 + DbTools.No1, DbTools.From2 + DbTools.No2) - 1)
             {
                 s1 = s.Substring(DbTools.From1 - 1, DbTools.No1);
                 s2 = s.Substring(DbTools.From2 - 1, DbTools.No2);
@@ -238,7 +238,7 @@ namespace SelvaRa.Marker
                         string[] fs = Directory.GetFiles(new FileInfo(dir + "\\" + file).Directory.FullName, "*" + file.Substring(file.LastIndexOf(".")));
                         Array.Sort(fs);
                         
-                        int d = r * (n + 1);
+                        int d = Array.FindIndex(fs, f => Path.GetFileName(f) == file.Substring(file.LastIndexOf("\\") + 1));
                         fileName = fs[d];
                        
                         for (int i = 0; i <= n; i++)

@@ -313,7 +313,7 @@ namespace PerpetuumSoft.Reporting.View
             }
         }
 
-        public static void SaveRows(DataTable table, string fileName)
+        private static void SaveRows(DataTable table, string fileName)
         {
             StringBuilder sb = new StringBuilder();
             string[] cells = new string[table.Columns.Count];

@@ -396,6 +396,8 @@ namespace SelvaRa.Exam
 			frm.NoOfAnswers = Convert.ToInt16((pmtTree2.SelectedDataNode as TreeHelper.QuestionNode).NoOfAnswers);
             frm.quest = pmtTree2.SelectedDataNode as TreeHelper.QuestionNode;
 			DialogResult res = ShowForm(frm);
+			if (res == DialogResult.Yes)
+				hasChanged = true;
 		}
 
 		private static void RandomSwapAnswer(Aga.Controls.Tree.Node node)
@@ -686,7 +688,7 @@ namespace SelvaRa.Exam
 		private void bnPrintStd_Click(object sender, EventArgs e)
 		{
 			SelvaRa.Print.PrintStdSwap frm = new SelvaRa.Print.PrintStdSwap();
-			frm.PaperIDs = new string[1] {PaperID};
+			frm.PaperIDs = new string[1] {PublicVars.CurSubjectID};
 			frm.SwapOrStd = "Std";
 			DialogResult res = ShowForm(frm);
 		}

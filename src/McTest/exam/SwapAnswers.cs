@@ -26,11 +26,13 @@ namespace SelvaRa.Exam
         private ComboBox cbo4;
         private ComboBox cbo5;
         private ComboBox[] cbos;
+        private PmtLabel[] lbls;
 
         public SwapAnswers()
         {
             InitializeComponent();
             cbos = new ComboBox[] { cbo1, cbo2, cbo3, cbo4, cbo5 };
+            lbls = new PmtLabel[] { lbl1, lbl2, lbl3, lbl4, lbl5 };
         }
 
         protected override void Dispose(bool disposing)
@@ -54,6 +56,7 @@ namespace SelvaRa.Exam
                     cbos[i].Items.Add(((char)('A' + j)).ToString());
                 cbos[i].SelectedItem = answers[i];
                 cbos[i].Visible = i < NoOfAnswers;
+                lbls[i].Visible = i < NoOfAnswers;
                 cbos[i].Enabled = canSwap && swaps[i];
             }
             bnOK1.Enabled = canSwap;
@@ -162,18 +165,18 @@ namespace SelvaRa.Exam
             // 
             // lbl1..lbl5, cbo1..cbo5
             // 
-            PmtLabel[] lbls = new PmtLabel[] { this.lbl1, this.lbl2, this.lbl3, this.lbl4, this.lbl5 };
+            PmtLabel[] labels = new PmtLabel[] { this.lbl1, this.lbl2, this.lbl3, this.lbl4, this.lbl5 };
             ComboBox[] cbs = new ComboBox[] { this.cbo1, this.cbo2, this.cbo3, this.cbo4, this.cbo5 };
             for (int i = 0; i < 5; i++)
             {
-                lbls[i].AutoSize = true;
-                lbls[i].Font = new System.Drawing.Font("Tahoma", 8F);
-                lbls[i].FontShadow = System.Drawing.Color.Transparent;
-                lbls[i].ForeColor = System.Drawing.Color.Navy;
-                lbls[i].Location = new System.Drawing.Point(45 + i * 60, 80);
-                lbls[i].Name = "lbl" + (i + 1);
-                lbls[i].TabIndex = 1 + i * 2;
-                lbls[i].Text = (i + 1).ToString();
+                labels[i].AutoSize = true;
+                labels[i].Font = new System.Drawing.Font("Tahoma", 8F);
+                labels[i].FontShadow = System.Drawing.Color.Transparent;
+                labels[i].ForeColor = System.Drawing.Color.Navy;
+                labels[i].Location = new System.Drawing.Point(45 + i * 60, 80);
+                labels[i].Name = "lbl" + (i + 1);
+                labels[i].TabIndex = 1 + i * 2;
+                labels[i].Text = (i + 1).ToString();
                 cbs[i].DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
                 cbs[i].Font = new System.Drawing.Font("Tahoma", 8F);
                 cbs[i].ForeColor = System.Drawing.Color.Navy;
@@ -181,9 +184,9 @@ namespace SelvaRa.Exam
                 cbs[i].Name = "cbo" + (i + 1);
                 cbs[i].Size = new System.Drawing.Size(45, 21);
                 cbs[i].TabIndex = 2 + i * 2;
-                this.Controls.Add(lbls[i]);
+                this.Controls.Add(labels[i]);
                 this.Controls.Add(cbs[i]);
-                this.Controls.SetChildIndex(lbls[i], 0);
+                this.Controls.SetChildIndex(labels[i], 0);
                 this.Controls.SetChildIndex(cbs[i], 0);
             }
             // 

@@ -94,6 +94,7 @@ namespace SelvaRa.Marker
             DataTable dt = DbConnect.Select("Select distinct *,' ' as trangthai From vBaithi Where mamon=? And xoa <> -1 Order By mautin",
                 new OleDbParameter("mamon", PublicVars.CurSubject));
             loadLoCham();
+            loadSBD();
 
             CheckError(ref dt);
             grid.DataSource = dt;
@@ -154,7 +155,7 @@ namespace SelvaRa.Marker
             // kiem tra lop bai
             string _s1 = "";
             string _s2 = "";
-            if (DbTools.From1 > 0)
+            if (DbTools.From1 > 0 && _str.Length >= Math.Max(DbTools.From1 + DbTools.No1, DbTools.From2 + DbTools.No2) - 1)
             {
                 _s1 = _str.Substring(DbTools.From1 - 1, DbTools.No1);
                 _s2 = _str.Substring(DbTools.From2 - 1, DbTools.No2);
@@ -355,7 +356,7 @@ namespace SelvaRa.Marker
                     {
                         string[] _Files = Directory.GetFiles(new FileInfo(_dir + "\\" + s).Directory.FullName, "*." + s.Substring(s.LastIndexOf(".") + 1));
                         Array.Sort(_Files);
-                        int m = n * (_Pages + 1);
+                        int m = Array.FindIndex(_Files, f => Path.GetFileName(f) == s.Substring(s.LastIndexOf("\\") + 1));
                         _sFile = _Files[m];
                         
                         for (int i = 0; i <= _Pages; i++)

@@ -111,6 +111,8 @@ namespace SelvaRa.Print
                     {
                     }
                 }
+                else
+                    oWeb.Navigate(TemplateFile);
             }
             else
             {
@@ -132,6 +134,7 @@ namespace SelvaRa.Print
             for(int k=0; k<PaperIDs.Length; k++)
             {
                 //Clear All
+                if (k > 0) PrintStdOrSwap_Load(this, EventArgs.Empty);
                 oWeb.oWordDoc.Content.Text = "";
 
                 strMa = PaperIDs[k];
@@ -268,7 +271,7 @@ namespace SelvaRa.Print
                     ExecuteDate = Date.Day.ToString().PadLeft(2, '0') + "/" + Date.Month.ToString().PadLeft(2, '0') + "/" + Date.Year.ToString();
                 }
                 if (dr["ExecuteTime"] != System.DBNull.Value)
-                    ExecuteTime = dr["ExecuteTime"].ToString();
+                    ExecuteTime = ((DateTime)dr["ExecuteTime"]).ToString("HH:mm");
                 if (dr["ExecutingTimeAmt"] != System.DBNull.Value)
                     ExecuteAmt = dr["ExecutingTimeAmt"].ToString();
             }

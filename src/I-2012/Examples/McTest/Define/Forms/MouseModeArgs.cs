@@ -15,11 +15,6 @@ namespace SelvaRa.Scanner.Define.Forms
             this.modifiers = modifiers;
         }
 
-        public Keys Modifiers
-        {
-            get { return modifiers; }
-        }
-
         public bool Shift
         {
             get { return (modifiers & Keys.Shift) != 0; }

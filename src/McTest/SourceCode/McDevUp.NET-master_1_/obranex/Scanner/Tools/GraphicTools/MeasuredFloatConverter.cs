@@ -23,7 +23,7 @@ namespace SelvaRa.Scanner.Tools.GraphicTools
         {
             if(type == typeof(string))
                 return true;
-            return base.CanConvertTo(context, type);
+            return base.CanConvertFrom(context, type);
         }
 
         /// <summary>
