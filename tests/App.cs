@@ -27,6 +27,7 @@ namespace SelvaRa.Tests
         static App()
         {
             mono_runtime_set_main_args(1, new[] { Path.Combine(Dir, "SelvaRa.exe") });
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
         }
 
         public static void UseProgramFolder()
@@ -39,6 +40,7 @@ namespace SelvaRa.Tests
             if (loaded)
                 return;
             loaded = true;
+            Program.ExeDir = Dir;
             PubFuncs.LoadPubVars();
             Scanner.Common.LoadCommonParams();
         }
@@ -81,16 +83,22 @@ namespace SelvaRa.Tests
         }
 
         /// <summary>
-        /// Runs, on a thread of its own, what the program does when a modal form of the kind matched is shown:
-        /// the action gets the form on its own thread (e.g. to fill it in and press a button). Returns the thread;
-        /// Join it to be sure the form came.
+        /// Runs, on a thread of its own, what the user does when a modal form of the kind matched is shown: the
+        /// action gets the form on the form's own thread (posted, so it runs once the program waits on the form).
+        /// Returns the thread; Join it to be sure the form came (a form that never comes fails the test, not the run).
         /// </summary>
         public static Thread When(Func<Form, bool> match, Action<Form> act)
         {
             Thread t = new Thread(() =>
             {
-                Form f = WaitForm(match);
-                f.Invoke(new Action(() => act(f)));
+                try
+                {
+                    Form f = WaitForm(match);
+                    f.EndInvoke(f.BeginInvoke(new Action(() => act(f))));
+                }
+                catch (TimeoutException)
+                {
+                }
             });
             t.IsBackground = true;
             t.Start();

@@ -246,7 +246,6 @@ namespace SelvaRa.Marker
             this.pnsbd.Name = "pnsbd";
             this.pnsbd.Size = new System.Drawing.Size(58, 20);
             this.pnsbd.TabIndex = 1;
-            this.pnsbd.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.lblSbdCount.AutoSize = true;
             this.lblSbdCount.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblSbdCount.FontShadow = System.Drawing.Color.Transparent;
@@ -275,7 +274,6 @@ namespace SelvaRa.Marker
             this.pnmade.Name = "pnmade";
             this.pnmade.Size = new System.Drawing.Size(58, 20);
             this.pnmade.TabIndex = 3;
-            this.pnmade.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.bnSaveAll.Arrow = PmtSoft.Windows.Forms.PmtMenuButton.e_arrow.Normal;
             this.bnSaveAll.BackColor = System.Drawing.Color.Transparent;
             this.bnSaveAll.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
@@ -317,7 +315,6 @@ namespace SelvaRa.Marker
             this.pntraloi.Name = "pntraloi";
             this.pntraloi.Size = new System.Drawing.Size(58, 20);
             this.pntraloi.TabIndex = 5;
-            this.pntraloi.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.lblTraloiCount.AutoSize = true;
             this.lblTraloiCount.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblTraloiCount.FontShadow = System.Drawing.Color.Transparent;
@@ -337,7 +334,6 @@ namespace SelvaRa.Marker
             this.pnimage.Name = "pnimage";
             this.pnimage.Size = new System.Drawing.Size(58, 20);
             this.pnimage.TabIndex = 7;
-            this.pnimage.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.lblImageCount.AutoSize = true;
             this.lblImageCount.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblImageCount.FontShadow = System.Drawing.Color.Transparent;
@@ -357,7 +353,6 @@ namespace SelvaRa.Marker
             this.pfimage.Name = "pfimage";
             this.pfimage.Size = new System.Drawing.Size(58, 20);
             this.pfimage.TabIndex = 6;
-            this.pfimage.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.lblImageStart.AutoSize = true;
             this.lblImageStart.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblImageStart.FontShadow = System.Drawing.Color.Transparent;
@@ -377,7 +372,6 @@ namespace SelvaRa.Marker
             this.pftraloi.Name = "pftraloi";
             this.pftraloi.Size = new System.Drawing.Size(58, 20);
             this.pftraloi.TabIndex = 4;
-            this.pftraloi.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.lblTraloiStart.AutoSize = true;
             this.lblTraloiStart.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblTraloiStart.FontShadow = System.Drawing.Color.Transparent;
@@ -397,7 +391,6 @@ namespace SelvaRa.Marker
             this.pfmade.Name = "pfmade";
             this.pfmade.Size = new System.Drawing.Size(58, 20);
             this.pfmade.TabIndex = 2;
-            this.pfmade.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.pfsbd.ForeColor = System.Drawing.Color.Navy;
             this.pfsbd.Location = new System.Drawing.Point(227, 70);
             this.pfsbd.Maximum = new decimal(new int[] {
@@ -408,7 +401,6 @@ namespace SelvaRa.Marker
             this.pfsbd.Name = "pfsbd";
             this.pfsbd.Size = new System.Drawing.Size(58, 20);
             this.pfsbd.TabIndex = 0;
-            this.pfsbd.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.lblSbdStart.AutoSize = true;
             this.lblSbdStart.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblSbdStart.FontShadow = System.Drawing.Color.Transparent;

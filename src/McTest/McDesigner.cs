@@ -503,6 +503,7 @@ namespace SelvaRa.Scanner.Define.Forms {
         private void controlsCopyAction_OnClick(object sender, System.EventArgs e)
         {
             CopySelectedObjects();
+            this.UpdateView();
         }
 
         private void CopySelectedObjects() {

@@ -392,6 +392,7 @@ namespace SelvaRa.Scanner
 			PmtGraphicMenu gMenu	= new PmtGraphicMenu();
 			gMenu.Init(cntxt);
 			Opacity = 100;
+			ProgressBar_Resize(null, null);
 
 		}
 
@@ -755,7 +756,7 @@ namespace SelvaRa.Scanner
 		private void groupBox1_Resize(object sender, System.EventArgs e)
 		{
 			//Thay doi kich thuoc va vi tri cac nut 
-			progg.Width				= groupBox1.Width - 220;
+			progg.Width				= groupBox1.Width - 3 * bnStart.Width - 28;
 			bnStart.Left			= progg.Left + progg.Width + 4;
 			bnStop.Left				= bnStart.Left + bnStart.Width + 2;
 			bnExit.Left				= bnStop.Left + bnStop.Width + 2;

@@ -162,7 +162,7 @@ namespace SelvaRa.Scanner
 		{
 			if (lstDir.CheckedItems.Count == 0)
 			{
-				MsgBox.Show("Chọn lô bài làm (thư mục con của " + Path.Combine(PublicVars.ExamDir, PublicVars.CurSubject) + ")!", PubVars.ProNameBrief);
+				MsgBox.Show("Chọn lô bài làm (thư mục con của " + Path.Combine(PublicVars.ExamDir.Replace('\\', Path.DirectorySeparatorChar), PublicVars.CurSubject) + ")!", PubVars.ProNameBrief);
 				return;
 			}
 			if (!File.Exists(txtFStandard.Text))

@@ -162,13 +162,14 @@ namespace SelvaRa.Marker
                 new OleDbParameter("mamon", PublicVars.CurSubject),
                 new OleDbParameter("sbdmin", nMin.Value > 0 ? (int)nMin.Value : -1),
                 new OleDbParameter("sbdmax", nMax.Value > 0 ? (int)nMax.Value : -1));
-            foreach (DataRow row in tblThieu.Rows)
+            foreach (DataGridViewRow row in grid.Rows)
             {
-                if (row.RowState == DataRowState.Deleted || row["sbdmin"] == DBNull.Value) continue;
+                object min = row.Cells[0].Value, max = row.Cells[1].Value;
+                if (row.IsNewRow || min == null || min == DBNull.Value) continue;
                 DbConnect.ExecSql("Insert Into ttlo(mamon,sbdmin,sbdmax,thieu) Values(?,?,?,True)",
                     new OleDbParameter("mamon", PublicVars.CurSubject),
-                    new OleDbParameter("sbdmin", row["sbdmin"]),
-                    new OleDbParameter("sbdmax", row["sbdmax"] == DBNull.Value ? row["sbdmin"] : row["sbdmax"]));
+                    new OleDbParameter("sbdmin", Convert.ToInt32(min)),
+                    new OleDbParameter("sbdmax", Convert.ToInt32(max == null || max == DBNull.Value ? min : max)));
             }
             DialogResult = DialogResult.Yes;
             Close();

@@ -6,7 +6,7 @@ namespace SelvaRa.Sample
 {
     class RandCode
 	{
-        static Random rnd = new Random(-1);
+        static Random rnd = new Random();
 
         static int Campare(object Code1, object Code2)
         {

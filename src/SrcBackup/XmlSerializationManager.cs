@@ -23,9 +23,14 @@ namespace SelvaRa.Scanner.Tools
 		public object DeSerialize(string fileName)
 		{
 			Stream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
-			object result = DeSerialize(stream);
-			stream.Close();
-			return result;
+			try
+			{
+				return DeSerialize(stream);
+			}
+			finally
+			{
+				stream.Close();
+			}
 		}
 
 		public object DeSerialize(Stream stream)

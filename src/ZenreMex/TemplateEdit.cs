@@ -129,11 +129,11 @@ namespace SelvaRa.Sample
             this.txt5.DataBindings.Add("Text", DT, "Text5", true,
                 DataSourceUpdateMode.OnValidation);
             if (this.cboFooter.SelectedIndex < 0)
-                this.cboFooter.SelectedValue = PublicVars.DefaultFooter;
+                this.cboFooter.SelectedValue = new Guid(PublicVars.DefaultFooter);
             if (this.cboHeader.SelectedIndex < 0)
-                this.cboHeader.SelectedValue = PublicVars.DefaultHeader;
+                this.cboHeader.SelectedValue = new Guid(PublicVars.DefaultHeader);
             if (this.cboTemplate.SelectedIndex < 0)
-                this.cboTemplate.SelectedValue = PublicVars.DefaultTemplate;
+                this.cboTemplate.SelectedValue = new Guid(PublicVars.DefaultTemplate);
         }
         protected override void RunCmdDefault()
         {

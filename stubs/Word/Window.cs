@@ -108,16 +108,19 @@ namespace Microsoft.Office.Interop.Word
             try
             {
                 int caret = box.SelectionStart;
-                box.Text = ViewText();
+                string text = ViewText();
+                box.Text = text;
                 int n = st.Length - 1;
                 for (int i = 0; i < n; )
                 {
                     CharFormat f = st.Formats[i];
                     int j = i + 1;
                     while (j < n && st.Formats[j].SameChar(f)) j++;
-                    if (!f.SameChar(CharFormat.Default))
+                    // a run's closing line break is left plain: the box would show its format on the next line's first letter
+                    int k = text[j - 1] == '\n' ? j - 1 : j;
+                    if (!f.SameChar(CharFormat.Default) && k > i)
                     {
-                        box.Select(i, j - i);
+                        box.Select(i, k - i);
                         box.SelectionFont = new System.Drawing.Font(f.Name, f.Size, Style(f));
                         if (f.Color != (int)WdColor.wdColorAutomatic)
                             box.SelectionColor = Color.FromArgb(f.Color & 0xFF, (f.Color >> 8) & 0xFF, (f.Color >> 16) & 0xFF);

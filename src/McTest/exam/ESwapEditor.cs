@@ -653,6 +653,7 @@ namespace SelvaRa.Exam
             }
             //This stored procedure does the same thing above
             DbConnect.ExecSql("Exec proc_HoanviAdd ?,?", SubjectPaperParams());
+            hasChanged = false;
             MsgBox.Show("Đã lưu xong đề thi!");
         }
 		private void bnSave_Click(object sender, EventArgs e)

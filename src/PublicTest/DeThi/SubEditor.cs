@@ -660,7 +660,6 @@ namespace SelvaRa.Lists
             this.nNoOfQuestions.Name = "nNoOfQuestions";
             this.nNoOfQuestions.Size = new System.Drawing.Size(54, 20);
             this.nNoOfQuestions.TabIndex = 3;
-            this.nNoOfQuestions.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // pmtLabel5
             // 

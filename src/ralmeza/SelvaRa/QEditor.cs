@@ -587,7 +587,7 @@ namespace SelvaRa.Question
             {
                 dr = QuestionTable.NewRow();
                 dr["QuestionID"] = newGUID;
-                dr["QuestionNbr"] = origQuestionNbr + "_" + nbr;
+                dr["QuestionNbr"] = ((DataRowView)QuestionEditorBindingSource.Current)["QuestionNbr"] + "_" + nbr;
                 dr["ParentID"] = QuestionID;
                 for(int j = 1; j <= 5; j++)
                     if(j <= num)

@@ -238,7 +238,7 @@ namespace SelvaRa.Print
                 oWeb.oWordDoc.Save();
                 System.IO.File.Copy(oWeb.TemplateFileName, OldFileName, true);
 
-                if (ShowMessage)
+                if (ShowMessage && k == PaperIDs.Length - 1)
                 {
                     if (NumPages > 1)
                         MsgBox.Show("Đã lưu các đề thi vào\n" + PublicVars.ExamDir + "\\" + PublicVars.CurExam + "_" + PublicVars.CurSubject + "_xxx.doc",

@@ -248,7 +248,6 @@ namespace SelvaRa.Marker
 			this.nNo2.Name = "nNo2";
 			this.nNo2.Size = new System.Drawing.Size(52, 22);
 			this.nNo2.TabIndex = 99;
-			this.nNo2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// pmtLabel8
 			// 
@@ -275,7 +274,6 @@ namespace SelvaRa.Marker
 			this.nFrom2.Name = "nFrom2";
 			this.nFrom2.Size = new System.Drawing.Size(53, 22);
 			this.nFrom2.TabIndex = 97;
-			this.nFrom2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// pmtLabel7
 			// 
@@ -314,7 +312,6 @@ namespace SelvaRa.Marker
 			this.nFrom1.Name = "nFrom1";
 			this.nFrom1.Size = new System.Drawing.Size(53, 22);
 			this.nFrom1.TabIndex = 93;
-			this.nFrom1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// nNo1
 			// 
@@ -329,7 +326,6 @@ namespace SelvaRa.Marker
 			this.nNo1.Name = "nNo1";
 			this.nNo1.Size = new System.Drawing.Size(52, 22);
 			this.nNo1.TabIndex = 95;
-			this.nNo1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// pmtLabel3
 			// 

@@ -70,7 +70,7 @@ namespace SelvaRa.Marker
 		#region printResult
 		public static DataTable ResultTable (string mon)
 		{
-			DataTable dt = DbConnect.Select ("Select mautin, mamon, descr +' ('+mamon+')' as monthi, IIF(sbd1 is not null and sbd1<>'', sbd1, sbdc) as sbd, IIF(made1 is not null and made1<>'', made1, made) as made, IIF(traloi1 is not null and traloi1<>'', traloi1, traloi) as traloi, round(1.0*a.diemtotal*b.RoundMode,0) / b.RoundMode as diem From Baithi a, Subject b Where a.mamon=b.SubjectNbr And a.mamon=?",
+			DataTable dt = DbConnect.Select ("Select mautin, mamon, descr +' ('+mamon+')' as monthi, IIF(sbd1 is not null and sbd1<>'', sbd1, sbdc) as sbd, IIF(made1 is not null and made1<>'', made1, made) as made, IIF(traloi1 is not null and traloi1<>'', traloi1, traloi) as traloi, round(1.0*a.diemtotal*b.RoundMode,0) / b.RoundMode as diem From Baithi a, Subject b Where a.mamon=b.SubjectNbr And a.mamon=? And a.xoa <> -1",
 				new OleDbParameter[] { new OleDbParameter ("@mamon", mon ?? "") });
 			return dt;
 		}
