@@ -111,10 +111,28 @@ namespace SelvaRa.Tests
             string text = null;
             Thread t = When(f => f.GetType().Name == "MessageBoxForm", f =>
             {
-                text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                text = Field<string>(f, "msgbox_text");
                 f.DialogResult = answer;
             });
             return () => { Assert.True(t.Join(30000), "no message box"); return text; };
+        }
+
+        /// <summary>A field of the object (of its class or a base class), as the form's own code sees it.</summary>
+        public static T Field<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (f != null)
+                    return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        /// <summary>Clicks the form's button held in the named field.</summary>
+        public static void Click(object form, string button)
+        {
+            Field<Button>(form, button).PerformClick();
         }
 
         public static System.Collections.Generic.IEnumerable<Control> AllControls(Control c)

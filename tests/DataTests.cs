@@ -166,7 +166,7 @@ namespace SelvaRa.Tests
             using (SubEditor f = new SubEditor())
             {
                 // the form's own designer adapter: UPDATE ... WHERE ([SubjectID] = ?) and DELETE ... = Original_SubjectID
-                DbDataAdapter a = (DbDataAdapter)typeof(SubEditor).GetField("oleDbDataAdapter1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                DbDataAdapter a = App.Field<DbDataAdapter>(f, "oleDbDataAdapter1");
                 a.SelectCommand.Connection = a.UpdateCommand.Connection = a.DeleteCommand.Connection = DbConnect.Connection;
                 DataTable t = new DataTable();
                 a.Fill(t);

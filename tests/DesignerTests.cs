@@ -382,7 +382,7 @@ namespace SelvaRa.Tests
             d.Actions[action].ExecuteAction();
         }
 
-        MenuItem Menu(string name) => (MenuItem)typeof(McDesigner).GetField(name, Any).GetValue(d);
+        MenuItem Menu(string name) => App.Field<MenuItem>(d, name);
 
         McField Draw(float x, float y, float width, float height)
         {

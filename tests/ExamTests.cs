@@ -22,17 +22,6 @@ namespace SelvaRa.Tests
     /// </summary>
     public class ExamTests
     {
-        static T F<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (f != null)
-                    return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
-
         static void Click(Form form, string handler)
         {
             form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
@@ -41,7 +30,7 @@ namespace SelvaRa.Tests
         // fills a box as the user does: the value reaches the bound row when the box is left
         static void Enter(Form f, string box, object value)
         {
-            Control c = F<Control>(f, box);
+            Control c = App.Field<Control>(f, box);
             if (c is NumericUpDown)
                 ((NumericUpDown)c).Value = Convert.ToDecimal(value);
             else
@@ -52,7 +41,7 @@ namespace SelvaRa.Tests
 
         static void Ok(Form f)
         {
-            F<Button>(f, "bnOK1").PerformClick();
+            App.Field<Button>(f, "bnOK1").PerformClick();
         }
 
         // does what the user does in the next dialog of type T the program shows, then closes it if still open;
@@ -88,7 +77,7 @@ namespace SelvaRa.Tests
 
         static string[] Nbrs(MainFormMix main, string tree)
         {
-            return F<PmtTree>(main, tree).DataNodes.Select(n => n is ExamNode ? ((ExamNode)n).Nbr : ((SubjectNode)n).Nbr).ToArray();
+            return App.Field<PmtTree>(main, tree).DataNodes.Select(n => n is ExamNode ? ((ExamNode)n).Nbr : ((SubjectNode)n).Nbr).ToArray();
         }
 
         static DataTable Exam(string code)
@@ -120,7 +109,7 @@ namespace SelvaRa.Tests
                     Form f = App.WaitForm(x => x.GetType().Name == "MessageBoxForm" && x != last);
                     f.Invoke(new Action(() =>
                     {
-                        texts[i] = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                        texts[i] = App.Field<string>(f, "msgbox_text");
                         f.DialogResult = answers[i];
                     }));
                     last = f;
@@ -171,7 +160,7 @@ namespace SelvaRa.Tests
             bool codeLocked = false;
             using (MainFormMix main = ShowMain())
             {
-                Func<Exception> done = On<EExam>(f => { codeLocked = !F<Control>(f, "dbeExamNbr").Enabled; Enter(f, "dbeDescr", "Đã sửa"); Ok(f); });
+                Func<Exception> done = On<EExam>(f => { codeLocked = !App.Field<Control>(f, "dbeExamNbr").Enabled; Enter(f, "dbeDescr", "Đã sửa"); Ok(f); });
                 Click(main, "bnExamEdit_Click");
                 Assert.Null(done());
             }
@@ -189,7 +178,7 @@ namespace SelvaRa.Tests
                 Func<string> sure = App.Answer(DialogResult.Yes);
                 Click(main, "bnExamDelete_Click");
                 sure();
-                F<PmtTree>(main, "tvExam").FindNodeAdv(sample).IsSelected = true;
+                App.Field<PmtTree>(main, "tvExam").FindNodeAdv(sample).IsSelected = true;
                 Func<string[]> texts = Answers(DialogResult.Yes, DialogResult.OK);
                 Click(main, "bnExamDelete_Click");
                 Assert.Equal("Kỳ thi SAMPLE là kỳ thi mẫu của hệ thống, không thể hủy.", texts()[1]);
@@ -209,7 +198,7 @@ namespace SelvaRa.Tests
             using (MainFormMix main = ShowMain())
             {
                 Func<string[]> texts = Answers(DialogResult.Yes, DialogResult.OK);
-                F<ToolStripMenuItem>(main, "mnuExamRestore").PerformClick();
+                App.Field<ToolStripMenuItem>(main, "mnuExamRestore").PerformClick();
                 Assert.Equal("Đã phục hồi xong!", texts()[1]);
                 Assert.Contains("SAMPLE", Nbrs(main, "tvExam"));
             }
@@ -249,7 +238,7 @@ namespace SelvaRa.Tests
             {
                 Func<Exception> done = On<SubEditor>(f =>
                 {
-                    shown = F<Control>(f, "txtNbr").Text + F<RadioButton>(f, "rad2").Checked;
+                    shown = App.Field<Control>(f, "txtNbr").Text + App.Field<RadioButton>(f, "rad2").Checked;
                     Enter(f, "txtDescr", "Môn B sửa");
                     Enter(f, "nNoOfQuestions", 25);
                     Ok(f);
@@ -276,7 +265,7 @@ namespace SelvaRa.Tests
                 Func<string> sure = App.Answer(DialogResult.Yes);
                 Click(main, "bnSubDelete_Click");
                 sure();
-                F<PmtTree>(main, "treeSubject").FindNodeAdv(a).IsSelected = true;
+                App.Field<PmtTree>(main, "treeSubject").FindNodeAdv(a).IsSelected = true;
                 Func<string> refused = App.Answer();
                 Click(main, "bnSubDelete_Click");
                 Assert.Equal("Môn thi đã có câu hỏi, không thể hủy!", refused());
@@ -294,7 +283,7 @@ namespace SelvaRa.Tests
                 reg.Show();
                 Enter(reg, "txtKey", "ABCD-1234-EF");
                 Func<string> refused = App.Answer();
-                F<Button>(reg, "btnRegister").PerformClick();
+                App.Field<Button>(reg, "btnRegister").PerformClick();
                 Assert.Equal("Mã đăng ký không đúng!", refused());
                 Assert.NotEqual(DialogResult.Yes, reg.DialogResult);
             }

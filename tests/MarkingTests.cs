@@ -50,11 +50,6 @@ namespace SelvaRa.Tests
             return string.Join(" ", DbConnect.Select("Select diemtotal From baithi Order By mautin").Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r[0]).ToString()));
         }
 
-        static T Of<T>(object o, string field)
-        {
-            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-        }
-
         static void Click(Form f, string name)
         {
             ((Button)App.AllControls(f).First(c => c.Name == name)).PerformClick();
@@ -138,10 +133,10 @@ namespace SelvaRa.Tests
 
             Thread editor = App.When(w => w is EditorForm, w =>
             {
-                Of<TextBox>(w, "txtSbd").Text = "000105";
-                Of<TextBox>(w, "txtMade").Text = "101";
-                ((QControl)Of<FlowLayoutPanel>(w, "pnlAnswers").Controls[8]).Value = "-";
-                ((QControl)Of<FlowLayoutPanel>(w, "pnlAnswers").Controls[9]).Value = "-";
+                App.Field<TextBox>(w, "txtSbd").Text = "000105";
+                App.Field<TextBox>(w, "txtMade").Text = "101";
+                ((QControl)App.Field<FlowLayoutPanel>(w, "pnlAnswers").Controls[8]).Value = "-";
+                ((QControl)App.Field<FlowLayoutPanel>(w, "pnlAnswers").Controls[9]).Value = "-";
                 Click(w, "bnOK1");
             });
             Click(f, "bnEdit");
@@ -170,8 +165,8 @@ namespace SelvaRa.Tests
             ImportTaskOption o = Show<ImportTaskOption>();
             o.pfsbd.Value = 56; o.pnsbd.Value = 6; o.pfmade.Value = 53; o.pnmade.Value = 3;
             o.pftraloi.Value = 43; o.pntraloi.Value = 10; o.pfimage.Value = 12; o.pnimage.Value = 30;
-            Of<TextBox>(o, "txtblank").Text = "-";
-            Of<TextBox>(o, "txtdouble").Text = "*";
+            App.Field<TextBox>(o, "txtblank").Text = "-";
+            App.Field<TextBox>(o, "txtdouble").Text = "*";
             Click(o, "bnOK1");
             o.Close();
             o.Dispose();

@@ -27,22 +27,6 @@ namespace SelvaRa.Tests
     /// </summary>
     public class PaperTests
     {
-        static T F<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (f != null)
-                    return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
-
-        static void Click(Form f, string button)
-        {
-            F<Button>(f, button).PerformClick();
-        }
-
         static byte[] Rtf(string s)
         {
             return Encoding.UTF8.GetBytes("{\\rtf1\\ansi " + s + "\\par}");
@@ -98,7 +82,7 @@ namespace SelvaRa.Tests
             string text = null;
             Thread t = App.When(f => f.GetType().Name == "MessageBoxForm", f =>
             {
-                text = F<string>(f, "msgbox_text") + (codes.All(c => File.Exists(Paper(c))) ? "" : " (too early)");
+                text = App.Field<string>(f, "msgbox_text") + (codes.All(c => File.Exists(Paper(c))) ? "" : " (too early)");
                 PrintStdSwap print = Application.OpenForms.OfType<PrintStdSwap>().Single();
                 print.ShowMessage = false;
                 print.CloseWhenLoaded = true;
@@ -111,9 +95,9 @@ namespace SelvaRa.Tests
         static string AddPaper(SwapList list, Action<ESwapEditor> edit)
         {
             string code = null;
-            Thread paper = App.When(f => f is ESwapPaper, f => { code = F<Control>(f, "txtNbr").Text; Click(f, "bnOK"); });
-            Thread editor = App.When(f => f is ESwapEditor, f => { edit((ESwapEditor)f); Click(f, "bnExit"); });
-            Click(list, "bnAdd");
+            Thread paper = App.When(f => f is ESwapPaper, f => { code = App.Field<Control>(f, "txtNbr").Text; App.Click(f, "bnOK"); });
+            Thread editor = App.When(f => f is ESwapEditor, f => { edit((ESwapEditor)f); App.Click(f, "bnExit"); });
+            App.Click(list, "bnAdd");
             paper.Join();
             editor.Join();
             return code;
@@ -136,17 +120,17 @@ namespace SelvaRa.Tests
         // the page format as the user fills it in and saves it
         static void Format(Form f, int minute, string note)
         {
-            F<PmtSoft.Windows.Forms.PmtCustomPicker>(f, "dbeExecDate").Value = new DateTime(2027, 3, 5);
-            F<NumericUpDown>(f, "execH").Value = 9;
-            F<NumericUpDown>(f, "execM").Value = minute;
-            F<NumericUpDown>(f, "dbeExecTimeAmt").Value = 45;
-            F<Control>(f, "txt1").Text = note;
-            Click(f, "bnOK1");
+            App.Field<PmtSoft.Windows.Forms.PmtCustomPicker>(f, "dbeExecDate").Value = new DateTime(2027, 3, 5);
+            App.Field<NumericUpDown>(f, "execH").Value = 9;
+            App.Field<NumericUpDown>(f, "execM").Value = minute;
+            App.Field<NumericUpDown>(f, "dbeExecTimeAmt").Value = 45;
+            App.Field<Control>(f, "txt1").Text = note;
+            App.Click(f, "bnOK1");
         }
 
         static string[] Codes(SwapList list)
         {
-            return F<PmtTree>(list, "tvSwap").DataNodes.Select(n => ((SwapPaperNode)n).Nbr).ToArray();
+            return App.Field<PmtTree>(list, "tvSwap").DataNodes.Select(n => ((SwapPaperNode)n).Nbr).ToArray();
         }
 
         static DataTable Key(string code)
@@ -163,15 +147,15 @@ namespace SelvaRa.Tests
             {
                 bank.Show();
                 App.When(f => f is TemplateEdit, f => Format(f, 25, "Ghi chú 1"));
-                Click(bank, "bnFormatTemplate");
+                App.Click(bank, "bnFormatTemplate");
                 string shown = null;
                 App.When(f => f is TemplateEdit, f =>
                 {
-                    shown = F<DateTimePicker>(f, "dbeExecDate").Value.ToString("dd/MM/yyyy") + " " + F<NumericUpDown>(f, "execH").Value + ":"
-                        + F<NumericUpDown>(f, "execM").Value + " " + F<NumericUpDown>(f, "dbeExecTimeAmt").Value + " " + F<Control>(f, "txt1").Text;
-                    Click(f, "bnExit1");
+                    shown = App.Field<DateTimePicker>(f, "dbeExecDate").Value.ToString("dd/MM/yyyy") + " " + App.Field<NumericUpDown>(f, "execH").Value + ":"
+                        + App.Field<NumericUpDown>(f, "execM").Value + " " + App.Field<NumericUpDown>(f, "dbeExecTimeAmt").Value + " " + App.Field<Control>(f, "txt1").Text;
+                    App.Click(f, "bnExit1");
                 });
-                Click(bank, "bnFormatTemplate");
+                App.Click(bank, "bnFormatTemplate");
                 Assert.Equal("05/03/2027 9:25 45 Ghi chú 1", shown);
             }
             DataRow s = DbConnect.Select("Select * From Subject Where SubjectID=" + PublicVars.CurSubjectID).Rows[0];
@@ -187,8 +171,8 @@ namespace SelvaRa.Tests
             using (TemplateEdit f = new TemplateEdit())
             {
                 f.Show();
-                Assert.Equal(PublicVars.DefaultHeader, PubFuncs.ToGuid(F<ComboBox>(f, "cboHeader").SelectedValue + ""));
-                Assert.Equal(PublicVars.DefaultTemplate, PubFuncs.ToGuid(F<ComboBox>(f, "cboTemplate").SelectedValue + ""));
+                Assert.Equal(PublicVars.DefaultHeader, PubFuncs.ToGuid(App.Field<ComboBox>(f, "cboHeader").SelectedValue + ""));
+                Assert.Equal(PublicVars.DefaultTemplate, PubFuncs.ToGuid(App.Field<ComboBox>(f, "cboTemplate").SelectedValue + ""));
             }
         }
 
@@ -204,7 +188,7 @@ namespace SelvaRa.Tests
                     bank.Show();
                     App.When(f => f is TemplateEdit, f => Format(f, 5, "Ghi chu"));
                     Func<string> saved = Printed("DECHUAN");
-                    Click(bank, "bnStdPrint");
+                    App.Click(bank, "bnStdPrint");
                     Assert.EndsWith("_TOAN_DECHUAN.doc", saved());
                 }
                 string doc = File.ReadAllText(Paper("DECHUAN"));
@@ -240,11 +224,11 @@ namespace SelvaRa.Tests
             string code = null;
             InSwapList(list => code = AddPaper(list, f =>
             {
-                Click(f, "bnRandom");
+                App.Click(f, "bnRandom");
                 Func<string> saved = App.Answer();
-                Click(f, "bnSave");
+                App.Click(f, "bnSave");
                 saved();
-                changedAfterSave = F<bool>(f, "hasChanged");
+                changedAfterSave = App.Field<bool>(f, "hasChanged");
                 if (changedAfterSave)
                     App.Answer(DialogResult.No);
             }));
@@ -275,11 +259,11 @@ namespace SelvaRa.Tests
                 InSwapList(list =>
                 {
                     string[] codes = { AddPaper(list, f => { }), AddPaper(list, f => { }) };
-                    PmtTree tree = F<PmtTree>(list, "tvSwap");
+                    PmtTree tree = App.Field<PmtTree>(list, "tvSwap");
                     tree.Root.Nodes[0].IsSelected = true;
                     tree.Root.Nodes[1].IsSelected = true;
                     Func<string> saved = Printed(codes);
-                    Click(list, "bnPrint");
+                    App.Click(list, "bnPrint");
                     Assert.EndsWith("_TOAN_xxx.doc", saved());
                     Assert.All(codes, c => Assert.Contains("Ma de " + c + "\\par", File.ReadAllText(Paper(c))));
                 });
@@ -314,7 +298,7 @@ namespace SelvaRa.Tests
             {
                 string code = AddPaper(list, f => { });
                 Func<string> asked = App.Answer(DialogResult.OK);
-                Click(list, "bnDelete");
+                App.Click(list, "bnDelete");
                 Assert.Equal("Hủy đề thi đang chọn?", asked());
                 Assert.Empty(Codes(list));
                 Assert.False(PublicVars.HasSwapPaper);
@@ -330,37 +314,37 @@ namespace SelvaRa.Tests
             using (THFFMain m = new THFFMain())
             {
                 m.Show();
-                PmtTree kinds = F<PmtTree>(m, "treeViewA"), rows = F<PmtTree>(m, "treeViewB");
+                PmtTree kinds = App.Field<PmtTree>(m, "treeViewA"), rows = App.Field<PmtTree>(m, "treeViewB");
                 kinds.ClearSelection();
                 kinds.FindNodeAdv("2").IsSelected = true;
                 string reloaded = null;
                 App.When(f => f is HfftEditor, f =>
                 {
-                    F<Control>(f, "txtDescr").Text = "Tiêu đề thử";
-                    F<SelvaRa.WordApp.WordControl>(f, "oWeb").oWordDoc.Content.Text = "Truong ABC {MADE}";
-                    Click(f, "bnOK1");
+                    App.Field<Control>(f, "txtDescr").Text = "Tiêu đề thử";
+                    App.Field<SelvaRa.WordApp.WordControl>(f, "oWeb").oWordDoc.Content.Text = "Truong ABC {MADE}";
+                    App.Click(f, "bnOK1");
                 });
-                Click(m, "bnQuestAdd");
+                App.Click(m, "bnQuestAdd");
                 string id = rows.SelectedDataNode.Id;
                 App.When(f => f is HfftEditor, f =>
                 {
-                    reloaded = F<Control>(f, "txtDescr").Text + ": " + F<SelvaRa.WordApp.WordControl>(f, "oWeb").oWordDoc.Content.Text.Trim();
-                    F<SelvaRa.WordApp.WordControl>(f, "oWeb").oWordDoc.Content.Text = "Truong XYZ {MADE}";
-                    Click(f, "bnOK1");
+                    reloaded = App.Field<Control>(f, "txtDescr").Text + ": " + App.Field<SelvaRa.WordApp.WordControl>(f, "oWeb").oWordDoc.Content.Text.Trim();
+                    App.Field<SelvaRa.WordApp.WordControl>(f, "oWeb").oWordDoc.Content.Text = "Truong XYZ {MADE}";
+                    App.Click(f, "bnOK1");
                 });
-                Click(m, "bnQuestEdit");
+                App.Click(m, "bnQuestEdit");
                 Assert.Equal("Tiêu đề thử: Truong ABC {MADE}", reloaded);
                 Assert.Contains("Truong XYZ", Encoding.UTF8.GetString((byte[])DbConnect.Select("Select Content From HFFT Where HFFTID=" + id, DbConnect.CnMain).Rows[0][0]));
 
                 rows.ClearSelection();
                 rows.FindNodeAdv(PublicVars.DefaultHeader).IsSelected = true;
                 Func<string> refused = App.Answer();
-                Click(m, "bnQuestDelete");
+                App.Click(m, "bnQuestDelete");
                 Assert.StartsWith("Không thể hủy Header mặc định", refused());
                 rows.ClearSelection();
                 rows.FindNodeAdv(id).IsSelected = true;
                 Func<string> asked = App.Answer(DialogResult.Yes);
-                Click(m, "bnQuestDelete");
+                App.Click(m, "bnQuestDelete");
                 asked();
                 Assert.Null(rows.FindNodeAdv(id));
                 Assert.NotNull(rows.FindNodeAdv(PublicVars.DefaultHeader));
@@ -377,8 +361,8 @@ namespace SelvaRa.Tests
             {
                 for (int i = 0; i < 40; i++)
                 {
-                    Click(f, "bnRandom");
-                    IEnumerable<QuestionNode> all = F<PmtTree>(f, "pmtTree2").DataNodes.Cast<QuestionNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<QuestionNode>()));
+                    App.Click(f, "bnRandom");
+                    IEnumerable<QuestionNode> all = App.Field<PmtTree>(f, "pmtTree2").DataNodes.Cast<QuestionNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<QuestionNode>()));
                     orders.Add(string.Join(";", all.Select(n => n.Descr + (n.QuestionType == QuestionType.qtCombo ? "" : ":" + n.A1 + n.A2 + n.A3 + n.A4))));
                 }
                 App.Answer(DialogResult.No);
@@ -421,7 +405,7 @@ namespace SelvaRa.Tests
             foreach (string c in codes.Split(' '))
                 DbConnect.ExecSql("Insert Into SwapPaper (PaperID, PaperNbr, SubjectID) Values(" + PubFuncs.GetNewGUID() + ",'" + c + "'," + PublicVars.CurSubjectID + ")");
             string offered = null;
-            App.When(f => f is ESwapPaper, f => { offered = F<Control>(f, "txtNbr").Text; Click(f, "bnExit"); });
+            App.When(f => f is ESwapPaper, f => { offered = App.Field<Control>(f, "txtNbr").Text; App.Click(f, "bnExit"); });
             using (ESwapPaper p = new ESwapPaper())
             {
                 p.StdPaperID = PublicVars.CurSubjectID;

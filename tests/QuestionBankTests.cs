@@ -32,27 +32,12 @@ namespace SelvaRa.Tests
             App.Load();
         }
 
-        static T Get<T>(object o, string field)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                if (f != null)
-                    return (T)f.GetValue(o);
-            }
-        }
-
-        static void Click(object form, string button)
-        {
-            Get<Button>(form, button).PerformClick();
-        }
-
         // Types at the end of the form's Word area (once it shows the document), underlining each letter marked '_' with
         // the area's "U" button.
         static void Write(Form form, string text)
         {
             Application.DoEvents();
-            Microsoft.Office.Interop.Word.Window area = Get<WordControl>(form, "oWeb").oWordDoc.ActiveWindow;
+            Microsoft.Office.Interop.Word.Window area = App.Field<WordControl>(form, "oWeb").oWordDoc.ActiveWindow;
             RichTextBox box = area.Controls.OfType<RichTextBox>().First();
             int start = box.TextLength;
             box.Select(start, 0);
@@ -67,8 +52,8 @@ namespace SelvaRa.Tests
         static void Save(Form editor, string question)
         {
             Write(editor, question);
-            Click(editor, "bnCheck");
-            Click(editor, "bnSave");
+            App.Click(editor, "bnCheck");
+            App.Click(editor, "bnSave");
         }
 
         // The bank of a new subject; for an empty subject it opens the editor at once, which gets the editing given.
@@ -88,13 +73,13 @@ namespace SelvaRa.Tests
             {
                 foreach (string q in questions)
                     Save(f, q);
-                Click(f, "bnExit");
+                App.Click(f, "bnExit");
             });
         }
 
         static PmtTree Tree(QBank bank)
         {
-            return Get<PmtTree>(bank, "tvMain");
+            return App.Field<PmtTree>(bank, "tvMain");
         }
 
         static DataTable Rows(string where = "ChildYN=False")
@@ -119,8 +104,8 @@ namespace SelvaRa.Tests
 
         static void Groups(QBank bank, int count)
         {
-            App.When(f => f is SelvaRa.Exam.EStdPaper, f => { Get<NumericUpDown>(f, "dbeGroupCount").Value = count; Click(f, "bnOK1"); });
-            Click(bank, "bnStdEdit");
+            App.When(f => f is SelvaRa.Exam.EStdPaper, f => { App.Field<NumericUpDown>(f, "dbeGroupCount").Value = count; App.Click(f, "bnOK1"); });
+            App.Click(bank, "bnStdEdit");
         }
 
         [Fact]
@@ -132,7 +117,7 @@ namespace SelvaRa.Tests
             Assert.Equal("Thủ đô của Việt Nam là gì?", Text(rows.Rows[0]["Question"]));
             Assert.Equal("Huế", Text(rows.Rows[0]["Answer2"]));
             TreeNodeAdv second = Tree(bank).Root.Nodes[1];
-            Assert.StartsWith("Sông nào dài nhất?", Get<NodeTextBox>(bank, "ntbDescr").ToolTipProvider.GetToolTip(second));
+            Assert.StartsWith("Sông nào dài nhất?", App.Field<NodeTextBox>(bank, "ntbDescr").ToolTipProvider.GetToolTip(second));
             bank.Close();
         }
 
@@ -144,10 +129,10 @@ namespace SelvaRa.Tests
             {
                 Write(f, "Câu hỏi thiếu lựa chọn đầu?\nB. một\nC. hai");
                 Func<string> shown = App.Answer();
-                Click(f, "bnCheck");
+                App.Click(f, "bnCheck");
                 refused = shown();
                 App.Answer(DialogResult.No);
-                Click(f, "bnExit");
+                App.Click(f, "bnExit");
             });
             Assert.Equal("Không thấy lựa chọn A.", refused);
             Assert.Empty(Rows().Rows);
@@ -162,10 +147,10 @@ namespace SelvaRa.Tests
             string shown = null;
             App.When(f => f is QEditor, f =>
             {
-                shown = Get<WordControl>(f, "oWeb").oWordDoc.Content.Text;
+                shown = App.Field<WordControl>(f, "oWeb").oWordDoc.Content.Text;
                 Save(f, "\nD. Sông Đồng Nai");
             });
-            Click(bank, "bnQuestEdit");
+            App.Click(bank, "bnQuestEdit");
             Assert.StartsWith("Sông nào dài nhất?\rA. Sông Hồng\rB. Sông Đà\rC. Sông Mê Kông", shown);
             Assert.Equal("001:3/4", Summary(Rows()));
             Assert.Equal("Sông Đồng Nai", Text(Rows().Rows[0]["Answer4"]));
@@ -184,7 +169,7 @@ namespace SelvaRa.Tests
                 asked = App.Answer(DialogResult.Yes);
                 Save(f, "\n(<3>) Miền nào có Cần Thơ?\nA. Bắc\n_B. Nam");
             });
-            Click(bank, "bnQuestEdit");
+            App.Click(bank, "bnQuestEdit");
             Assert.Equal("Số lượng câu hỏi con (3) không phù hợp với ngữ cảnh câu dẫn (2).\nTiếp tục?", asked());
             Assert.Equal(3, Tree(bank).DataNodes[0].Nodes.Count);
             bank.Close();
@@ -197,7 +182,7 @@ namespace SelvaRa.Tests
             QBank bank = Bank(Capital, Group);
             Tree(bank).SelectedNode = Tree(bank).Root.Nodes[1];
             Func<string> asked = App.Answer(DialogResult.Yes);
-            Click(bank, "bnQuestDelete");
+            App.Click(bank, "bnQuestDelete");
             Assert.Equal("Hủy các câu hỏi đang chọn?", asked());
             Assert.Equal("001:2/4", Summary(Rows("1=1")));
             Assert.Single(Tree(bank).DataNodes);
@@ -224,15 +209,15 @@ namespace SelvaRa.Tests
         public void AnswersEditedInlineAreSavedOrDropped()
         {
             QBank bank = Bank(Capital, River);
-            Click(bank, "bnInputAnswers");
+            App.Click(bank, "bnInputAnswers");
             QuestionNode first = (QuestionNode)Tree(bank).DataNodes[0];
             first.TheAnswer = "D";
             first.A1Swap = false;
-            Click(bank, "bnSaveAnswer");
-            Click(bank, "bnInputAnswers");
+            App.Click(bank, "bnSaveAnswer");
+            App.Click(bank, "bnInputAnswers");
             ((QuestionNode)Tree(bank).DataNodes[1]).TheAnswer = "A";
             Func<string> asked = App.Answer(DialogResult.No);
-            Click(bank, "bnCancelAnswer");
+            App.Click(bank, "bnCancelAnswer");
             Assert.Equal("Lưu lại đáp án?", asked());
             Assert.Equal("001:4/4 002:3/3", Summary(Rows()));
             Assert.Equal("False", Rows().Rows[0]["Answer1SwapYN"].ToString());
@@ -249,8 +234,8 @@ namespace SelvaRa.Tests
             Assert.Equal(new[] { "1", "2" }, tree.DataNodes.Select(n => n.Id));
             Assert.Equal(2, (int)DbConnect.Select("Select GroupCount From Subject Where SubjectID=" + PublicVars.CurSubjectID).Rows[0][0]);
             tree.SelectedNode = null;
-            App.When(f => f is QEditor, f => { Save(f, River); Click(f, "bnExit"); });
-            Click(bank, "bnQuestAdd");
+            App.When(f => f is QEditor, f => { Save(f, River); App.Click(f, "bnExit"); });
+            App.Click(bank, "bnQuestAdd");
             Assert.Equal(new object[] { 2, 2 }, Rows().Rows.Cast<DataRow>().Select(r => r["GroupNo"]));
             Assert.Equal(2, tree.DataNodes[1].Nodes.Count);
             bank.Close();
@@ -263,13 +248,13 @@ namespace SelvaRa.Tests
             Groups(bank, 2);
             PmtTree tree = Tree(bank);
             tree.SelectedNode = tree.Root.Nodes[0];
-            App.When(f => f is SelvaRa.Sample.GroupEditor, f => { Write(f, "PHẦN I. TRẮC NGHIỆM"); Click(f, "bnOK1"); });
-            Click(bank, "bnQuestEdit");
+            App.When(f => f is SelvaRa.Sample.GroupEditor, f => { Write(f, "PHẦN I. TRẮC NGHIỆM"); App.Click(f, "bnOK1"); });
+            App.Click(bank, "bnQuestEdit");
             Assert.Equal("PHẦN I. TRẮC NGHIỆM", Text(DbConnect.ReadImage("Select Content From SamplePaperGroup Where PaperID=" +
                 PublicVars.CurSubjectID + " And GroupNo=1", "Content")));
             tree.SelectedNode = tree.Root.Nodes[1];
             tree.SelectedNode = tree.Root.Nodes[0];
-            Assert.Equal("PHẦN I. TRẮC NGHIỆM", Get<RichTextBox>(bank, "txtPreview").Text.Trim());
+            Assert.Equal("PHẦN I. TRẮC NGHIỆM", App.Field<RichTextBox>(bank, "txtPreview").Text.Trim());
             bank.Close();
         }
 
@@ -279,14 +264,14 @@ namespace SelvaRa.Tests
             QBank bank = Bank(Capital, Group, River);
             Func<string> saved = App.Answer();
             App.When(f => f is SelvaRa.Print.PrintBank && saved() != null, f => f.Close());
-            Click(bank, "bnPrintBank");
+            App.Click(bank, "bnPrintBank");
             string name = PublicVars.CurExam + "_M1_DEGOC.doc";
             Assert.EndsWith(name, saved());
             string text = Text(File.ReadAllBytes(Path.Combine(App.Dir, "Data", PublicVars.CurExam, name)));
             int[] at = new[] { "Câu 1 (001): Thủ đô", "trả lời câu 2 đến 3.", "Câu 2:  Miền nào có Hà Nội?", "Câu 3:  Miền nào có Huế?",
                 "Câu 4 (003): Sông nào" }.Select(s => text.IndexOf(s)).ToArray();
             Assert.True(at[0] >= 0 && at.SequenceEqual(at.OrderBy(i => i)), text);
-            Get<ToolStripMenuItem>(bank, "mnuOpenFileOrg").PerformClick();
+            App.Field<ToolStripMenuItem>(bank, "mnuOpenFileOrg").PerformClick();
             App.WaitForm(f => f.Text == name).Close();
             bank.Close();
         }

@@ -227,7 +227,7 @@ namespace SelvaRa.Tests
             List<string> said = new List<string>();
             using (Progress prog = new Progress())
             {
-                Project proj = (Project)typeof(Progress).GetField("proj", Any).GetValue(prog);
+                Project proj = App.Field<Project>(prog, "proj");
                 proj.Shown += delegate
                 {
                     CheckedListBox lots = App.AllControls(proj).OfType<CheckedListBox>().Single();
@@ -238,7 +238,7 @@ namespace SelvaRa.Tests
                 };
                 prog.Show();
                 App.AllControls(prog).OfType<Button>().Single(b => b.Text == "Bắt đầu").PerformClick();
-                Thread scan = (Thread)typeof(Progress).GetField("th", Any).GetValue(prog);
+                Thread scan = App.Field<Thread>(prog, "th");
                 HashSet<Form> answered = new HashSet<Form>();
                 for (DateTime end = DateTime.Now.AddSeconds(120); scan.IsAlive; Thread.Sleep(20))
                 {
@@ -247,7 +247,7 @@ namespace SelvaRa.Tests
                     foreach (Form box in Application.OpenForms.Cast<Form>().ToArray())
                         if (box.GetType().Name == "MessageBoxForm" && box.IsHandleCreated && box.Visible && answered.Add(box))
                         {
-                            said.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
+                            said.Add(App.Field<string>(box, "msgbox_text"));
                             box.BeginInvoke(new MethodInvoker(() => box.DialogResult = DialogResult.Yes));
                         }
                 }
