@@ -4,7 +4,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Aga.Controls.Tree;
@@ -22,11 +21,6 @@ namespace SelvaRa.Tests
     /// </summary>
     public class ExamTests
     {
-        static void Click(Form form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-        }
-
         // fills a box as the user does: the value reaches the bound row when the box is left
         static void Enter(Form f, string box, object value)
         {
@@ -41,7 +35,7 @@ namespace SelvaRa.Tests
 
         static void Ok(Form f)
         {
-            App.Field<Button>(f, "bnOK1").PerformClick();
+            App.Click(f, "bnOK1");
         }
 
         // does what the user does in the next dialog of type T the program shows, then closes it if still open;
@@ -128,7 +122,7 @@ namespace SelvaRa.Tests
             using (MainFormMix main = ShowMain())
             {
                 Func<Exception> done = On<EExam>(f => { Enter(f, "dbeExamNbr", code); Enter(f, "dbeDescr", "Kỳ thi mới"); Ok(f); });
-                Click(main, "bnExamAdd_Click");
+                App.Click(main, "bnExamAdd");
                 Assert.Null(done());
                 Assert.Contains(code, Nbrs(main, "tvExam"));
             }
@@ -146,7 +140,7 @@ namespace SelvaRa.Tests
             {
                 Func<string> refused = App.Answer();
                 Func<Exception> done = On<EExam>(f => { Enter(f, "dbeExamNbr", code.ToLower()); Enter(f, "dbeDescr", "Trùng mã"); Ok(f); });
-                Click(main, "bnExamAdd_Click");
+                App.Click(main, "bnExamAdd");
                 Assert.Null(done());
                 Assert.Equal("Mã kỳ thi đã có!", refused());
             }
@@ -161,7 +155,7 @@ namespace SelvaRa.Tests
             using (MainFormMix main = ShowMain())
             {
                 Func<Exception> done = On<EExam>(f => { codeLocked = !App.Field<Control>(f, "dbeExamNbr").Enabled; Enter(f, "dbeDescr", "Đã sửa"); Ok(f); });
-                Click(main, "bnExamEdit_Click");
+                App.Click(main, "bnExamEdit");
                 Assert.Null(done());
             }
             Assert.True(codeLocked);
@@ -176,11 +170,11 @@ namespace SelvaRa.Tests
             using (MainFormMix main = ShowMain())
             {
                 Func<string> sure = App.Answer(DialogResult.Yes);
-                Click(main, "bnExamDelete_Click");
+                App.Click(main, "bnExamDelete");
                 sure();
                 App.Field<PmtTree>(main, "tvExam").FindNodeAdv(sample).IsSelected = true;
                 Func<string[]> texts = Answers(DialogResult.Yes, DialogResult.OK);
-                Click(main, "bnExamDelete_Click");
+                App.Click(main, "bnExamDelete");
                 Assert.Equal("Kỳ thi SAMPLE là kỳ thi mẫu của hệ thống, không thể hủy.", texts()[1]);
                 Assert.DoesNotContain(code, Nbrs(main, "tvExam"));
             }
@@ -215,7 +209,7 @@ namespace SelvaRa.Tests
             using (MainFormMix main = ShowMain())
             {
                 Func<Exception> done = On<SubEditor>(f => { Enter(f, "txtNbr", "LY"); Enter(f, "txtDescr", "Vật lý"); Enter(f, "nNoOfQuestions", 30); Ok(f); });
-                Click(main, "bnSubAdd_Click");
+                App.Click(main, "bnSubAdd");
                 Assert.Null(done());
                 Assert.Equal(new[] { "LY", "TOAN" }, Nbrs(main, "treeSubject"));
             }
@@ -243,7 +237,7 @@ namespace SelvaRa.Tests
                     Enter(f, "nNoOfQuestions", 25);
                     Ok(f);
                 });
-                Click(main, "bnSubEdit_Click");
+                App.Click(main, "bnSubEdit");
                 Assert.Null(done());
             }
             Assert.Equal("BTrue", shown);
@@ -263,11 +257,11 @@ namespace SelvaRa.Tests
             using (MainFormMix main = ShowMain())
             {
                 Func<string> sure = App.Answer(DialogResult.Yes);
-                Click(main, "bnSubDelete_Click");
+                App.Click(main, "bnSubDelete");
                 sure();
                 App.Field<PmtTree>(main, "treeSubject").FindNodeAdv(a).IsSelected = true;
                 Func<string> refused = App.Answer();
-                Click(main, "bnSubDelete_Click");
+                App.Click(main, "bnSubDelete");
                 Assert.Equal("Môn thi đã có câu hỏi, không thể hủy!", refused());
                 Assert.Equal(new[] { "A" }, Nbrs(main, "treeSubject"));
             }
@@ -283,14 +277,14 @@ namespace SelvaRa.Tests
                 reg.Show();
                 Enter(reg, "txtKey", "ABCD-1234-EF");
                 Func<string> refused = App.Answer();
-                App.Field<Button>(reg, "btnRegister").PerformClick();
+                App.Click(reg, "btnRegister");
                 Assert.Equal("Mã đăng ký không đúng!", refused());
                 Assert.NotEqual(DialogResult.Yes, reg.DialogResult);
             }
             Assert.Equal("", Config.ReadStrSetting("RegKey"));
             string h = Config.RandString();
-            Assert.False(Config.ToCmp(h).Equals(Config.FVXv3("MCTESTLITE", h)));
-            Assert.False(Scanner.FreeImage.ToCmp(h).Equals(Scanner.FreeImage.FVXv3("MCTESTLITE", h)));
+            Assert.NotEqual(Config.FVXv3("MCTESTLITE", h), Config.ToCmp(h));
+            Assert.NotEqual(Scanner.FreeImage.FVXv3("MCTESTLITE", h), Scanner.FreeImage.ToCmp(h));
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using SelvaRa.Marker;
@@ -50,22 +49,12 @@ namespace SelvaRa.Tests
             return string.Join(" ", DbConnect.Select("Select diemtotal From baithi Order By mautin").Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r[0]).ToString()));
         }
 
-        static void Click(Form f, string name)
-        {
-            ((Button)App.AllControls(f).First(c => c.Name == name)).PerformClick();
-        }
-
         static T Show<T>() where T : Form, new()
         {
             T f = new T();
             f.Show();
             Application.DoEvents();
             return f;
-        }
-
-        static DataGridView Grid(Form f)
-        {
-            return App.AllControls(f).OfType<DataGridView>().First(c => c.Name == "grid");
         }
 
         static string Cell(DataGridView g, int row, string property)
@@ -109,10 +98,10 @@ namespace SelvaRa.Tests
             Sheet(8, "000104", "101", "ABCDABCD--", "lot1", -1);
 
             TaskList f = Show<TaskList>();
-            DataGridView g = Grid(f);
+            DataGridView g = App.Field<DataGridView>(f, "grid");
             string all = Rows(g);
             bool codeShown = g.Columns["Emade"].Visible;
-            ((ComboBox)App.AllControls(f).First(c => c.Name == "cboLo")).SelectedIndex = 2;
+            App.Field<ComboBox>(f, "cboLo").SelectedIndex = 2;
             int lot2 = g.Rows.Count;
             f.Close();
             f.Dispose();
@@ -128,7 +117,7 @@ namespace SelvaRa.Tests
             Subject();
             Sheet(1, "000101", "303", "ABCDABCDAB");
             TaskList f = Show<TaskList>();
-            DataGridView g = Grid(f);
+            DataGridView g = App.Field<DataGridView>(f, "grid");
             g.CurrentCell = g[0, 0];
 
             Thread editor = App.When(w => w is EditorForm, w =>
@@ -137,15 +126,15 @@ namespace SelvaRa.Tests
                 App.Field<TextBox>(w, "txtMade").Text = "101";
                 ((QControl)App.Field<FlowLayoutPanel>(w, "pnlAnswers").Controls[8]).Value = "-";
                 ((QControl)App.Field<FlowLayoutPanel>(w, "pnlAnswers").Controls[9]).Value = "-";
-                Click(w, "bnOK1");
+                App.Click(w, "bnOK1");
             });
-            Click(f, "bnEdit");
+            App.Click(f, "btnEdit");
             Assert.True(editor.Join(30000));
             DataRow saved = DbConnect.Select("Select sbd1, made1, traloi1 From baithi").Rows[0];
             string edited = Rows(g) + " " + Cell(g, 0, "trangthai") + Cell(g, 0, "made") + Cell(g, 0, "traloi");
 
             Func<string> question = App.Answer(DialogResult.Yes);
-            Click(f, "bnUndo");
+            App.Click(f, "bnUndo");
             string undone = Rows(g) + " " + Cell(g, 0, "trangthai").Trim() + Cell(g, 0, "made") + Cell(g, 0, "traloi");
             f.Close();
             f.Dispose();
@@ -167,7 +156,7 @@ namespace SelvaRa.Tests
             o.pftraloi.Value = 43; o.pntraloi.Value = 10; o.pfimage.Value = 12; o.pnimage.Value = 30;
             App.Field<TextBox>(o, "txtblank").Text = "-";
             App.Field<TextBox>(o, "txtdouble").Text = "*";
-            Click(o, "bnOK1");
+            App.Click(o, "bnOK1");
             o.Close();
             o.Dispose();
             File.WriteAllText(PublicVars.ExamDir.Replace('\\', '/') + "/TOAN_lot2.txt",
@@ -176,7 +165,7 @@ namespace SelvaRa.Tests
 
             TaskList f = Show<TaskList>();
             Func<string> done = App.Answer();
-            Click(f, "bnImport");
+            App.Click(f, "bnImport");
             Assert.Equal("Đã import được 1 lô chấm.", done());
             f.Close();
             f.Dispose();
@@ -226,7 +215,7 @@ namespace SelvaRa.Tests
             });
 
             TaskList f = Show<TaskList>();
-            Click(f, "bnReport");
+            App.Click(f, "bnReport");
             Assert.True(preview.Join(30000));
             f.Close();
             f.Dispose();

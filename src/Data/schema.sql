@@ -279,11 +279,11 @@ FROM Question q LEFT JOIN Subject s ON s.SubjectID = q.SubjectID;
 -- sbd, made, traloi: the correction when there is one; traloi0: as scanned; the last six columns are
 -- worked out by the marking screens
 CREATE VIEW vBaithi AS
-SELECT mamon, mautin, sbdc,
+SELECT mamon, mautin,
     IIF(sbd1 IS NOT NULL AND sbd1 <> '', sbd1, sbdc) AS sbd,
     IIF(made1 IS NOT NULL AND made1 <> '', made1, made) AS made,
     IIF(traloi1 IS NOT NULL AND traloi1 <> '', traloi1, traloi) AS traloi,
-    traloi AS traloi0, locham, tenfile, sotrang, sbd1, made1, traloi1, xoa, diemtotal,
+    traloi AS traloi0, locham, tenfile, sotrang, xoa,
     0 AS slblk, 0 AS sldbl, '' AS loibl, '' AS loisbd, '' AS loitrung, '' AS loide
 FROM baithi;
 
@@ -325,11 +325,11 @@ SELECT DISTINCT mamon, made FROM hoanvi;
 
 -- McTest's standard and sample papers: in McMIX both are the subject
 CREATE VIEW StdPaper AS
-SELECT SubjectID AS PaperID, SubjectID AS SamplePaperID, TemplateID, HeaderID, FooterID
+SELECT SubjectID AS PaperID, SubjectID AS SamplePaperID
 FROM Subject;
 
 CREATE VIEW SamplePaper AS
-SELECT SubjectID AS PaperID, SubjectNbr AS PaperNbr, Descr,
+SELECT SubjectID AS PaperID,
     COALESCE((SELECT max(NoOfAnswers) FROM Question q WHERE q.SubjectID = s.SubjectID), 4) AS NoOfAnswers,
     0 AS OptSwapStrategy
 FROM Subject s;

@@ -43,14 +43,12 @@ namespace SelvaRa.Sample
         private void LoadPapers()
         {
             tvSwap.DataNodes.Clear();
-            DataTable dt = DbConnect.Select("Select PaperID, PaperNbr, StdPaperID From SwapPaper Where SubjectID=" + PubFuncs.ToGuid(PublicVars.CurSubjectID) + " Order By PaperNbr");
+            DataTable dt = DbConnect.Select("Select PaperID, PaperNbr From SwapPaper Where SubjectID=" + PubFuncs.ToGuid(PublicVars.CurSubjectID) + " Order By PaperNbr");
             foreach (DataRow row in dt.Rows)
             {
                 SwapPaperNode node = new SwapPaperNode();
                 node.Id = PubFuncs.ToGuid(row["PaperID"].ToString());
                 node.Nbr = row["PaperNbr"].ToString();
-                node.Descr = node.Nbr;
-                node.StdPaperID = row["StdPaperID"].ToString();
                 tvSwap.DataNodes.Add(node);
             }
             PublicVars.HasSwapPaper = tvSwap.DataNodes.Count > 0;
@@ -160,11 +158,6 @@ namespace SelvaRa.Sample
                 return;
             if (PubFuncs.DeleteSwap(tvSwap))
                 LoadPapers();
-        }
-
-        private void bnExit_Click(object sender, EventArgs e)
-        {
-            Close();
         }
 
         private void InitializeComponent()
@@ -349,7 +342,7 @@ namespace SelvaRa.Sample
             this.bnExit.TabIndex = 7;
             this.bnExit.Text = "Thoát";
             this.bnExit.UseVisualStyleBackColor = true;
-            this.bnExit.Click += new System.EventHandler(this.bnExit_Click);
+            this.bnExit.Click += new System.EventHandler(this.bnExitClick);
             // 
             // SwapList
             // 

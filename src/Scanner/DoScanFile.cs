@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 using PmtSoft.Windows.Forms;
 using SelvaRa.Scanner.Define.Objects;
@@ -14,20 +13,13 @@ namespace SelvaRa.Scanner
 	/// </summary>
 	public class DoScanFile : PmtForm
 	{
-		private Label				lblTemplate;
-		private TextBox				txtTemplate;
 		private PmtButton			bnTemplate;
-		private Label				lblFile;
-		private TextBox				txtFile;
+		private TextBox				txtTemplate;
 		private PmtButton			bnFile;
+		private TextBox				txtFile;
 		private DataGridView		grid;
-		private Label				lblError;
 		private PmtButton			bnScan;
-		private PmtButton			bnView;
-		private PmtButton			bnExit;
 		private string[]			files = new string[0];
-		private string[]			values;
-		private Point[]				diffs;
 
 		public DoScanFile()
 		{
@@ -36,110 +28,65 @@ namespace SelvaRa.Scanner
 
 		private void InitializeComponent()
 		{
-			this.lblTemplate = new Label();
-			this.txtTemplate = new TextBox();
 			this.bnTemplate = new PmtButton();
-			this.lblFile = new Label();
-			this.txtFile = new TextBox();
+			this.txtTemplate = new TextBox();
 			this.bnFile = new PmtButton();
+			this.txtFile = new TextBox();
 			this.grid = new DataGridView();
-			this.lblError = new Label();
 			this.bnScan = new PmtButton();
-			this.bnView = new PmtButton();
-			this.bnExit = new PmtButton();
 			((System.ComponentModel.ISupportInitialize)(this.grid)).BeginInit();
 			this.SuspendLayout();
 			// 
-			// lblTemplate
+			// bnTemplate
 			// 
-			this.lblTemplate.Location = new Point(12, 35);
-			this.lblTemplate.Size = new Size(80, 16);
-			this.lblTemplate.Text = "Mẫu";
+			this.bnTemplate.Location = new Point(12, 30);
+			this.bnTemplate.Size = new Size(80, 24);
+			this.bnTemplate.Text = "Mẫu...";
+			this.bnTemplate.Click += new EventHandler(this.bnTemplate_Click);
 			// 
 			// txtTemplate
 			// 
-			this.txtTemplate.Location = new Point(96, 32);
+			this.txtTemplate.Location = new Point(98, 32);
 			this.txtTemplate.ReadOnly = true;
-			this.txtTemplate.Size = new Size(300, 20);
-			// 
-			// bnTemplate
-			// 
-			this.bnTemplate.Location = new Point(402, 30);
-			this.bnTemplate.Size = new Size(30, 24);
-			this.bnTemplate.Text = "...";
-			this.bnTemplate.Click += new EventHandler(this.bnTemplate_Click);
-			// 
-			// lblFile
-			// 
-			this.lblFile.Location = new Point(12, 63);
-			this.lblFile.Size = new Size(80, 16);
-			this.lblFile.Text = "File ảnh";
-			// 
-			// txtFile
-			// 
-			this.txtFile.Location = new Point(96, 60);
-			this.txtFile.ReadOnly = true;
-			this.txtFile.Size = new Size(300, 20);
+			this.txtTemplate.Size = new Size(334, 20);
 			// 
 			// bnFile
 			// 
-			this.bnFile.Location = new Point(402, 58);
-			this.bnFile.Size = new Size(30, 24);
-			this.bnFile.Text = "...";
+			this.bnFile.Location = new Point(12, 58);
+			this.bnFile.Size = new Size(80, 24);
+			this.bnFile.Text = "File ảnh...";
 			this.bnFile.Click += new EventHandler(this.bnFile_Click);
+			// 
+			// txtFile
+			// 
+			this.txtFile.Location = new Point(98, 60);
+			this.txtFile.ReadOnly = true;
+			this.txtFile.Size = new Size(334, 20);
 			// 
 			// grid
 			// 
 			this.grid.AllowUserToAddRows = false;
-			this.grid.AllowUserToDeleteRows = false;
 			this.grid.Location = new Point(12, 90);
 			this.grid.ReadOnly = true;
 			this.grid.RowHeadersVisible = false;
 			this.grid.Size = new Size(420, 220);
 			// 
-			// lblError
-			// 
-			this.lblError.ForeColor = Color.Red;
-			this.lblError.Location = new Point(12, 316);
-			this.lblError.Size = new Size(420, 16);
-			// 
 			// bnScan
 			// 
-			this.bnScan.Location = new Point(196, 338);
+			this.bnScan.Location = new Point(342, 318);
 			this.bnScan.Size = new Size(90, 26);
 			this.bnScan.Text = "Nhận dạng";
 			this.bnScan.Click += new EventHandler(this.bnScan_Click);
 			// 
-			// bnView
-			// 
-			this.bnView.Enabled = false;
-			this.bnView.Location = new Point(292, 338);
-			this.bnView.Size = new Size(70, 26);
-			this.bnView.Text = "Xem ảnh";
-			this.bnView.Click += new EventHandler(this.bnView_Click);
-			// 
-			// bnExit
-			// 
-			this.bnExit.DialogResult = DialogResult.Cancel;
-			this.bnExit.Location = new Point(368, 338);
-			this.bnExit.Size = new Size(64, 26);
-			this.bnExit.Text = "Thoát";
-			// 
 			// DoScanFile
 			// 
-			this.CancelButton = this.bnExit;
-			this.ClientSize = new Size(444, 376);
-			this.Controls.Add(this.lblTemplate);
-			this.Controls.Add(this.txtTemplate);
+			this.ClientSize = new Size(444, 356);
 			this.Controls.Add(this.bnTemplate);
-			this.Controls.Add(this.lblFile);
-			this.Controls.Add(this.txtFile);
+			this.Controls.Add(this.txtTemplate);
 			this.Controls.Add(this.bnFile);
+			this.Controls.Add(this.txtFile);
 			this.Controls.Add(this.grid);
-			this.Controls.Add(this.lblError);
 			this.Controls.Add(this.bnScan);
-			this.Controls.Add(this.bnView);
-			this.Controls.Add(this.bnExit);
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
@@ -153,16 +100,13 @@ namespace SelvaRa.Scanner
 
 		private void bnTemplate_Click(object sender, EventArgs e)
 		{
-			OpenFileDialog dlg = new OpenFileDialog();
-			dlg.Filter = "Mẫu nhận dạng (*.tpl)|*.tpl";
-			dlg.InitialDirectory = Path.Combine(Path.Combine(PublicVars.CurDir, "Data"), "Templates");
-			if (dlg.ShowDialog(this) == DialogResult.OK) txtTemplate.Text = dlg.FileName;
+			OpenSaveTemplate open = new OpenSaveTemplate(true);
+			if (open.ShowDialog(this) == DialogResult.OK) txtTemplate.Text = open.FileName;
 		}
 
 		private void bnFile_Click(object sender, EventArgs e)
 		{
 			OpenFileDialog dlg = new OpenFileDialog();
-			dlg.Filter = "Ảnh (*.jpg;*.png;*.bmp;*.gif;*.tif)|*.jpg;*.jpeg;*.png;*.bmp;*.gif;*.tif;*.tiff|Tất cả (*.*)|*.*";
 			dlg.Multiselect = true;
 			if (dlg.ShowDialog(this) == DialogResult.OK)
 			{
@@ -180,18 +124,18 @@ namespace SelvaRa.Scanner
 				templ = new XmlSerializationManager().DeSerialize(txtTemplate.Text) as McTemplate;
 			}
 			catch {}
-			if (templ == null)
+			if (templ == null || files.Length != templ.Pages.Count)
 			{
-				MsgBox.Show("Mẫu có lỗi!!", PubVars.ProNameBrief);
+				MsgBox.Show("Chọn mẫu và mỗi trang của mẫu một file ảnh!", PubVars.ProNameBrief);
 				return;
 			}
-			if (files.Length != templ.Pages.Count)
+
+			// PageParams kiểm tra bản quyền (PubVars.IsValid)
+			PageParams[] pageParam = new PageParams[files.Length];
+			for (int i = 0; i < files.Length; i++)
 			{
-				MsgBox.Show("Chọn " + templ.Pages.Count + " file ảnh (mỗi trang một file)!", PubVars.ProNameBrief);
-				return;
+				pageParam[i] = new PageParams(templ, i);
 			}
-			string rndstr = FreeImage.RandString();
-			PubVars.IsValid = FreeImage.ToCmp(rndstr).Equals(FreeImage.FVXv3("MCTESTLITE", rndstr));
 			if (!PubVars.IsValid && PubVars.DemoCount >= 20)
 			{
 				MsgBox.Show("Đây là bản chạy thử!", PubVars.ProNameBrief);
@@ -200,14 +144,8 @@ namespace SelvaRa.Scanner
 
 			ScannerUtils scanUtils = new ScannerUtils(templ);
 			PubVars.Resolution = scanUtils.GetResolution();
-			PageParams[] pageParam = new PageParams[templ.Pages.Count];
-			for (int i = 0; i < pageParam.Length; i++)
-			{
-				pageParam[i] = new PageParams(templ, i);
-			}
 			DataTable tbl = scanUtils.CreateTableResult();
 			DataRow row = tbl.NewRow();
-			diffs = new Point[files.Length];
 			PubVars.ErrCode = ErrorCode.None;
 			for (int i = 0; i < files.Length; i++)
 			{
@@ -216,39 +154,19 @@ namespace SelvaRa.Scanner
 				{
 					PubVars.ErrCode = ErrorCode.InvalidResolution;
 				}
-				PrepareExec pre = new PrepareExec(bm, pageParam[i]);
-				pre.CompResult(ref row);
-				diffs[i] = new Point(pre.Dx, pre.Dy);
+				new PrepareExec(bm, pageParam[i]).CompResult(ref row);
 				bm.Dispose();
 			}
 			PubVars.DemoCount++;
-			lblError.Text = PubVars.ErrCode == ErrorCode.None ? "" : Common.GetErrorDesc((int) PubVars.ErrCode);
+			tbl.Rows.Add(row);
+			grid.Columns.Clear();
+			scanUtils.CreateGridColumns(grid);
+			grid.DataSource = tbl;
+			if (PubVars.ErrCode != ErrorCode.None)
+			{
+				MsgBox.Show(Common.GetErrorDesc((int) PubVars.ErrCode), PubVars.ProNameBrief);
+			}
 			PubVars.ErrCode = ErrorCode.None;
-
-			DataTable result = new DataTable();
-			result.Columns.Add("Ô", typeof(string));
-			result.Columns.Add("Giá trị", typeof(string));
-			values = new string[tbl.Columns.Count - 5];
-			for (int k = 0; k < values.Length; k++)
-			{
-				values[k] = row["Field" + k].ToString();
-				result.Rows.Add(tbl.Columns["Field" + k].Caption, values[k]);
-			}
-			grid.DataSource = result;
-			bnView.Enabled = true;
-		}
-
-		private void bnView_Click(object sender, EventArgs e)
-		{
-			ViewForm view = new ViewForm();
-			view.ListFiles = files;
-			view.Template = txtTemplate.Text;
-			view.Values = values;
-			for (int p = 0; p < diffs.Length; p++)
-			{
-				view.Designer.Document.Pages[p].Diff = diffs[p];
-			}
-			view.ShowDialog(this);
 		}
 	}
 }

@@ -15,7 +15,6 @@ namespace SelvaRa.Scanner
 	public class ViewForm : Form
 	{
 		private string[]			listFiles;
-		private string				template = "";
 		private string[]			values;
 		private McDesigner			designer;
 
@@ -37,18 +36,16 @@ namespace SelvaRa.Scanner
 		/// <summary>File mẫu (.tpl).</summary>
 		public string Template
 		{
-			get { return template; }
 			set
 			{
-				template = value;
-				McTemplate doc = new XmlSerializationManager().DeSerialize(LocalPath(value)) as McTemplate;
-				for (int i = 0; listFiles != null && i < listFiles.Length && i < doc.Pages.Count; i++)
+				McTemplate doc = new XmlSerializationManager().DeSerialize(value) as McTemplate;
+				for (int i = 0; i < listFiles.Length && i < doc.Pages.Count; i++)
 				{
 					doc.Pages[i].ImageFile = LocalPath(listFiles[i]);
 				}
 				Designer.AttachDocument(value, doc);
 				Designer.MouseMode = MainMouseMode.Pan;
-				Text = listFiles != null && listFiles.Length > 0 ? Path.GetFileName(LocalPath(listFiles[0])) : Text;
+				Text = Path.GetFileName(LocalPath(listFiles[0]));
 			}
 		}
 
@@ -81,7 +78,7 @@ namespace SelvaRa.Scanner
 
 		protected override void OnLoad(EventArgs e)
 		{
-			if (values != null && Designer.Document != null)
+			if (values != null)
 			{
 				int k = 0;
 				for (int i = 0; i < Designer.Document.Pages.Count; i++)
@@ -100,10 +97,7 @@ namespace SelvaRa.Scanner
 		protected override void OnShown(EventArgs e)
 		{
 			base.OnShown(e);
-			if (Designer.Document != null)
-			{
-				Designer.WholePageEvent(null, null);
-			}
+			Designer.WholePageEvent(null, null);
 		}
 	}
 }

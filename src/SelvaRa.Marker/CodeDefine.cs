@@ -20,7 +20,6 @@ namespace SelvaRa.Marker
         private DataGridView grid;
         private DataGridViewTextBoxColumn sbdmin;
         private DataGridViewTextBoxColumn sbdmax;
-        private DataTable tblThieu;
 
         public CodeDefine()
         {
@@ -106,7 +105,7 @@ namespace SelvaRa.Marker
             // bnExit1
             // 
             this.bnExit1.Location = new Point(272, 282);
-            this.bnExit1.Click += new EventHandler(this.bnExit1_Click);
+            this.bnExit1.Click += new EventHandler(this.bnExitClick);
             // 
             // CodeDefine
             // 
@@ -137,7 +136,7 @@ namespace SelvaRa.Marker
                 nMin.Value = Math.Max(0, Convert.ToInt32(rows[0]["sbdmin"]));
                 nMax.Value = Math.Max(0, Convert.ToInt32(rows[0]["sbdmax"]));
             }
-            tblThieu = new DataTable();
+            DataTable tblThieu = new DataTable();
             tblThieu.Columns.Add("sbdmin", typeof(int));
             tblThieu.Columns.Add("sbdmax", typeof(int));
             foreach (DataRow row in dt.Select("thieu=true"))
@@ -178,11 +177,6 @@ namespace SelvaRa.Marker
         private void bnOK1_Click(object sender, EventArgs e)
         {
             RunCmdDefault();
-        }
-
-        private void bnExit1_Click(object sender, EventArgs e)
-        {
-            Close();
         }
     }
 }

@@ -77,7 +77,7 @@ namespace SelvaRa.Marker
             // bnExit1
             // 
             this.bnExit1.Location = new Point(274, 146);
-            this.bnExit1.Click += new EventHandler(this.bnExit1_Click);
+            this.bnExit1.Click += new EventHandler(this.bnExitClick);
             // 
             // CustomFilter
             // 
@@ -126,11 +126,6 @@ namespace SelvaRa.Marker
         private void bnOK1_Click(object sender, EventArgs e)
         {
             RunCmdDefault();
-        }
-
-        private void bnExit1_Click(object sender, EventArgs e)
-        {
-            Close();
         }
     }
 }

@@ -83,7 +83,7 @@ namespace SelvaRa.Marker
             // 
             this.bnExit1.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.bnExit1.Location = new Point(516, 440);
-            this.bnExit1.Click += new EventHandler(this.bnExit1_Click);
+            this.bnExit1.Click += new EventHandler(this.bnExitClick);
             // 
             // EditorForm
             // 
@@ -190,11 +190,6 @@ namespace SelvaRa.Marker
         private void bnOK1_Click(object sender, EventArgs e)
         {
             RunCmdDefault();
-        }
-
-        private void bnExit1_Click(object sender, EventArgs e)
-        {
-            Close();
         }
     }
 }

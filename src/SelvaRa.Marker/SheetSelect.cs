@@ -10,13 +10,11 @@ namespace SelvaRa.Marker
     /// <summary>
     /// Chọn trang (sheet) của file Excel cần import (DbTools.ReadFromExcel).
     /// </summary>
-    public class SheetSelect : Form
+    public class SheetSelect : FormBase
     {
         public OleDbConnection cnn;
         public ComboBox cboSheets;
-        private Label lblSheet;
-        private Button bnOK;
-        private Button bnCancel;
+        private PmtLabel lblSheet;
 
         public SheetSelect()
         {
@@ -25,53 +23,46 @@ namespace SelvaRa.Marker
 
         private void InitializeComponent()
         {
-            this.lblSheet = new Label();
+            this.lblSheet = new PmtLabel();
             this.cboSheets = new ComboBox();
-            this.bnOK = new Button();
-            this.bnCancel = new Button();
             this.SuspendLayout();
             // 
             // lblSheet
             // 
             this.lblSheet.AutoSize = true;
-            this.lblSheet.Location = new Point(12, 15);
+            this.lblSheet.Location = new Point(20, 44);
             this.lblSheet.Text = "Trang dữ liệu";
             // 
             // cboSheets
             // 
             this.cboSheets.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.cboSheets.Location = new Point(100, 12);
+            this.cboSheets.Location = new Point(110, 41);
             this.cboSheets.Size = new Size(180, 21);
             // 
-            // bnOK
+            // LineLabel
             // 
-            this.bnOK.DialogResult = DialogResult.Yes;
-            this.bnOK.Location = new Point(124, 48);
-            this.bnOK.Size = new Size(75, 24);
-            this.bnOK.Text = "Đồng ý";
+            this.LineLabel.Location = new Point(-1, 74);
+            this.LineLabel.Size = new Size(312, 2);
             // 
-            // bnCancel
+            // bnOK1
             // 
-            this.bnCancel.DialogResult = DialogResult.Cancel;
-            this.bnCancel.Location = new Point(205, 48);
-            this.bnCancel.Size = new Size(75, 24);
-            this.bnCancel.Text = "Thoát";
+            this.bnOK1.DialogResult = DialogResult.Yes;
+            this.bnOK1.Location = new Point(140, 84);
+            this.bnOK1.Text = "Đồng ý";
+            // 
+            // bnExit1
+            // 
+            this.bnExit1.Location = new Point(218, 84);
+            this.bnExit1.Click += new EventHandler(this.bnExitClick);
             // 
             // SheetSelect
             // 
-            this.AcceptButton = this.bnOK;
-            this.CancelButton = this.bnCancel;
-            this.ClientSize = new Size(294, 84);
+            this.AllowSizing = false;
+            this.ClientSize = new Size(310, 120);
             this.Controls.Add(this.lblSheet);
             this.Controls.Add(this.cboSheets);
-            this.Controls.Add(this.bnOK);
-            this.Controls.Add(this.bnCancel);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Chọn trang import";
+            this.Name = "SheetSelect";
+            this.lblTitle.Text = "Chọn trang import";
             this.Load += new EventHandler(this.SheetSelect_Load);
             this.ResumeLayout(false);
         }
@@ -93,7 +84,7 @@ namespace SelvaRa.Marker
                 MsgBox.Show(ex.Message, PublicVars.msgTitle);
             }
             if (cboSheets.Items.Count > 0) cboSheets.SelectedIndex = 0;
-            bnOK.Enabled = cboSheets.Items.Count > 0;
+            bnOK1.Enabled = cboSheets.Items.Count > 0;
         }
     }
 }

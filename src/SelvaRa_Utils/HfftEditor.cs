@@ -19,7 +19,6 @@ namespace SelvaRa.Lists
         private System.ComponentModel.IContainer components = null;
         private PmtSoft.Windows.Forms.PmtLabel pmtLabel2;
         private PmtSoft.Windows.Forms.PmtTextBox txtDescr;
-        private System.Windows.Forms.Panel panelWord;
         private SelvaRa.WordApp.WordControl oWeb;
 
         public HfftEditor()
@@ -48,8 +47,7 @@ namespace SelvaRa.Lists
             //Không cho sửa tên mẫu mặc định
             if (PubFuncs.ToGuid(HfftID) == PublicVars.DefaultHeader || PubFuncs.ToGuid(HfftID) == PublicVars.DefaultFooter)
                 txtDescr.Enabled = false;
-            if (!DesignMode)
-                oWeb.Navigate(WordCommon.BlankFileName);
+            oWeb.Navigate(WordCommon.BlankFileName);
         }
 
         private void oWeb_AfterRunWord(object sender, EventArgs e)
@@ -89,23 +87,16 @@ namespace SelvaRa.Lists
             RunCmdDefault();
         }
 
-        private void bnExit1_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
             this.pmtLabel2 = new PmtSoft.Windows.Forms.PmtLabel();
             this.txtDescr = new PmtSoft.Windows.Forms.PmtTextBox();
-            this.panelWord = new System.Windows.Forms.Panel();
             this.oWeb = new SelvaRa.WordApp.WordControl(this.components);
             this.panelHeader.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.statusBarPanel1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.statusBarPanel2)).BeginInit();
             this.lblTitle.SuspendLayout();
-            this.panelWord.SuspendLayout();
             this.SuspendLayout();
             // 
             // LineLabel
@@ -128,7 +119,7 @@ namespace SelvaRa.Lists
             // 
             this.bnExit1.FlatAppearance.BorderSize = 0;
             this.bnExit1.Location = new System.Drawing.Point(558, 482);
-            this.bnExit1.Click += new System.EventHandler(this.bnExit1_Click);
+            this.bnExit1.Click += new System.EventHandler(this.bnExitClick);
             // 
             // panelHeader
             // 
@@ -169,29 +160,20 @@ namespace SelvaRa.Lists
             this.txtDescr.Size = new System.Drawing.Size(300, 20);
             this.txtDescr.TabIndex = 1;
             // 
-            // panelWord
-            // 
-            this.panelWord.Controls.Add(this.oWeb);
-            this.panelWord.Location = new System.Drawing.Point(12, 66);
-            this.panelWord.Name = "panelWord";
-            this.panelWord.Size = new System.Drawing.Size(620, 396);
-            this.panelWord.TabIndex = 2;
-            // 
             // oWeb
             // 
             this.oWeb.BackColor = System.Drawing.Color.White;
-            this.oWeb.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.oWeb.Location = new System.Drawing.Point(0, 0);
+            this.oWeb.Location = new System.Drawing.Point(12, 66);
             this.oWeb.Name = "oWeb";
             this.oWeb.Size = new System.Drawing.Size(620, 396);
-            this.oWeb.TabIndex = 0;
+            this.oWeb.TabIndex = 2;
             this.oWeb.AfterRunWord += new System.EventHandler(this.oWeb_AfterRunWord);
             // 
             // HfftEditor
             // 
             this.AllowSizing = false;
             this.ClientSize = new System.Drawing.Size(644, 520);
-            this.Controls.Add(this.panelWord);
+            this.Controls.Add(this.oWeb);
             this.Controls.Add(this.txtDescr);
             this.Controls.Add(this.pmtLabel2);
             this.Name = "HfftEditor";
@@ -205,12 +187,11 @@ namespace SelvaRa.Lists
             this.Controls.SetChildIndex(this.stInfo, 0);
             this.Controls.SetChildIndex(this.pmtLabel2, 0);
             this.Controls.SetChildIndex(this.txtDescr, 0);
-            this.Controls.SetChildIndex(this.panelWord, 0);
+            this.Controls.SetChildIndex(this.oWeb, 0);
             this.panelHeader.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.statusBarPanel1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.statusBarPanel2)).EndInit();
             this.lblTitle.ResumeLayout(false);
-            this.panelWord.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

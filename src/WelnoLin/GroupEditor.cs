@@ -59,11 +59,6 @@ namespace SelvaRa.Sample
             RunCmdDefault();
         }
 
-        private void bnExit1_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
         #region Windows Form Designer generated code
         private void InitializeComponent()
         {
@@ -95,7 +90,7 @@ namespace SelvaRa.Sample
             // 
             this.bnExit1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.bnExit1.Location = new System.Drawing.Point(516, 326);
-            this.bnExit1.Click += new System.EventHandler(this.bnExit1_Click);
+            this.bnExit1.Click += new System.EventHandler(this.bnExitClick);
             // 
             // oWeb
             // 

@@ -1,8 +1,7 @@
 // Replacement for the Aga.Controls.Tree library (PMT's customised build), written from the program's calls:
 // the data side of the tree. A TreeModel holds the top-level data Nodes; every Node holds its children in Nodes,
-// whose Add/Insert/Remove set and clear Parent, take a node away from its old parent first, and tell the trees
-// that show the model. Top-level nodes have Parent == null.
-using System;
+// whose Add/Insert/Remove set and clear Parent, take a node away from its old parent first, and tell the tree
+// that shows the model. Top-level nodes have Parent == null.
 using System.Collections.ObjectModel;
 using System.Drawing;
 
@@ -49,12 +48,12 @@ namespace Aga.Controls.Tree
             get { return parent == null ? -1 : parent.nodes.IndexOf(this); }
         }
 
-        internal TreeModel FindModel()
+        internal TreeViewAdv FindTree()
         {
             Node n = this;
             while (n.parent != null)
                 n = n.parent;
-            return n.model;
+            return n.model == null ? null : n.model.Tree;
         }
     }
 
@@ -75,12 +74,11 @@ namespace Aga.Controls.Tree
                     index--;
                 item.parent.Nodes.Remove(item);
             }
-            index = Math.Min(index, Count);
             base.InsertItem(index, item);
             item.parent = owner;
-            TreeModel m = owner.FindModel();
-            if (m != null)
-                m.OnNodeInserted(owner, index, item);
+            TreeViewAdv tree = owner.FindTree();
+            if (tree != null)
+                tree.OnNodeInserted(owner, index, item);
         }
 
         protected override void RemoveItem(int index)
@@ -88,15 +86,9 @@ namespace Aga.Controls.Tree
             Node item = this[index];
             base.RemoveItem(index);
             item.parent = null;
-            TreeModel m = owner.FindModel();
-            if (m != null)
-                m.OnNodeRemoved(owner, item);
-        }
-
-        protected override void SetItem(int index, Node item)
-        {
-            RemoveItem(index);
-            InsertItem(index, item);
+            TreeViewAdv tree = owner.FindTree();
+            if (tree != null)
+                tree.OnNodeRemoved(item);
         }
 
         protected override void ClearItems()
@@ -104,9 +96,9 @@ namespace Aga.Controls.Tree
             foreach (Node n in this)
                 n.parent = null;
             base.ClearItems();
-            TreeModel m = owner.FindModel();
-            if (m != null)
-                m.OnNodesCleared(owner);
+            TreeViewAdv tree = owner.FindTree();
+            if (tree != null)
+                tree.OnNodesCleared(owner);
         }
     }
 
@@ -114,9 +106,7 @@ namespace Aga.Controls.Tree
     {
         private readonly Node root = new Node();
 
-        internal event Action<Node, int, Node> NodeInserted;
-        internal event Action<Node, Node> NodeRemoved;
-        internal event Action<Node> NodesCleared;
+        internal TreeViewAdv Tree;
 
         public TreeModel()
         {
@@ -131,24 +121,6 @@ namespace Aga.Controls.Tree
         internal Node Root
         {
             get { return root; }
-        }
-
-        internal void OnNodeInserted(Node parent, int index, Node item)
-        {
-            if (NodeInserted != null)
-                NodeInserted(parent, index, item);
-        }
-
-        internal void OnNodeRemoved(Node parent, Node item)
-        {
-            if (NodeRemoved != null)
-                NodeRemoved(parent, item);
-        }
-
-        internal void OnNodesCleared(Node parent)
-        {
-            if (NodesCleared != null)
-                NodesCleared(parent);
         }
     }
 }

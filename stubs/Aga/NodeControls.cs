@@ -24,34 +24,22 @@ namespace Aga.Controls.Tree.NodeControls
 
         private PropertyInfo GetProperty(TreeNodeAdv node)
         {
-            if (node == null || node.Tag == null || string.IsNullOrEmpty(DataPropertyName))
+            if (string.IsNullOrEmpty(DataPropertyName))
                 return null;
-            foreach (PropertyInfo p in node.Tag.GetType().GetProperties())
-            {
-                if (p.Name == DataPropertyName && p.GetIndexParameters().Length == 0)
-                    return p;
-            }
-            return null;
+            return node.Tag.GetType().GetProperty(DataPropertyName);
         }
 
         internal object GetValue(TreeNodeAdv node)
         {
             PropertyInfo p = GetProperty(node);
-            if (p == null || !p.CanRead)
-                return null;
-            return p.GetValue(node.Tag, null);
+            return p == null ? null : p.GetValue(node.Tag, null);
         }
 
-        internal Type GetValueType(TreeNodeAdv node)
-        {
-            PropertyInfo p = GetProperty(node);
-            return p == null ? null : p.PropertyType;
-        }
-
+        // false when the node has no such property, or it cannot take the value
         internal bool SetValue(TreeNodeAdv node, object value)
         {
             PropertyInfo p = GetProperty(node);
-            if (p == null || !p.CanWrite)
+            if (p == null)
                 return false;
             try
             {
@@ -103,17 +91,10 @@ namespace Aga.Controls.Tree.NodeControls
             EditEnabled = true;
         }
 
-        internal bool IsChecked(TreeNodeAdv node)
-        {
-            object v = GetValue(node);
-            return v is bool && (bool)v;
-        }
-
         internal void Toggle(TreeNodeAdv node)
         {
-            if (GetValueType(node) != typeof(bool))
-                return;
-            if (SetValue(node, !IsChecked(node)) && CheckStateChanged != null)
+            object v = GetValue(node);
+            if (v is bool && SetValue(node, !(bool)v) && CheckStateChanged != null)
                 CheckStateChanged(this, new TreePathEventArgs());
         }
     }

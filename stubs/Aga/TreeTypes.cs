@@ -27,7 +27,7 @@ namespace Aga.Controls.Tree
 
     public class TreeNodeAdvMouseEventArgs : MouseEventArgs
     {
-        public TreeNodeAdvMouseEventArgs(MouseEventArgs e)
+        internal TreeNodeAdvMouseEventArgs(MouseEventArgs e)
             : base(e.Button, e.Clicks, e.X, e.Y, e.Delta)
         {
             ModifierKeys = Control.ModifierKeys;
@@ -60,11 +60,6 @@ namespace Aga.Controls.Tree
 
         public ReadOnlyCollection<TreeNodeAdv> Nodes { get; private set; }
 
-        public int Index
-        {
-            get { return Parent == null ? -1 : Parent.Children.IndexOf(this); }
-        }
-
         public bool IsExpanded
         {
             get { return expanded; }
@@ -83,6 +78,11 @@ namespace Aga.Controls.Tree
             set { tree.SetSelected(this, value); }
         }
 
+        internal int Index
+        {
+            get { return Parent.Children.IndexOf(this); }
+        }
+
         internal int Level
         {
             get { return Parent == null ? -1 : Parent.Level + 1; }
@@ -92,46 +92,31 @@ namespace Aga.Controls.Tree
     public class TreeColumn
     {
         internal TreeViewAdv Owner;
-        private string header = "";
-        private int width = 50;
         private bool isVisible = true;
-        private Color bgColor = Color.Empty;
-        private HorizontalAlignment textAlign = HorizontalAlignment.Left;
 
-        public string Header
+        public TreeColumn()
         {
-            get { return header; }
-            set { header = value; Changed(); }
+            Width = 50;
         }
 
-        public int Width
-        {
-            get { return width; }
-            set { width = value; Changed(); }
-        }
+        public string Header { get; set; }
 
+        public int Width { get; set; }
+
+        public Color BgColor { get; set; }
+
+        public HorizontalAlignment TextAlign { get; set; }
+
+        // shown or hidden at run time by the screens, so the tree is painted again
         public bool IsVisible
         {
             get { return isVisible; }
-            set { isVisible = value; Changed(); }
-        }
-
-        public Color BgColor
-        {
-            get { return bgColor; }
-            set { bgColor = value; Changed(); }
-        }
-
-        public HorizontalAlignment TextAlign
-        {
-            get { return textAlign; }
-            set { textAlign = value; Changed(); }
-        }
-
-        private void Changed()
-        {
-            if (Owner != null)
-                Owner.Invalidate();
+            set
+            {
+                isVisible = value;
+                if (Owner != null)
+                    Owner.Invalidate();
+            }
         }
     }
 }

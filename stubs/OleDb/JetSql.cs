@@ -15,14 +15,13 @@ namespace System.Data.OleDb
         private static readonly Regex GuidLiteral = new Regex(@"\{[0-9A-Fa-f]{8}-[0-9A-Fa-f]{4}-[0-9A-Fa-f]{4}-[0-9A-Fa-f]{4}-[0-9A-Fa-f]{12}\}");
         private static readonly Regex DateLiteral = new Regex("#([^#\r\n]+)#");
         private static readonly Regex DeleteStar = new Regex(@"\bDelete\s+\*\s+From\b", Ci);
-        private static readonly Regex SelectTop = new Regex(@"\bSelect\s+(Distinct\s+)?Top\s+(\d+)\s+", Ci);
-        private static readonly Regex BoolLiteral = new Regex(@"\b(True|False)\b", Ci);
-        private static readonly Regex TextJoin = new Regex(@"(?<=\u0002\s*)\+|\+(?=\s*\u0001)|(?<=\bCStr\s*\([^()]*\)\s*)\+|\+(?=\s*CStr\s*\()", Ci);
+        private static readonly Regex SelectTop = new Regex(@"\bSelect\s+Top\s+(\d+)\s+", Ci);
+        private static readonly Regex TextJoin = new Regex(@"(?<=\u0002\s*)\+|\+(?=\s*\u0001)|(?<=\bCStr\s*\([^()]*\)\s*)\+", Ci);
         private static readonly Regex CStr = new Regex(@"\bCStr\s*\(([^()]*)\)", Ci);
-        private static readonly Regex OriginalName = new Regex(@"(?<![\w\[@.])Original_\w+");
+        private static readonly Regex OriginalName = new Regex(@"\bOriginal_\w+");
         private static readonly Regex Parameter = new Regex(@"\?(\d*)");
         private static readonly Regex Masked = new Regex("\u0001(\\d+)\u0002");
-        private static readonly Regex ExecArgument = new Regex(@"'(?:[^']|'')*'|[^,\s]+");
+        private static readonly Regex ExecArgument = new Regex(@"'(?:[^']|'')*'|\?");
 
         // Jet SQL -> SQLite SQL; the '?' parameters become @p0, @p1, ... in order ('?N' in stored query
         // texts becomes @p(N-1)); count is the number of parameter values the text takes.
@@ -34,14 +33,12 @@ namespace System.Data.OleDb
             // {guid} unquoted -> '{guid}' (GUIDs are kept as lower-case text in braces)
             s = GuidLiteral.Replace(s, delegate(Match m) { return Mask(literals, "'" + m.Value.ToLowerInvariant() + "'"); });
             // #date# (month/day/year, else the culture's text) or #h:m# for a time -> 'yyyy-MM-dd HH:mm:ss'
-            s = DateLiteral.Replace(s, delegate(Match m) { return Mask(literals, "'" + DateText(ParseDate(m.Groups[1].Value)) + "'"); });
+            s = DateLiteral.Replace(s, delegate(Match m) { return Mask(literals, "'" + ParseDate(m.Groups[1].Value).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'"); });
             // Delete * From -> Delete From
             s = DeleteStar.Replace(s, "Delete From");
-            // Select [Distinct] Top n ... -> Select [Distinct] ... LIMIT n (at the end of that select)
+            // Select Top n ... -> Select ... LIMIT n (at the end of that select)
             s = MoveTop(s);
-            // True / False -> 1 / 0
-            s = BoolLiteral.Replace(s, delegate(Match m) { return m.Value.ToLowerInvariant() == "true" ? "1" : "0"; });
-            // '+' beside a text literal or CStr(...) joins text -> ||
+            // '+' beside a text literal or after CStr(...) joins text -> ||
             s = TextJoin.Replace(s, "||");
             // CStr(x) -> CAST(x AS TEXT)
             s = CStr.Replace(s, "CAST($1 AS TEXT)");
@@ -60,39 +57,19 @@ namespace System.Data.OleDb
             return Masked.Replace(s, delegate(Match m) { return literals[int.Parse(m.Groups[1].Value)]; });
         }
 
-        // The arguments written after "Exec name": '?' takes the next parameter value, the rest are literals.
+        // The arguments written after "Exec name": '?' takes the next parameter value, the rest are text literals.
         public static List<object> ExecArguments(string text, List<object> values)
         {
             List<object> args = new List<object>();
             int next = 0;
             foreach (Match m in ExecArgument.Matches(text))
             {
-                string a = m.Value;
-                long n;
-                double d;
-                if (a == "?")
+                if (m.Value == "?")
                     args.Add(values[next++]);
-                else if (a.StartsWith("'"))
-                    args.Add(a.Substring(1, a.Length - 2).Replace("''", "'"));
-                else if (GuidLiteral.IsMatch(a))
-                    args.Add(a.ToLowerInvariant());
-                else if (BoolLiteral.IsMatch(a))
-                    args.Add(a.ToLowerInvariant() == "true" ? 1 : 0);
-                else if (a.ToLowerInvariant() == "null")
-                    args.Add(DBNull.Value);
-                else if (long.TryParse(a, NumberStyles.Integer, CultureInfo.InvariantCulture, out n))
-                    args.Add(n);
-                else if (double.TryParse(a, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
-                    args.Add(d);
                 else
-                    args.Add(a);
+                    args.Add(m.Value.Substring(1, m.Value.Length - 2).Replace("''", "'"));
             }
             return args;
-        }
-
-        public static string DateText(DateTime d)
-        {
-            return d.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
         private static string Mask(List<string> literals, string literal)
@@ -120,12 +97,11 @@ namespace System.Data.OleDb
             Match m = SelectTop.Match(s);
             while (m.Success)
             {
-                string head = "Select " + m.Groups[1].Value;
-                int end = m.Index + head.Length;
-                s = s.Substring(0, m.Index) + head + s.Substring(m.Index + m.Length);
-                // the select ends at the ')' closing its level, at a ';' or at the end of the text
+                int end = m.Index + "Select ".Length;
+                s = s.Substring(0, m.Index) + "Select " + s.Substring(m.Index + m.Length);
+                // the select ends at the ')' closing its level or at the end of the text
                 int depth = 0;
-                while (end < s.Length && !(depth == 0 && (s[end] == ')' || s[end] == ';')))
+                while (end < s.Length && !(depth == 0 && s[end] == ')'))
                 {
                     if (s[end] == '(')
                         depth++;
@@ -133,7 +109,7 @@ namespace System.Data.OleDb
                         depth--;
                     end++;
                 }
-                s = s.Substring(0, end) + " LIMIT " + m.Groups[2].Value + s.Substring(end);
+                s = s.Substring(0, end) + " LIMIT " + m.Groups[1].Value + s.Substring(end);
                 m = SelectTop.Match(s);
             }
             return s;

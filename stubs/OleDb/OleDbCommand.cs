@@ -11,7 +11,7 @@ namespace System.Data.OleDb
 {
     public sealed class OleDbCommand : DbCommand
     {
-        private static readonly Regex ExecText = new Regex(@"^\s*Exec(?:ute)?\s+(\w+)\s*(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex ExecText = new Regex(@"^\s*Exec\s+(\w+)\s*(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
         private readonly OleDbParameterCollection parameters = new OleDbParameterCollection();
         private OleDbConnection connection;
@@ -21,11 +21,6 @@ namespace System.Data.OleDb
 
         public OleDbCommand()
         {
-        }
-
-        public OleDbCommand(string cmdText)
-        {
-            CommandText = cmdText;
         }
 
         public OleDbCommand(string cmdText, OleDbConnection connection)
@@ -111,11 +106,6 @@ namespace System.Data.OleDb
 
         public new OleDbDataReader ExecuteReader()
         {
-            return ExecuteReader(CommandBehavior.Default);
-        }
-
-        public new OleDbDataReader ExecuteReader(CommandBehavior behavior)
-        {
             using (SqliteCommand cmd = ToSqlite())
             using (SqliteDataReader rd = cmd.ExecuteReader())
             {
@@ -125,13 +115,11 @@ namespace System.Data.OleDb
 
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
         {
-            return ExecuteReader(behavior);
+            return ExecuteReader();
         }
 
         private SqliteCommand ToSqlite()
         {
-            if (connection == null || connection.State != ConnectionState.Open)
-                throw new InvalidOperationException("The command requires an open and available Connection.");
             List<object> values = parameters.SqliteValues();
             string text = commandText;
             if (commandType == CommandType.StoredProcedure)

@@ -1,7 +1,6 @@
 // Replacement for System.Data.OleDb (the Jet engine), handing the work to SQLite through Mono.Data.Sqlite:
 // a connection opens the file named by "Data Source=" in a Jet connection string.
 using System.Data.Common;
-using System.IO;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
@@ -9,7 +8,7 @@ namespace System.Data.OleDb
 {
     public sealed class OleDbConnection : DbConnection
     {
-        private static readonly Regex DataSourceKey = new Regex("Data Source\\s*=\\s*\"?([^\";]*)", RegexOptions.IgnoreCase);
+        private static readonly Regex DataSourceKey = new Regex("Data Source=([^;]*)");
 
         private string connectionString = "";
         private SqliteConnection inner;
@@ -95,32 +94,11 @@ namespace System.Data.OleDb
             base.Dispose(disposing);
         }
 
-        // The file of "Data Source=", with Windows '\' turned into '/' and each part of the path
-        // matched without regard to case, as Windows does.
+        // The file of "Data Source=", with Windows '\' turned into '/'.
         internal static string FilePath(string connectionString)
         {
-            Match m = DataSourceKey.Match(connectionString ?? "");
-            return m.Success ? Resolve(m.Groups[1].Value.Trim().Replace('\\', '/')) : "";
-        }
-
-        private static string Resolve(string path)
-        {
-            if (path == "" || File.Exists(path) || Directory.Exists(path))
-                return path;
-            string dir = Path.GetDirectoryName(path);
-            if (string.IsNullOrEmpty(dir) || dir == path)
-                return path;
-            dir = Resolve(dir);
-            string name = Path.GetFileName(path);
-            if (Directory.Exists(dir))
-            {
-                foreach (string entry in Directory.GetFileSystemEntries(dir))
-                {
-                    if (string.Equals(Path.GetFileName(entry), name, StringComparison.OrdinalIgnoreCase))
-                        return entry;
-                }
-            }
-            return Path.Combine(dir, name);
+            Match m = DataSourceKey.Match(connectionString);
+            return m.Success ? m.Groups[1].Value.Replace('\\', '/') : "";
         }
     }
 }

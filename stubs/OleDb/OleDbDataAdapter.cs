@@ -20,29 +20,5 @@ namespace System.Data.OleDb
         {
             SelectCommand = new OleDbCommand(selectCommandText, selectConnection);
         }
-
-        public new OleDbCommand SelectCommand
-        {
-            get { return (OleDbCommand)base.SelectCommand; }
-            set { base.SelectCommand = value; }
-        }
-
-        public new OleDbCommand InsertCommand
-        {
-            get { return (OleDbCommand)base.InsertCommand; }
-            set { base.InsertCommand = value; }
-        }
-
-        public new OleDbCommand UpdateCommand
-        {
-            get { return (OleDbCommand)base.UpdateCommand; }
-            set { base.UpdateCommand = value; }
-        }
-
-        public new OleDbCommand DeleteCommand
-        {
-            get { return (OleDbCommand)base.DeleteCommand; }
-            set { base.DeleteCommand = value; }
-        }
     }
 }

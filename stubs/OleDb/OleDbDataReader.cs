@@ -1,8 +1,8 @@
 // Replacement for System.Data.OleDb (the Jet engine), handing the work to SQLite through Mono.Data.Sqlite:
 // a reader holding the rows SQLite returned, with the .NET types Jet gives: the column's declared type
-// decides (GUID -> Guid, TEXT -> String, BIT -> Boolean with NULL read as False, DATETIME -> DateTime,
-// BLOB -> byte[], SINGLE -> Single, DOUBLE -> Double, LONG -> Int32); a computed column takes the type of
-// its values, whole numbers (Count, Max, ...) as Int32.
+// decides (GUID -> Guid, TEXT -> String, BIT -> Boolean, DATETIME -> DateTime, BLOB -> byte[],
+// SINGLE -> Single, DOUBLE -> Double, LONG -> Int32); a computed column takes the type of its values,
+// whole numbers (Count, Max, ...) as Int32.
 using System.Collections;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -13,112 +13,81 @@ namespace System.Data.OleDb
 {
     public sealed class OleDbDataReader : DbDataReader
     {
-        private sealed class Result
-        {
-            public string[] Names;
-            public Type[] Types;
-            public List<object[]> Rows = new List<object[]>();
-        }
-
-        private readonly List<Result> results = new List<Result>();
+        private readonly string[] names;
+        private readonly Type[] types;
+        private readonly List<object[]> rows = new List<object[]>();
         private readonly int recordsAffected;
-        private int current;
         private int row = -1;
         private bool closed;
 
         internal OleDbDataReader(SqliteDataReader rd)
         {
-            do
-            {
-                if (rd.FieldCount > 0 || results.Count == 0)
-                    results.Add(Load(rd));
-            }
-            while (rd.NextResult());
-            if (results.Count > 1 && results[0].Names.Length == 0)
-                results.RemoveAt(0);
-            recordsAffected = rd.RecordsAffected;
-        }
-
-        private static Result Load(SqliteDataReader rd)
-        {
-            Result r = new Result();
             int n = rd.FieldCount;
-            r.Names = new string[n];
-            r.Types = new Type[n];
+            names = new string[n];
+            types = new Type[n];
             for (int i = 0; i < n; i++)
             {
-                r.Names[i] = rd.GetName(i);
-                r.Types[i] = DeclaredType(rd.GetDataTypeName(i));
+                names[i] = rd.GetName(i);
+                types[i] = DeclaredType(rd.GetDataTypeName(i));
             }
             while (rd.Read())
             {
                 object[] values = new object[n];
                 for (int i = 0; i < n; i++)
-                    values[i] = Value(rd, i, r.Types[i]);
-                r.Rows.Add(values);
+                    values[i] = Value(rd, i, types[i]);
+                rows.Add(values);
             }
             for (int i = 0; i < n; i++)
             {
-                if (r.Types[i] != null)
+                if (types[i] != null)
                     continue;
-                r.Types[i] = typeof(string);
-                foreach (object[] values in r.Rows)
+                types[i] = typeof(string);
+                foreach (object[] values in rows)
                 {
                     if (!(values[i] is DBNull))
                     {
-                        r.Types[i] = values[i].GetType();
+                        types[i] = values[i].GetType();
                         break;
                     }
                 }
             }
-            return r;
+            recordsAffected = rd.RecordsAffected;
         }
 
         private static Type DeclaredType(string declared)
         {
-            string t = (declared ?? "").ToUpperInvariant();
-            if (t.Contains("GUID"))
+            if (declared == "GUID")
                 return typeof(Guid);
-            if (t.Contains("TEXT") || t.Contains("CHAR") || t.Contains("MEMO"))
+            if (declared.StartsWith("TEXT"))
                 return typeof(string);
-            if (t.Contains("BIT") || t.Contains("BOOL"))
+            if (declared == "BIT")
                 return typeof(bool);
-            if (t.Contains("DATE") || t.Contains("TIME"))
+            if (declared == "DATETIME")
                 return typeof(DateTime);
-            if (t.Contains("BLOB") || t.Contains("BINARY"))
+            if (declared == "BLOB")
                 return typeof(byte[]);
-            if (t.Contains("SINGLE"))
+            if (declared == "SINGLE")
                 return typeof(float);
-            if (t.Contains("DOUBLE") || t.Contains("REAL") || t.Contains("FLOAT"))
+            if (declared == "DOUBLE")
                 return typeof(double);
-            if (t.Contains("LONG") || t.Contains("INT"))
+            if (declared == "LONG")
                 return typeof(int);
             return null;
         }
 
+        // Mono.Data.Sqlite gives the declared types but Int64 for LONG and Double or Int64 for SINGLE
         private static object Value(SqliteDataReader rd, int i, Type type)
         {
             if (rd.IsDBNull(i))
-                return type == typeof(bool) ? (object)false : DBNull.Value;
+                return DBNull.Value;
             object v = rd.GetValue(i);
-            if (type == typeof(string))
-                return Convert.ToString(v, CultureInfo.InvariantCulture);
-            if (type == typeof(bool))
-                return Convert.ToBoolean(v);
             if (type == typeof(float))
                 return Convert.ToSingle(v);
-            if (type == typeof(double))
-                return Convert.ToDouble(v);
             if (type == typeof(int))
                 return Convert.ToInt32(v);
             if (type == null && v is long && (long)v >= int.MinValue && (long)v <= int.MaxValue)
                 return (int)(long)v;
             return v;
-        }
-
-        private Result Current
-        {
-            get { return results[current]; }
         }
 
         public override int Depth
@@ -128,12 +97,12 @@ namespace System.Data.OleDb
 
         public override int FieldCount
         {
-            get { return Current.Names.Length; }
+            get { return names.Length; }
         }
 
         public override bool HasRows
         {
-            get { return Current.Rows.Count > 0; }
+            get { return rows.Count > 0; }
         }
 
         public override bool IsClosed
@@ -158,9 +127,9 @@ namespace System.Data.OleDb
 
         public override bool Read()
         {
-            if (row + 1 >= Current.Rows.Count)
+            if (row + 1 >= rows.Count)
             {
-                row = Current.Rows.Count;
+                row = rows.Count;
                 return false;
             }
             row++;
@@ -169,11 +138,7 @@ namespace System.Data.OleDb
 
         public override bool NextResult()
         {
-            if (current + 1 >= results.Count)
-                return false;
-            current++;
-            row = -1;
-            return true;
+            return false;
         }
 
         public override void Close()
@@ -183,12 +148,12 @@ namespace System.Data.OleDb
 
         public override string GetName(int ordinal)
         {
-            return Current.Names[ordinal];
+            return names[ordinal];
         }
 
         public override int GetOrdinal(string name)
         {
-            int i = Array.FindIndex(Current.Names, n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase));
+            int i = Array.FindIndex(names, n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase));
             if (i < 0)
                 throw new IndexOutOfRangeException(name);
             return i;
@@ -196,23 +161,23 @@ namespace System.Data.OleDb
 
         public override Type GetFieldType(int ordinal)
         {
-            return Current.Types[ordinal];
+            return types[ordinal];
         }
 
         public override string GetDataTypeName(int ordinal)
         {
-            return Current.Types[ordinal].Name;
+            return types[ordinal].Name;
         }
 
         public override object GetValue(int ordinal)
         {
-            return Current.Rows[row][ordinal];
+            return rows[row][ordinal];
         }
 
         public override int GetValues(object[] values)
         {
             int n = Math.Min(values.Length, FieldCount);
-            Array.Copy(Current.Rows[row], values, n);
+            Array.Copy(rows[row], values, n);
             return n;
         }
 

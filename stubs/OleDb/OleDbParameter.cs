@@ -29,15 +29,10 @@ namespace System.Data.OleDb
             OleDbType = dataType;
         }
 
-        public OleDbParameter(string name, OleDbType dataType, int size)
+        public OleDbParameter(string name, OleDbType dataType, int size, string srcColumn)
             : this(name, dataType)
         {
             Size = size;
-        }
-
-        public OleDbParameter(string name, OleDbType dataType, int size, string srcColumn)
-            : this(name, dataType, size)
-        {
             SourceColumn = srcColumn;
         }
 
@@ -59,39 +54,7 @@ namespace System.Data.OleDb
             set { oleDbType = value; }
         }
 
-        public override DbType DbType
-        {
-            get
-            {
-                switch (oleDbType)
-                {
-                    case OleDbType.Boolean: return DbType.Boolean;
-                    case OleDbType.Date: return DbType.DateTime;
-                    case OleDbType.Guid: return DbType.Guid;
-                    case OleDbType.Integer: return DbType.Int32;
-                    case OleDbType.Single: return DbType.Single;
-                    case OleDbType.VarBinary: return DbType.Binary;
-                    case OleDbType.Char:
-                    case OleDbType.VarChar: return DbType.AnsiString;
-                    default: return DbType.String;
-                }
-            }
-            set
-            {
-                switch (value)
-                {
-                    case DbType.Boolean: oleDbType = OleDbType.Boolean; break;
-                    case DbType.Date:
-                    case DbType.DateTime: oleDbType = OleDbType.Date; break;
-                    case DbType.Guid: oleDbType = OleDbType.Guid; break;
-                    case DbType.Int16:
-                    case DbType.Int32: oleDbType = OleDbType.Integer; break;
-                    case DbType.Single: oleDbType = OleDbType.Single; break;
-                    case DbType.Binary: oleDbType = OleDbType.VarBinary; break;
-                    default: oleDbType = OleDbType.VarWChar; break;
-                }
-            }
-        }
+        public override DbType DbType { get; set; }
 
         public override ParameterDirection Direction
         {
@@ -134,25 +97,10 @@ namespace System.Data.OleDb
             oleDbType = OleDbType.VarWChar;
         }
 
-        // The value as it is kept in SQLite: GUIDs as lower-case "{...}" text, Yes/No as 1/0,
-        // dates as "yyyy-MM-dd HH:mm:ss".
+        // The value as it is kept in SQLite: GUIDs as lower-case "{...}" text.
         internal object SqliteValue
         {
-            get
-            {
-                Guid g;
-                if (value == null || value is DBNull)
-                    return DBNull.Value;
-                if (value is Guid)
-                    return "{" + value + "}";
-                if (value is bool)
-                    return (bool)value ? 1 : 0;
-                if (value is DateTime)
-                    return JetSql.DateText((DateTime)value);
-                if (oleDbType == OleDbType.Guid && value is string && Guid.TryParse((string)value, out g))
-                    return "{" + g + "}";
-                return value;
-            }
+            get { return value is Guid ? "{" + value + "}" : value; }
         }
     }
 }

@@ -14,18 +14,6 @@ namespace System.Data.OleDb
         {
         }
 
-        public new OleDbParameter this[int index]
-        {
-            get { return items[index]; }
-            set { items[index] = value; }
-        }
-
-        public new OleDbParameter this[string parameterName]
-        {
-            get { return items[IndexOf(parameterName)]; }
-            set { items[IndexOf(parameterName)] = value; }
-        }
-
         public override int Count
         {
             get { return items.Count; }

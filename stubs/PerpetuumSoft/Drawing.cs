@@ -35,13 +35,11 @@ namespace PerpetuumSoft.Framework.Drawing
         public float X
         {
             get { return x; }
-            set { x = value; }
         }
 
         public float Y
         {
             get { return y; }
-            set { y = value; }
         }
 
         public Vector ConvertUnits(Unit from, Unit to)

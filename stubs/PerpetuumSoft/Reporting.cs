@@ -1,13 +1,12 @@
 // Stand-in for the PerpetuumSoft.Reporting report engine (a host program that cannot run here): only the members
 // that ResultPrinter and SelvaRa.Report call. It needs no template file it lacks (a missing .rst gives an empty
 // template), fills from the data sources it is given (DataTable, DataView, DataSet) and shows their rows in a grid
-// (PreviewForm), from which they can be saved to a CSV file. Named template controls are plain placeholders.
+// (PreviewForm). Named template controls are plain placeholders.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
-using System.Text;
 using System.Windows.Forms;
 using PerpetuumSoft.Framework.Drawing;
 using PerpetuumSoft.Reporting.DOM;
@@ -254,29 +253,13 @@ namespace PerpetuumSoft.Reporting.View
     {
         private ReportGenerator generator;
         private TabControl tabs;
-        private Button bnSave;
-        private Button bnClose;
 
         public PreviewForm(ReportGenerator generator)
         {
             this.generator = generator;
             tabs = new TabControl();
             tabs.Dock = DockStyle.Fill;
-            bnSave = new Button();
-            bnSave.Text = "Lưu...";
-            bnSave.Click += new EventHandler(bnSave_Click);
-            bnClose = new Button();
-            bnClose.Text = "Đóng";
-            bnClose.DialogResult = DialogResult.Cancel;
-            FlowLayoutPanel buttons = new FlowLayoutPanel();
-            buttons.Dock = DockStyle.Bottom;
-            buttons.FlowDirection = FlowDirection.RightToLeft;
-            buttons.Height = 34;
-            buttons.Controls.Add(bnClose);
-            buttons.Controls.Add(bnSave);
             Controls.Add(tabs);
-            Controls.Add(buttons);
-            CancelButton = bnClose;
             Size = new System.Drawing.Size(800, 600);
             StartPosition = FormStartPosition.CenterScreen;
         }
@@ -284,7 +267,7 @@ namespace PerpetuumSoft.Reporting.View
         // The generator is prepared after this form is made, so the rows are read when it is shown.
         protected override void OnLoad(EventArgs e)
         {
-            Text = generator.Template != null && generator.Template.Name != "" ? generator.Template.Name : "Báo cáo";
+            Text = generator.Template.Name;
             foreach (DataTable table in generator.PreparedTables)
             {
                 DataGridView grid = new DataGridView();
@@ -299,45 +282,12 @@ namespace PerpetuumSoft.Reporting.View
             }
             base.OnLoad(e);
         }
-
-        private void bnSave_Click(object sender, EventArgs e)
-        {
-            if (tabs.SelectedIndex < 0) return;
-            DataTable table = generator.PreparedTables[tabs.SelectedIndex];
-            SaveFileDialog dlg = new SaveFileDialog();
-            dlg.Filter = "CSV (*.csv)|*.csv";
-            dlg.FileName = Text + ".csv";
-            if (dlg.ShowDialog(this) == DialogResult.OK)
-            {
-                SaveRows(table, dlg.FileName);
-            }
-        }
-
-        private static void SaveRows(DataTable table, string fileName)
-        {
-            StringBuilder sb = new StringBuilder();
-            string[] cells = new string[table.Columns.Count];
-            for (int i = 0; i < cells.Length; i++) cells[i] = CsvCell(table.Columns[i].ColumnName);
-            sb.AppendLine(string.Join(",", cells));
-            foreach (DataRow row in table.Rows)
-            {
-                for (int i = 0; i < cells.Length; i++) cells[i] = CsvCell(Convert.ToString(row[i]));
-                sb.AppendLine(string.Join(",", cells));
-            }
-            File.WriteAllText(fileName, sb.ToString(), new UTF8Encoding(true));
-        }
-
-        private static string CsvCell(string s)
-        {
-            if (s.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0) return s;
-            return "\"" + s.Replace("\"", "\"\"") + "\"";
-        }
     }
 }
 
 namespace PerpetuumSoft.Reporting.Export.Pdf
 {
-    // Export filters of the real engine add entries to its preview's export menu; here the preview saves CSV only.
+    // Export filters of the real engine add entries to its preview's export menu; this preview has no export.
     public class PdfExportFilter
     {
         private bool embedFonts;

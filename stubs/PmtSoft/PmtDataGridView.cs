@@ -1,5 +1,6 @@
 // Replacement for PmtSoft's library (PmtSoft.Windows.Forms.PmtDataGridView), written from the program's calls:
-// a DataGridView whose rows can be filtered through the row filter of the bound table's view.
+// a DataGridView whose rows can be filtered through the row filter of the bound table's view
+// (the program always binds a DataTable).
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
@@ -15,9 +16,7 @@ namespace PmtSoft.Windows.Forms
 
         public void Filter(string rowFilter)
         {
-            DataView view = DataSource is DataTable ? ((DataTable)DataSource).DefaultView : DataSource as DataView;
-            if (view != null)
-                view.RowFilter = rowFilter;
+            ((DataTable)DataSource).DefaultView.RowFilter = rowFilter;
         }
 
         public void UnFilter()

@@ -59,7 +59,6 @@ namespace Microsoft.Office.Interop.Word
 
         public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)
         {
-            documents.list.Clear();
             activeDocument = null;
         }
 

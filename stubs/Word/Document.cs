@@ -272,11 +272,6 @@ namespace Microsoft.Office.Interop.Word
             }
         }
 
-        public string FullName
-        {
-            get { return path; }
-        }
-
         public void Save()
         {
             Sync();
@@ -286,27 +281,17 @@ namespace Microsoft.Office.Interop.Word
         internal void Load(string file)
         {
             path = file;
-            byte[] bytes = File.ReadAllBytes(file);
-            string text = Encoding.UTF8.GetString(bytes);
+            string text = File.ReadAllText(file);
             if (text.StartsWith("{\\rtf"))
-            {
                 Rtf.ReadDocument(this, text);
-            }
-            else if (Array.IndexOf(bytes, (byte)0) >= 0)
-            {
-                throw new IOException("Không đọc được tệp " + file + " (chỉ đọc được tệp RTF hoặc văn bản).");
-            }
-            else
-            {
-                new Range(main, 0, main.Length).Text = text.Replace("\r\n", "\r").Replace('\n', '\r');
-            }
+            else if (text != "")
+                throw new IOException("Không đọc được tệp " + file + " (chỉ đọc được tệp RTF).");
         }
     }
 
     public class Documents
     {
         Application app;
-        internal List<Document> list = new List<Document>();
 
         internal Documents(Application app)
         {
@@ -321,7 +306,6 @@ namespace Microsoft.Office.Interop.Word
         {
             Document doc = new Document(app);
             doc.Load(FileName.ToString());
-            list.Add(doc);
             app.activeDocument = doc;
             app.Selection.range = new Range(doc.main, 0, 0);
             if (app.Visible) app.Show(doc);

@@ -1,6 +1,5 @@
 // Stand-in for Microsoft Word's interop library (Microsoft.Office.Interop.Word), written from the program's calls:
-// literal find (and replace) within a range, or from the selection onwards; ^m, ^p, ^t, ^l and ^^ stand for a
-// manual page break, a paragraph mark, a tab, a line break and '^' as in Word.
+// literal find (and replace) within a range, or from the selection onwards; ^m stands for a manual page break.
 using System;
 using System.Collections.Generic;
 
@@ -10,7 +9,6 @@ namespace Microsoft.Office.Interop.Word
     {
         Range range;
         Selection selection;
-        bool found;
 
         internal Find(Range range)
         {
@@ -24,7 +22,7 @@ namespace Microsoft.Office.Interop.Word
 
         public bool Found
         {
-            get { return selection != null ? selection.found : found; }
+            get { return selection.found; }
         }
 
         public bool Execute(ref object FindText, ref object MatchCase, ref object MatchWholeWord,
@@ -34,7 +32,7 @@ namespace Microsoft.Office.Interop.Word
         {
             bool ok = Run(Special(FindText), Flag(MatchCase, false), Flag(Forward, true), Special(ReplaceWith),
                 Replace is WdReplace ? (WdReplace)Replace : WdReplace.wdReplaceNone);
-            if (selection != null) selection.found = ok; else found = ok;
+            if (selection != null) selection.found = ok;
             return ok;
         }
 
@@ -56,8 +54,7 @@ namespace Microsoft.Office.Interop.Word
         static string Special(object o)
         {
             if (o == null || o == Type.Missing) return "";
-            return o.ToString().Replace("^^", "\u0001").Replace("^m", "\f").Replace("^p", "\r")
-                .Replace("^t", "\t").Replace("^l", "\v").Replace("\u0001", "^");
+            return o.ToString().Replace("^m", "\f");
         }
 
         bool Run(string what, bool matchCase, bool forward, string with, WdReplace replace)

@@ -75,10 +75,7 @@ namespace Microsoft.Office.Interop.Word
 
         public void Copy()
         {
-            DataObject data = new DataObject();
-            data.SetData("Rich Text Format", Rtf.WriteRange(story, start, end));
-            data.SetData(DataFormats.UnicodeText, Text);
-            Clipboard.SetDataObject(data, true);
+            Clipboard.SetData("Rich Text Format", Rtf.WriteRange(story, start, end));
         }
 
         public void Paste()
@@ -89,10 +86,6 @@ namespace Microsoft.Office.Interop.Word
                 List<CharFormat> formats;
                 string text = Rtf.Read(rtf.ToString(), out formats);
                 story.Replace(start, end, text, formats, this);
-            }
-            else if (Clipboard.ContainsText())
-            {
-                Text = Clipboard.GetText().Replace("\r\n", "\r").Replace('\n', '\r');
             }
         }
 
@@ -290,11 +283,6 @@ namespace Microsoft.Office.Interop.Word
         public Paragraph this[int index]
         {
             get { return new Paragraph(new Range(range.story, spans[index - 1][0], spans[index - 1][1])); }
-        }
-
-        public Paragraph First
-        {
-            get { return this[1]; }
         }
 
         public Paragraph Last

@@ -1,8 +1,8 @@
 // Stand-in for Microsoft Word's interop library (Microsoft.Office.Interop.Word), written from the program's calls:
 // the document's window, the place where Word lets the user type. Here it is a control a host (the program's
-// WordControl) embeds: a rich text box with buttons for bold, italic, underline and red, showing the main story.
-// What the program writes into the document is shown once it is done; what the user types or formats is taken
-// back into the document when the program next reads the document.
+// WordControl) embeds: a rich text box showing the main story, with buttons to underline or colour red (how a
+// question's right answer is marked). What the program writes into the document is shown once it is done; what
+// the user types or formats is taken back into the document when the program next reads the document.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -25,10 +25,11 @@ namespace Microsoft.Office.Interop.Word
             box.HideSelection = false;
             box.Font = new System.Drawing.Font(CharFormat.Default.Name, CharFormat.Default.Size);
             box.TextChanged += delegate { if (!pushing) edited = true; };
-            box.KeyDown += Box_KeyDown;
-            bar.Items.Add(StyleButton("B", "Đậm (Ctrl+B)", FontStyle.Bold));
-            bar.Items.Add(StyleButton("I", "Nghiêng (Ctrl+I)", FontStyle.Italic));
-            bar.Items.Add(StyleButton("U", "Gạch chân (Ctrl+U)", FontStyle.Underline));
+            ToolStripButton underline = new ToolStripButton("U");
+            underline.Font = new System.Drawing.Font(underline.Font, FontStyle.Underline);
+            underline.ToolTipText = "Gạch chân";
+            underline.Click += delegate { ToggleUnderline(); };
+            bar.Items.Add(underline);
             ToolStripButton red = new ToolStripButton("A");
             red.ForeColor = Color.Red;
             red.ToolTipText = "Chữ đỏ";
@@ -38,19 +39,10 @@ namespace Microsoft.Office.Interop.Word
             Controls.Add(bar);
         }
 
-        ToolStripButton StyleButton(string text, string tip, FontStyle style)
-        {
-            ToolStripButton b = new ToolStripButton(text);
-            b.ToolTipText = tip;
-            b.Font = new System.Drawing.Font(b.Font, style);
-            b.Click += delegate { ToggleStyle(style); };
-            return b;
-        }
-
-        void ToggleStyle(FontStyle style)
+        void ToggleUnderline()
         {
             System.Drawing.Font f = box.SelectionFont ?? box.Font;
-            box.SelectionFont = new System.Drawing.Font(f, f.Style ^ style);
+            box.SelectionFont = new System.Drawing.Font(f, f.Style ^ FontStyle.Underline);
             edited = true;
         }
 
@@ -58,16 +50,6 @@ namespace Microsoft.Office.Interop.Word
         {
             box.SelectionColor = box.SelectionColor.ToArgb() == Color.Red.ToArgb() ? Color.Black : Color.Red;
             edited = true;
-        }
-
-        void Box_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (!e.Control) return;
-            if (e.KeyCode == Keys.B) ToggleStyle(FontStyle.Bold);
-            else if (e.KeyCode == Keys.I) ToggleStyle(FontStyle.Italic);
-            else if (e.KeyCode == Keys.U) ToggleStyle(FontStyle.Underline);
-            else return;
-            e.SuppressKeyPress = true;
         }
 
         // The main story as the box shows it: same length, marks and breaks as new lines, cells as tabs.

@@ -91,11 +91,6 @@ namespace SelvaRa.Exam
             RunCmdDefault();
         }
 
-        private void bnExit1_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
         private void InitializeComponent()
         {
             this.lblQuest = new PmtSoft.Windows.Forms.PmtLabel();
@@ -132,7 +127,7 @@ namespace SelvaRa.Exam
             // bnExit1
             // 
             this.bnExit1.Location = new System.Drawing.Point(274, 162);
-            this.bnExit1.Click += new System.EventHandler(this.bnExit1_Click);
+            this.bnExit1.Click += new System.EventHandler(this.bnExitClick);
             // 
             // panelHeader
             // 

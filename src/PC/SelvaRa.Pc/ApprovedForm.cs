@@ -36,9 +36,9 @@ namespace SelvaRa
             this.LineLabel.Location = new Point(-1, 90);
             this.bnOK1.Location = new Point(176, 100);
             this.bnOK1.Text = "Duyệt";
-            this.bnOK1.Click += new EventHandler(this.bnOK1_Click);
+            this.bnOK1.DialogResult = DialogResult.Yes;
             this.bnExit1.Location = new Point(256, 100);
-            this.bnExit1.Click += new EventHandler(this.bnExit1_Click);
+            this.bnExit1.Click += new EventHandler(this.bnExitClick);
             // 
             // ApprovedForm
             // 
@@ -47,22 +47,6 @@ namespace SelvaRa
             this.Controls.Add(this.lblMessage);
             this.Name = "ApprovedForm";
             this.ResumeLayout(false);
-        }
-
-        protected override void RunCmdDefault()
-        {
-            this.DialogResult = DialogResult.Yes;
-            Close();
-        }
-
-        private void bnOK1_Click(object sender, EventArgs e)
-        {
-            RunCmdDefault();
-        }
-
-        private void bnExit1_Click(object sender, EventArgs e)
-        {
-            Close();
         }
     }
 }

@@ -40,7 +40,7 @@ namespace SelvaRa
             this.bnOK1.Text = "Chọn";
             this.bnOK1.Click += new EventHandler(this.bnOK1_Click);
             this.bnExit1.Location = new Point(276, 290);
-            this.bnExit1.Click += new EventHandler(this.bnExit1_Click);
+            this.bnExit1.Click += new EventHandler(this.bnExitClick);
             // 
             // HFFTSelect
             // 
@@ -73,7 +73,7 @@ namespace SelvaRa
         protected override void RunCmdDefault()
         {
             if (lstItems.SelectedIndex < 0) return;
-            HFFTID = PubFuncs.ToGuid(lstItems.SelectedValue.ToString());
+            HFFTID = lstItems.SelectedValue.ToString();
             Descr = lstItems.Text;
             this.DialogResult = DialogResult.Yes;
             Close();
@@ -82,11 +82,6 @@ namespace SelvaRa
         private void bnOK1_Click(object sender, EventArgs e)
         {
             RunCmdDefault();
-        }
-
-        private void bnExit1_Click(object sender, EventArgs e)
-        {
-            Close();
         }
     }
 }

@@ -28,24 +28,18 @@ namespace SelvaRa.Scanner.Commands
     }
 
     /// <summary>
-    /// Removal of an item from a list at a position.
+    /// Removal of an item from a list at a position: an AddCommand the other way round.
     /// </summary>
-    internal class DeleteCommand : Command
+    internal class DeleteCommand : AddCommand
     {
-        private IList list;
-        private object item;
-        private int position;
-
         public DeleteCommand(object target, IList list, int position)
+            : base(target, list, position)
         {
-            item = target;
-            this.list = list;
-            this.position = position;
         }
 
-        public override void Redo() { list.RemoveAt(position); }
+        public override void Redo() { base.Undo(); }
 
-        public override void Undo() { list.Insert(position, item); }
+        public override void Undo() { base.Redo(); }
     }
 
     /// <summary>

@@ -65,7 +65,6 @@ namespace SelvaRa.Print
                 progressBar.Value = (i + 1) * 100 / list.Length;
             }
             PrintCommon.NewLine(oWeb.oWordDoc);
-            base.LoadContent();
             progressBar.Value = 0;
 
             bnStopPrint.Enabled = false;
@@ -73,10 +72,7 @@ namespace SelvaRa.Print
             oWeb.oWordDoc.Save();
             File.Copy(oWeb.TemplateFileName, FileName, true);
 
-            if (ShowMessage)
-                MsgBox.Show("Đã lưu đề gốc vào\n" + FileName, PublicVars.msgTitle, this);
-            if (CloseWhenLoaded)
-                Close();
+            MsgBox.Show("Đã lưu đề gốc vào\n" + FileName, PublicVars.msgTitle, this);
         }
     }
 }

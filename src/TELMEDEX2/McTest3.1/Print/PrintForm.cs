@@ -46,16 +46,6 @@ namespace SelvaRa.Print
                 LoadContent();
         }
 
-        private void bnStopPrint_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
-        private void bnExit1_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
         #region Windows Form Designer generated code
         private void InitializeComponent()
         {
@@ -80,7 +70,7 @@ namespace SelvaRa.Print
             // 
             this.bnExit1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.bnExit1.Location = new System.Drawing.Point(554, 424);
-            this.bnExit1.Click += new System.EventHandler(this.bnExit1_Click);
+            this.bnExit1.Click += new System.EventHandler(this.bnExitClick);
             // 
             // oWeb
             // 
@@ -113,7 +103,7 @@ namespace SelvaRa.Print
             this.bnStopPrint.Size = new System.Drawing.Size(76, 26);
             this.bnStopPrint.TabIndex = 2;
             this.bnStopPrint.Text = "Dừng in";
-            this.bnStopPrint.Click += new System.EventHandler(this.bnStopPrint_Click);
+            this.bnStopPrint.Click += new System.EventHandler(this.bnExitClick);
             // 
             // PrintForm
             // 

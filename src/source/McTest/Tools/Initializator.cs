@@ -34,11 +34,7 @@ namespace SelvaRa.Scanner.Tools
             {
                 if (type.IsDefined(typeof(NeedRegisterAttribute), false))
                 {
-                    MethodInfo register = type.GetMethod("Register", BindingFlags.Public | BindingFlags.Static, null, Type.EmptyTypes, null);
-                    if (register != null)
-                    {
-                        register.Invoke(null, null);
-                    }
+                    type.GetMethod("Register").Invoke(null, null);
                 }
             }
         }

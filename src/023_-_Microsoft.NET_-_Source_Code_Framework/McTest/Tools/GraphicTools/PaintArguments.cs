@@ -61,25 +61,21 @@ namespace SelvaRa.Scanner.Tools.GraphicTools
         public CompositingQuality CompositingQuality
         {
             get { return this.compositingQuality; }
-            set { this.compositingQuality = value; }
         }
 
         public InterpolationMode InterpolationMode
         {
             get { return this.interpolationMode; }
-            set { this.interpolationMode = value; }
         }
 
         public SmoothingMode SmoothingMode
         {
             get { return this.smoothingMode; }
-            set { this.smoothingMode = value; }
         }
 
         public TextRenderingHint TextRenderingHint
         {
             get { return this.textRenderingHint; }
-            set { this.textRenderingHint = value; }
         }
 
         public bool IsDefault()

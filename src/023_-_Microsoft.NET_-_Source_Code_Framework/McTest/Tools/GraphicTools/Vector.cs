@@ -179,7 +179,6 @@ namespace SelvaRa.Scanner.Tools.GraphicTools
         public static readonly Unit InternalUnit = new Unit("InternalUnit", 1f);
         public static readonly Unit Point = new Unit("Point", 300f / 72f);
         public static readonly Unit Millimeter = new Unit("Millimeter", 300f / 25.4f);
-        public static readonly Unit Centimeter = new Unit("Centimeter", 300f / 2.54f);
 
         private string name;
         private float k;

@@ -172,6 +172,12 @@ namespace SelvaRa.Scanner.Define.Forms
         {
             return 0;
         }
+        public override void ChangeZoom(Point center, float scale)
+        {
+            ChangeZoomScale(center, scale);
+            fZoomMode = ZoomMode.Scale;
+            Invalidate();
+        }
         private float ComputeHScrollBarSmall()
         {
             float result = ClientSize.Width / (VisibleAreaSizeToScreen.Width - ClientSize.Width + 8);

@@ -13,7 +13,6 @@ namespace SelvaRa.Scanner.Define.Forms
     {
         private static float scaleFactor;
         private McTemplate document;
-        private Bitmap viewedBitmap;
         private int updateLock = 0;
         private bool invalidatePending = false;
 
@@ -52,12 +51,11 @@ namespace SelvaRa.Scanner.Define.Forms
         }
 
         /// <summary>
-        /// Image painted instead of the page image, if set.
+        /// Image painted instead of the page image: none in this program.
         /// </summary>
         public Bitmap ViewedBitmap
         {
-            get { return viewedBitmap; }
-            set { viewedBitmap = value; }
+            get { return null; }
         }
 
         public event EventHandler NeedInvalidate;
@@ -77,6 +75,11 @@ namespace SelvaRa.Scanner.Define.Forms
         public abstract float VScrollBarMaximum { get; }
         public abstract float VScrollBarPosition { get; set; }
         public abstract float VScrollBarSmall { get; }
+
+        /// <summary>
+        /// Sets the zoom scale keeping the page point under the screen point center in place.
+        /// </summary>
+        public abstract void ChangeZoom(Point center, float scale);
 
         public abstract ViewController Clone();
         public abstract void EnsureVisible(McControl control, bool alignTop);
@@ -103,25 +106,6 @@ namespace SelvaRa.Scanner.Define.Forms
         public virtual Vector ScreenToPage(Vector point)
         {
             return point;
-        }
-
-        /// <summary>
-        /// Sets the zoom scale keeping the page point under the screen point center in place.
-        /// </summary>
-        public virtual void ChangeZoom(Point center, float scale)
-        {
-            BeginUpdate();
-            try
-            {
-                Vector point = ScreenToPage(center);
-                Zoom = new Zoom(scale);
-                Vector moved = PointToScreen(point);
-                PanView(center.X - moved.X, center.Y - moved.Y);
-            }
-            finally
-            {
-                EndUpdate();
-            }
         }
 
         public void EnsureVisible(McControl control)

@@ -224,6 +224,14 @@ namespace SelvaRa.Scanner.Define.Forms
 		}
 
 		/// <summary>
+		/// The frame between two screen points.
+		/// </summary>
+		internal static Rectangle Frame(Point a, Point b)
+		{
+			return Rectangle.FromLTRB(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Max(a.X, b.X), Math.Max(a.Y, b.Y));
+		}
+
+		/// <summary>
 		/// Draws the dotted frame between two screen points.
 		/// </summary>
 		internal static void DrawFrame(Graphics g, Point a, Point b)
@@ -231,7 +239,7 @@ namespace SelvaRa.Scanner.Define.Forms
 			using (Pen pen = new Pen(Color.Black))
 			{
 				pen.DashStyle = DashStyle.Dot;
-				g.DrawRectangle(pen, Rectangle.FromLTRB(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Max(a.X, b.X), Math.Max(a.Y, b.Y)));
+				g.DrawRectangle(pen, Frame(a, b));
 			}
 		}
 	}

@@ -1,6 +1,5 @@
 namespace SelvaRa.Scanner.Define.Forms
 {
-	using System;
 	using System.Drawing;
 	using System.Windows.Forms;
 
@@ -49,7 +48,7 @@ namespace SelvaRa.Scanner.Define.Forms
 				return;
 			this.framing = false;
 			this.cursor = McCursors.ZoomIn;
-			Rectangle rect = Rectangle.FromLTRB(Math.Min(this.downPoint.X, e.X), Math.Min(this.downPoint.Y, e.Y), Math.Max(this.downPoint.X, e.X), Math.Max(this.downPoint.Y, e.Y));
+			Rectangle rect = SelectMouseMode.Frame(this.downPoint, e.Location);
 			if (rect.Width > 4 && rect.Height > 4)
 				ViewController.ZoomWindow(rect);
 			else
