@@ -260,6 +260,20 @@ namespace SelvaRa.Tests
                 Assert.True(Close(before[i].Location, after[i].Location) && Close(before[i].Size, after[i].Size), before[i].Location + " " + before[i].Size + " ~ " + after[i].Location + " " + after[i].Size);
             Assert.Equal(page.TemplateSize, d.Document.Pages[0].TemplateSize);
 
+            // changed and saved again under its own name: the page image and the change are both kept
+            Click(At(1400, 2000));
+            Key(Keys.Right);
+            Vector moved = after[0].Location;
+            saved = App.Answer();
+            Do("Save");
+            Assert.Equal("Tập Tin Mẫu Đã Lưu!", saved());
+            typeof(Control).GetMethod("OnKeyDown", Any).Invoke(form, new object[] { new KeyEventArgs(Keys.Escape) });
+            open = App.When(f => f is OpenSaveTemplate, f => Ok(f, name + ".tpl"));
+            Do("Open");
+            Assert.True(open.Join(30000));
+            Assert.True(Close(moved, d.Document.Pages[0].Controls.Cast<McField>().First().Location), moved + " ~ " + d.Document.Pages[0].Controls.Cast<McField>().First().Location);
+            Assert.NotEqual(0, new FileInfo(d.Document.Pages[0].ImageFile).Length);
+
             // the same file as written on Windows: its page image named by a Windows path
             string file = Path.Combine(App.Dir, "Data", "Templates", name + ".tpl");
             File.WriteAllText(file, Regex.Replace(File.ReadAllText(file), "ImageFile=\"[^\"]*\"", "ImageFile=\"C:\\McTest\\Data\\Templates\\" + name + ".tpl.0.jpg\""));

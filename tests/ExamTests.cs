@@ -284,6 +284,9 @@ namespace SelvaRa.Tests
             Assert.Equal("", Config.ReadStrSetting("RegKey"));
             string h = Config.RandString();
             Assert.NotEqual(Config.FVXv3("MCTESTLITE", h), Config.ToCmp(h));
+            // the key anyone could compute from the machine code that the dialog shows
+            string computed = BitConverter.ToString(new System.Security.Cryptography.SHA1Managed().ComputeHash(System.Text.Encoding.UTF8.GetBytes("MCTESTLITE|" + Config.MachineCode()))).Replace("-", "");
+            Assert.NotEqual(Config.FVXv3("MCTESTLITE", h), Config.ToCmp(h, computed));
             Assert.NotEqual(Scanner.FreeImage.FVXv3("MCTESTLITE", h), Scanner.FreeImage.ToCmp(h));
         }
     }

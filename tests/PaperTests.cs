@@ -414,5 +414,29 @@ namespace SelvaRa.Tests
             Assert.Matches("^[1-9][0-9]{2}$", offered);
             Assert.DoesNotContain(offered, codes.Split(' '));
         }
+
+        [Fact]
+        public void DialogsLeftToTheCollectorWithTheirMessagesAreNotLaidOutAgain()
+        {
+            Subject();
+            Thread ui = Thread.CurrentThread, elsewhere = null;
+            for (int i = 0; i < 3; i++)
+            {
+                // a paper code refused with a message box while the dialog runs; the dialog closed and never disposed
+                Func<string> refused = App.Answer();
+                App.When(f => f is ESwapPaper, f =>
+                {
+                    f.Layout += (o, e) => elsewhere = Thread.CurrentThread == ui ? elsewhere : Thread.CurrentThread;
+                    App.Field<Control>(f, "txtNbr").Text = "";
+                    App.Click(f, "bnOK");
+                    App.Click(f, "bnExit");
+                });
+                new ESwapPaper { StdPaperID = PublicVars.CurSubjectID }.ShowDialog();
+                Assert.Equal("Chưa nhập mã đề thi!", refused());
+            }
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.Null(elsewhere);
+        }
     }
 }

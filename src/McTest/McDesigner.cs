@@ -2209,7 +2209,8 @@ namespace SelvaRa.Scanner.Define.Forms {
 				doc.Pages[i].ImageFile = newImageFile.Substring(newImageFile.LastIndexOf("\\") + 1);
 				try
 				{
-					File.Copy(imageFile, newImageFile, true);
+					if (imageFile.Replace('\\', '/') != newImageFile.Replace('\\', '/'))	// Mono's File.Copy onto the file itself empties it
+						File.Copy(imageFile, newImageFile, true);
 				}
 				catch
 				{

@@ -2,6 +2,7 @@
 // a message box over System.Windows.Forms.MessageBox. The program's callers of OKCancel test the
 // answer for Yes/No (PubFuncs.cs), so OK is answered as Yes and Cancel as No.
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace PmtSoft.Windows.Forms
@@ -89,6 +90,12 @@ namespace PmtSoft.Windows.Forms
             }
 
             DialogResult res = MessageBox.Show(owner, text, caption, b, i);
+            // Mono leaves the closed box owned by the form that was running (a dialog that is never disposed): freed here,
+            // the box's finalizer does not lay that form out later from the finalizer thread
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                foreach (Form box in f.OwnedForms)
+                    if (box.GetType().DeclaringType == typeof(MessageBox) && !box.Visible)
+                        box.Dispose();
             if (b == MessageBoxButtons.OKCancel)
                 res = res == DialogResult.OK ? DialogResult.Yes : DialogResult.No;
             return res;

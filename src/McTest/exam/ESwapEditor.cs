@@ -1184,6 +1184,7 @@ namespace SelvaRa.Exam
 			// 
 			this.mnuItem1.Index = 0;
 			this.mnuItem1.Text = "Hoán vị ngẫu nhiên";
+			this.mnuItem1.Click += new System.EventHandler(this.bnRandom_Click);
 			// 
 			// mnuItem2
 			// 
