@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -11,6 +12,7 @@ namespace SelvaRa.Tests
         public void ProgramMainOpensTheMcMixWindowAsTrial()
         {
             App.UseProgramFolder();
+            Config.WriteSetting("CurExam", "SAMPLE");   // as shipped: SAMPLE, which has no subjects
             Thread run = new Thread(() => typeof(MainFormMix).Assembly.EntryPoint.Invoke(null, null));
             run.SetApartmentState(ApartmentState.STA);
             run.Start();
@@ -19,10 +21,12 @@ namespace SelvaRa.Tests
             App.On(register, register.Close);
             Form main = App.WaitForm(f => f is MainFormMix && f.Text.EndsWith("*****Bản Chạy Thử*****"));
             string title = App.On(main, () => main.Text);
+            bool[] subjectButtons = App.On(main, () => new[] { "bnSubEdit", "bnBank", "bnEditTask", "bnMarker" }.Select(b => App.Field<Button>(main, b).Enabled).ToArray());
             App.On(main, main.Close);
 
             Assert.True(run.Join(20000));
             Assert.StartsWith("McMIX", title);
+            Assert.Equal(new[] { false, false, false, false }, subjectButtons);
         }
     }
 }

@@ -1008,12 +1008,14 @@ namespace SelvaRa
                     {
                         DbConnect.ResetConnecttion();
                     }
+                    if (DbConnect.Connection == null) return;
                 }
                 LoadSubject();
                 if (treeSubject.DataNodes.Count > 0 && treeSubject.SelectedDataNode == null)
                 {
                     treeSubject.Root.Nodes[0].IsSelected = true;
                 }
+                else if (treeSubject.SelectedDataNode == null) treeSubject_SelectionChanged(treeSubject, EventArgs.Empty);
                 SetExamButton(true);
                 bnSubAdd.Enabled = true;
                 mnuSubAdd.Enabled = true;
