@@ -175,6 +175,35 @@ namespace SelvaRa.Tests
                 rows.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
         }
 
+        // dethi.xls: Sheet1 mamon/made TOAN 105, LY 301, TOAN 206; Sheet2 mamon/ma TOAN 404
+        [Fact]
+        public void PaperCodesImportFromAnExcelSheetTheSubjectsRowsAndRefuseASheetWithoutMade()
+        {
+            Subject();
+            string[] sheets = null;
+            Func<int, DataTable> read = sheet =>
+            {
+                App.When(w => w is SheetSelect, w =>
+                {
+                    ComboBox c = App.Field<ComboBox>(w, "cboSheets");
+                    sheets = c.Items.Cast<string>().ToArray();
+                    c.SelectedIndex = sheet;
+                    App.Click(w, "bnOK1");
+                });
+                DataTable dt = null;
+                Within(() => dt = DbTools.ReadFromExcel(Path.Combine(App.Dir, "dethi.xls")));
+                return dt;
+            };
+
+            Assert.Equal(2, DbTools.ImportDethi(read(0)));
+            Func<string> refused = App.Answer();
+            Assert.Equal(0, DbTools.ImportDethi(read(1)));
+
+            Assert.Equal(new[] { "Sheet1$", "Sheet2$" }, sheets);
+            Assert.Equal("Không tìm thấy cột made.", refused());
+            Assert.Equal(new[] { "TOAN 105", "TOAN 206" }, DbConnect.Select("Select mamon, made From dethi Order By made").Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
+        }
+
         [Fact]
         public void ChamThiMarksEachSheetWithTheKeyOfItsPaper()
         {

@@ -1,7 +1,11 @@
 // Replacement for System.Data.OleDb (the Jet engine), handing the work to SQLite through Mono.Data.Sqlite:
-// a connection opens the file named by "Data Source=" in a Jet connection string.
+// a connection opens the file named by "Data Source=" in a Jet connection string; an Excel workbook
+// (Extended Properties "Excel ...") is read by ExcelDataReader into a database in memory, as Jet's Excel driver shows it.
+using System.Collections.Generic;
 using System.Data.Common;
+using System.IO;
 using System.Text.RegularExpressions;
+using ExcelDataReader;
 using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
@@ -57,6 +61,11 @@ namespace System.Data.OleDb
         {
             if (inner != null)
                 throw new InvalidOperationException("The connection was not closed. The connection's current state is open.");
+            if (connectionString.Contains("Excel "))
+            {
+                inner = Workbook(FilePath(connectionString));
+                return;
+            }
             // Jet does not make a missing database file
             SqliteConnection cn = new SqliteConnection("Data Source=" + FilePath(connectionString) + ";FailIfMissing=True");
             cn.Open();
@@ -82,6 +91,11 @@ namespace System.Data.OleDb
             throw new NotSupportedException();
         }
 
+        public override DataTable GetSchema(string collectionName)
+        {
+            return inner.GetSchema(collectionName);
+        }
+
         protected override DbCommand CreateDbCommand()
         {
             return new OleDbCommand(null, this);
@@ -99,6 +113,35 @@ namespace System.Data.OleDb
         {
             Match m = DataSourceKey.Match(connectionString);
             return m.Success ? m.Groups[1].Value.Replace('\\', '/') : "";
+        }
+
+        // A table "<sheet>$" for each sheet, its first row the column names (HDR=Yes; an empty one is F1, F2, ...).
+        private static SqliteConnection Workbook(string path)
+        {
+            SqliteConnection cn = new SqliteConnection("Data Source=:memory:");
+            cn.Open();
+            using (FileStream file = File.OpenRead(path))
+            using (IExcelDataReader rd = ExcelReaderFactory.CreateReader(file))
+                do
+                {
+                    bool header = rd.Read();
+                    List<string> names = new List<string>(), marks = new List<string>();
+                    for (int i = 0; i < Math.Max(rd.FieldCount, 1); i++)
+                    {
+                        names.Add("[" + (header && rd.GetValue(i) != null ? rd.GetValue(i).ToString() : "F" + (i + 1)) + "]");
+                        marks.Add("@p" + i);
+                    }
+                    string table = "[" + rd.Name + "$]";
+                    new SqliteCommand("Create Table " + table + " (" + string.Join(",", names) + ")", cn).ExecuteNonQuery();
+                    while (rd.Read())
+                    {
+                        SqliteCommand insert = new SqliteCommand("Insert Into " + table + " Values(" + string.Join(",", marks) + ")", cn);
+                        for (int i = 0; i < marks.Count; i++)
+                            insert.Parameters.AddWithValue("@p" + i, rd.GetValue(i));
+                        insert.ExecuteNonQuery();
+                    }
+                } while (rd.NextResult());
+            return cn;
         }
     }
 }
