@@ -515,18 +515,20 @@ namespace SelvaRa.Scanner
 				row["SourceFile"]		= pagenames.Trim() + Path.GetExtension(files[k]);
 				ErrorNumbers			= ErrorNumbers + "//" + sdiff;
 				row["Diff"]				= sdiff;
+				Invoke(new MethodInvoker(delegate {
 				tblResult.Rows.InsertAt(row, 0);
 				try
 				{
 					if (dataGrid1.CurrentCell.RowIndex != 0) dataGrid1.CurrentCell = dataGrid1[0, 0];
 				}
 				catch{}
+				}));
 				m_filewriter.WriteLine(err + " " + (PageParam.Length - 1) + " " + (cnt + 1).ToString().PadLeft(6, '0') + " " + pagenames + " " + ErrorNumbers);
 				if ((cnt + 1) % 10 == 0)
 					m_filewriter.Flush();
 				try
 				{
-					progg.Value			= (int) Math.Round((double)(PageParam.Length * (cnt + 1) * (100f / files.Length)), 0);
+					Invoke(new MethodInvoker(delegate { progg.Value = (int) Math.Round((double)(PageParam.Length * (cnt + 1) * (100f / files.Length)), 0); }));
 				}
 				catch{}
 				PubVars.DemoCount++;
