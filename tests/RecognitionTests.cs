@@ -240,17 +240,25 @@ namespace SelvaRa.Tests
                 App.AllControls(prog).OfType<Button>().Single(b => b.Text == "Bắt đầu").PerformClick();
                 Thread scan = App.Field<Thread>(prog, "th");
                 HashSet<Form> answered = new HashSet<Form>();
-                for (DateTime end = DateTime.Now.AddSeconds(120); scan.IsAlive; Thread.Sleep(20))
+                // the boxes come up on this thread too, inside DoEvents: the timer answers them from their own loop
+                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 20 };
+                answer.Tick += delegate
                 {
-                    Assert.True(DateTime.Now < end, "the scan did not end");
-                    Application.DoEvents();   // the scan thread updates the grid through this thread
                     foreach (Form box in Application.OpenForms.Cast<Form>().ToArray())
                         if (box.GetType().Name == "MessageBoxForm" && box.IsHandleCreated && box.Visible && answered.Add(box))
                         {
                             said.Add(App.Field<string>(box, "msgbox_text"));
                             box.BeginInvoke(new MethodInvoker(() => box.DialogResult = DialogResult.Yes));
                         }
+                };
+                answer.Start();
+                for (DateTime end = DateTime.Now.AddSeconds(120); scan.IsAlive; Thread.Sleep(20))
+                {
+                    Assert.True(DateTime.Now < end, "the scan did not end");
+                    Application.DoEvents();   // the scan thread updates the grid and shows its boxes through this thread
                 }
+                Application.DoEvents();
+                answer.Dispose();
                 if (then != null)
                     then(App.AllControls(prog).OfType<DataGridView>().Single());
                 prog.Close();

@@ -470,7 +470,7 @@ namespace SelvaRa.Scanner
 					{
 						if (!m_warning_1)
 						{
-							if (MsgBox.Show("File: " + files[k + i] + " sai độ phân giải. Tiếp tục?", PubVars.ProNameBrief, MsgBoxButton.YesNo, MsgBoxIcon.Exclamation) == DialogResult.No)
+							if ((DialogResult) Invoke(new Func<DialogResult>(() => MsgBox.Show("File: " + files[k + i] + " sai độ phân giải. Tiếp tục?", PubVars.ProNameBrief, MsgBoxButton.YesNo, MsgBoxIcon.Exclamation))) == DialogResult.No)
 							{
 								return;
 							}
@@ -484,7 +484,7 @@ namespace SelvaRa.Scanner
 					{
 						if (!m_WarningMarkNotFound && m_UseMarkPaper)
 						{
-							if (MsgBox.Show("File: " + files[k + i] + " không thấy dấu nhận dạng.\nChấm không dùng dấu nhận dạng (bài này và các bài tương tự)?", PubVars.ProNameBrief, MsgBoxButton.YesNo, MsgBoxIcon.Exclamation) == DialogResult.No)
+							if ((DialogResult) Invoke(new Func<DialogResult>(() => MsgBox.Show("File: " + files[k + i] + " không thấy dấu nhận dạng.\nChấm không dùng dấu nhận dạng (bài này và các bài tương tự)?", PubVars.ProNameBrief, MsgBoxButton.YesNo, MsgBoxIcon.Exclamation))) == DialogResult.No)
 							{
 								m_UseMarkPaper	= false;
 							}
