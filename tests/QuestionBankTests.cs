@@ -32,13 +32,16 @@ namespace SelvaRa.Tests
             App.Load();
         }
 
-        // Types at the end of the form's Word area (once it shows the document), underlining each letter marked '_' with
-        // the area's "U" button.
-        static void Write(Form form, string text)
+        // Clicks into the form's Word area and types at its end (once it shows the document), underlining each letter
+        // marked '_' with the area's "U" button. Tells whether the clicked area took the keys.
+        static bool Write(Form form, string text)
         {
             Application.DoEvents();
             Microsoft.Office.Interop.Word.Window area = App.Field<WordControl>(form, "oWeb").oWordDoc.ActiveWindow;
             RichTextBox box = area.Controls.OfType<RichTextBox>().First();
+            foreach (int msg in new[] { 0x201, 0x202 })
+                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { Message.Create(box.Handle, msg, (IntPtr)(msg & 1), IntPtr.Zero) });
+            bool keys = box.Focused;
             int start = box.TextLength;
             box.Select(start, 0);
             box.SelectedText = text.Replace("_", "");
@@ -47,13 +50,15 @@ namespace SelvaRa.Tests
                 box.Select(start + i - n, 1);
                 area.Controls.OfType<ToolStrip>().First().Items.Cast<ToolStripItem>().First(b => b.Text == "U").PerformClick();
             }
+            return keys;
         }
 
-        static void Save(Form editor, string question)
+        static bool Save(Form editor, string question)
         {
-            Write(editor, question);
+            bool keys = Write(editor, question);
             App.Click(editor, "bnCheck");
             App.Click(editor, "bnSave");
+            return keys;
         }
 
         // The bank of a new subject; for an empty subject it opens the editor at once, which gets the editing given.
@@ -111,7 +116,18 @@ namespace SelvaRa.Tests
         [Fact]
         public void QuestionsTypedInTheEditorAreCheckedAndSaved()
         {
-            QBank bank = Bank(Capital, River);
+            bool[] keys = new bool[2];
+            Func<string> refused = null;
+            QBank bank = Bank(f =>
+            {
+                keys[0] = Save(f, Capital);
+                keys[1] = Save(f, River);
+                refused = App.Answer();
+                App.Click(f, "bnSave");
+                App.Click(f, "bnExit");
+            });
+            Assert.Equal(new[] { true, true }, keys);
+            Assert.Equal("Chưa nhập câu hỏi!", refused());
             DataTable rows = Rows();
             Assert.Equal("001:2/4 002:3/3", Summary(rows));
             Assert.Equal("Thủ đô của Việt Nam là gì?", Text(rows.Rows[0]["Question"]));

@@ -2,6 +2,7 @@
 // DoWaiting() shows a small "please wait" window and the wait cursor while a long job runs;
 // StopWaiting() closes it.
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace PmtSoft.Windows.Forms
@@ -9,6 +10,7 @@ namespace PmtSoft.Windows.Forms
     public class WaitingForm : Form
     {
         private static WaitingForm current;
+        private static Form owner;
 
         private WaitingForm()
         {
@@ -32,6 +34,7 @@ namespace PmtSoft.Windows.Forms
         {
             if (current == null)
             {
+                owner = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.ContainsFocus);
                 current = new WaitingForm();
                 current.Show();
             }
@@ -46,6 +49,8 @@ namespace PmtSoft.Windows.Forms
                 current.Close();
                 current.Dispose();
                 current = null;
+                // Mono focuses the shown window and, once it is closed, no control at all: the form gets the focus back
+                if (owner != null) owner.Focus();
             }
             Cursor.Current = Cursors.Default;
         }
