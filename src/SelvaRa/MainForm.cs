@@ -1008,14 +1008,20 @@ namespace SelvaRa
                     {
                         DbConnect.ResetConnecttion();
                     }
-                    if (DbConnect.Connection == null) return;
+                    if (DbConnect.Connection == null)
+                    {
+                        return;
+                    }
                 }
                 LoadSubject();
                 if (treeSubject.DataNodes.Count > 0 && treeSubject.SelectedDataNode == null)
                 {
                     treeSubject.Root.Nodes[0].IsSelected = true;
                 }
-                else if (treeSubject.SelectedDataNode == null) treeSubject_SelectionChanged(treeSubject, EventArgs.Empty);
+                else if (treeSubject.SelectedDataNode == null)
+                {
+                    treeSubject_SelectionChanged(treeSubject, EventArgs.Empty);
+                }
                 SetExamButton(true);
                 bnSubAdd.Enabled = true;
                 mnuSubAdd.Enabled = true;
