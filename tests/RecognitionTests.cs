@@ -240,14 +240,15 @@ namespace SelvaRa.Tests
                 App.AllControls(prog).OfType<Button>().Single(b => b.Text == "Bắt đầu").PerformClick();
                 Thread scan = App.Field<Thread>(prog, "th");
                 HashSet<Form> answered = new HashSet<Form>();
-                // the boxes come up on this thread too, inside DoEvents: the timer answers them from their own loop
+                // the boxes come up on this thread too, inside DoEvents: the timer answers them from their own loop (a box shown
+                // from the scan thread is marked: it would paint beside this thread, and GDI+ text drawing is not thread-safe)
                 System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 20 };
                 answer.Tick += delegate
                 {
                     foreach (Form box in Application.OpenForms.Cast<Form>().ToArray())
                         if (box.GetType().Name == "MessageBoxForm" && box.IsHandleCreated && box.Visible && answered.Add(box))
                         {
-                            said.Add(App.Field<string>(box, "msgbox_text"));
+                            said.Add((box.InvokeRequired ? "on the scan thread: " : "") + App.Field<string>(box, "msgbox_text"));
                             box.BeginInvoke(new MethodInvoker(() => box.DialogResult = DialogResult.Yes));
                         }
                 };

@@ -423,12 +423,14 @@ namespace SelvaRa.Scanner
 			this.resultFile				= resultFile;
 
 
+			Invoke(new MethodInvoker(delegate {
 			try
 			{
 				statusBarPanel1.Text	= "Đang Quét";
 				statusBarPanel2.Text	= this.m_workingDir + "\\" + subfolder;
 			}
 			catch{}
+			}));
 			FileInfo fi					= new FileInfo(resultFile);
 			m_filewriter				= fi.CreateText();
 			string[] files				= Array.FindAll(System.IO.Directory.GetFiles(this.m_workingDir + "\\" + subfolder), f => f.EndsWith(ImageExt, StringComparison.OrdinalIgnoreCase));
@@ -534,7 +536,7 @@ namespace SelvaRa.Scanner
 				PubVars.DemoCount++;
 				if (PubVars.DemoCount == 100) PubVars.DemoCount = 0;
 				if (!PubVars.IsValid && PubVars.DemoCount >= 20)
-					MsgBox.Show("Đây là bản chạy thử!", PubVars.ProNameBrief);
+					Invoke(new MethodInvoker(delegate { MsgBox.Show("Đây là bản chạy thử!", PubVars.ProNameBrief); }));
 				completedExam++;
 				cnt++;
 				bm.Dispose();
@@ -562,10 +564,11 @@ namespace SelvaRa.Scanner
 			string rndstr				= FreeImage.RandString();
 			PubVars.IsValid				= FreeImage.ToCmp(rndstr).Equals(FreeImage.FVXv3("MCTESTLITE", rndstr));
 
-			dataGrid1.ScrollBars		= ScrollBars.None;
+			Invoke(new MethodInvoker(delegate { dataGrid1.ScrollBars = ScrollBars.None; }));
 
 			scanForm2(Directories);
 
+			Invoke(new MethodInvoker(delegate {
 			dataGrid1.ScrollBars		= ScrollBars.Both;
 			try
 			{
@@ -581,6 +584,7 @@ namespace SelvaRa.Scanner
 
 
 			MsgBox.Show("Đã quét xong " + completedExam.ToString() + " form", PubVars.ProNameBrief);
+			}));
 		}
 
 
