@@ -132,13 +132,18 @@ namespace System.Data.OleDb
                         marks.Add("@p" + i);
                     }
                     string table = "[" + rd.Name + "$]";
-                    new SqliteCommand("Create Table " + table + " (" + string.Join(",", names) + ")", cn).ExecuteNonQuery();
-                    while (rd.Read())
+                    using (SqliteCommand create = new SqliteCommand("Create Table " + table + " (" + string.Join(",", names) + ")", cn))
+                        create.ExecuteNonQuery();
+                    using (SqliteCommand insert = new SqliteCommand("Insert Into " + table + " Values(" + string.Join(",", marks) + ")", cn))
                     {
-                        SqliteCommand insert = new SqliteCommand("Insert Into " + table + " Values(" + string.Join(",", marks) + ")", cn);
-                        for (int i = 0; i < marks.Count; i++)
-                            insert.Parameters.AddWithValue("@p" + i, rd.GetValue(i));
-                        insert.ExecuteNonQuery();
+                        foreach (string mark in marks)
+                            insert.Parameters.Add(new SqliteParameter(mark));
+                        while (rd.Read())
+                        {
+                            for (int i = 0; i < marks.Count; i++)
+                                insert.Parameters[i].Value = rd.GetValue(i);
+                            insert.ExecuteNonQuery();
+                        }
                     }
                 } while (rd.NextResult());
             return cn;
