@@ -30,10 +30,6 @@ namespace SelvaRa.Tests
             Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
         }
 
-        public static void UseProgramFolder()
-        {
-        }
-
         /// <summary>The program's settings and globals as Program.Main loads them (without its window).</summary>
         public static void Load()
         {

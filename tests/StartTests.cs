@@ -11,7 +11,7 @@ namespace SelvaRa.Tests
         [Fact]
         public void ProgramMainOpensTheMcMixWindowAsTrial()
         {
-            App.UseProgramFolder();
+            App.Load();   // before the setting is written: writing it sets up the scanner's globals, which take the program folder then
             Config.WriteSetting("CurExam", "SAMPLE");   // as shipped: SAMPLE, which has no subjects
             Thread run = new Thread(() => typeof(MainFormMix).Assembly.EntryPoint.Invoke(null, null));
             run.SetApartmentState(ApartmentState.STA);
