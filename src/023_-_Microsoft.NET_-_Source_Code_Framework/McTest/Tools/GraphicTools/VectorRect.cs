@@ -457,8 +457,8 @@ namespace SelvaRa.Scanner.Tools.GraphicTools
         /// <returns>Измененный прямоугольник</returns>
         public VectorRect Inflate(Vector vect)
         {
-            return new VectorRect(this.Left + vect.Width, this.Top + vect.Height,
-                this.Width - vect.Width / 2, this.Height - vect.Height / 2);
+            return new VectorRect(this.Left - vect.Width, this.Top - vect.Height,
+                this.Width + vect.Width * 2, this.Height + vect.Height * 2);
         }
 
         #endregion
