@@ -303,7 +303,7 @@ namespace SelvaRa.Exam
 			}
 			if(!Existed || PaperNbr!=txtNbr.Text.Trim())
 			{
-				DataTable d=DbConnect.Select("Select * From SwapPaper Where CStr(SubjectID)+PaperNbr=? And CStr(SubjectID)+PaperNbr<>?",new OleDbParameter[]{new OleDbParameter("p1",PubFuncs.ToGuid(PublicVars.CurSubjectID)+txtNbr.Text),new OleDbParameter("p2",PubFuncs.ToGuid(PublicVars.CurSubjectID)+PaperNbr)});
+				DataTable d=DbConnect.Select("Select * From SwapPaper Where CStr(SubjectID)+PaperNbr=? And CStr(SubjectID)+PaperNbr<>?",new OleDbParameter[]{new OleDbParameter("p1",PubFuncs.ToGuid(PublicVars.CurSubjectID)+txtNbr.Text),new OleDbParameter("p2",PubFuncs.ToGuid(PublicVars.CurSubjectID)+(Existed?PaperNbr:""))});
 				if (d.Rows.Count>0)
 				{
 					MsgBox.Show("Mã đề thi có rồi!");		
