@@ -682,6 +682,7 @@ namespace SelvaRa.Sample
                 if ((destDataNode as QuestionNode).QuestionType == QuestionType.qtChild)
                 {
                     destDataNode = destDataNode.Parent as BaseNode;
+                    destNode = destNode.Parent;
                 }
                 
                 Collection<Node> nodeCollection;

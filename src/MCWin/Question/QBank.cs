@@ -1467,7 +1467,7 @@ namespace SelvaRa.Question
                 }
                 else
                     return false;
-                return true;
+                return false;
             }
             finally
             {
@@ -1553,6 +1553,7 @@ namespace SelvaRa.Question
                 if (((SelvaRa.TreeHelper.QuestionNode)destNode).QuestionType == SelvaRa.TreeHelper.QuestionType.qtChild)
                 {
                     destNode = destNode.Parent as SelvaRa.TreeHelper.BaseNode;
+                    dest = dest.Parent;
                 }
                 if (destNode.Parent == null)
                     parent = tvMain.DataNodes;
@@ -1964,7 +1965,8 @@ namespace SelvaRa.Question
             {
                 if (IsSwapped)
                 {
-                    saveSwapPaper();
+                    if (!saveSwapPaper())
+                        LoadQuestions();
                 }
                 if (PublicVars.HasSwapPaper)
                 {

@@ -368,7 +368,7 @@ namespace SelvaRa.Exam
 
 			ArrayList lstNodes = new ArrayList(sel);
 
-			if (sel.Length == list.Count || lstNodes.Contains(pmtTree2.DropPosition.Node))
+			if (sel.Length == list.Count || lstNodes.Contains(pmtTree2.DropPosition.Node) || dropNode != null && lstNodes.Contains(pmtTree2.DropPosition.Node.Parent))
 				return;
 
 			foreach (TreeNodeAdv node in sel)
