@@ -657,6 +657,7 @@ namespace SelvaRa.Marker
                 {
                     tab.Rows[i - 1]["mautin"] = i;
                 }
+                tab.AcceptChanges();
                 DataTable tabD = DbConnect.Select("Select made From Dethi Where mamon=? And made not in (Select made From ____ExportDethi Where mamon=?)",
                     new OleDbParameter[] { new OleDbParameter("@mamon1", PublicVars.CurSubject), new OleDbParameter("@mamon2", PublicVars.CurSubject) });
                 if (tabD.Rows.Count == 0)
