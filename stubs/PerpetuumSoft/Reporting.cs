@@ -33,6 +33,12 @@ namespace PerpetuumSoft.Reporting.Components
             Names.Add(name);
             Values.Add(value);
         }
+
+        public void Clear()
+        {
+            Names.Clear();
+            Values.Clear();
+        }
     }
 
     public class ReportSlot : Component

@@ -385,7 +385,7 @@ namespace SelvaRa
         public void ShowKDXacSuat(string exam, string unilist, string sub, float p)
         {
             LoadReport("Inxacsuat.rst");
-            DataTable dt = GetFunc("dbo.f_kdxacsuat('" + SqlText(exam) + "','" + SqlText(unilist) + "','" + SqlText(sub) + "'," + p.ToString() + ")", "");
+            DataTable dt = GetFunc("dbo.f_kdxacsuat('" + SqlText(exam) + "','" + SqlText(unilist) + "','" + SqlText(sub) + "'," + p.ToString(System.Globalization.CultureInfo.InvariantCulture) + ")", "");
             rg.DataSources.Add(dt.TableName, dt);
             ProcessRg();
         }
@@ -468,6 +468,7 @@ namespace SelvaRa
             try
             {
                 rg.Template = null;
+                rg.DataSources.Clear();
                 rg.LoadTemplate(pathname + template);
             }
             catch (Exception err)
