@@ -143,7 +143,11 @@ namespace SelvaRa.Lists
                     filename = fs.Name;
                     fs.Close();
                 }
-                catch { }
+                catch
+                {
+                    MsgBox.Show("Không mở được file. Đóng file lại trước.", PublicVars.msgTitle);
+                    return;
+                }
                 Word.Application wrdapp = new Word.Application { Visible = true };
                 object wordfileformat = Word.WdSaveFormat.wdFormatDocument;
                 object missing = Type.Missing;
