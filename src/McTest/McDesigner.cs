@@ -488,7 +488,7 @@ namespace SelvaRa.Scanner.Define.Forms {
             else if (result == DialogResult.Yes)
             { 
                 SaveDocument();
-                return !isTemplateNameModified;
+                return !IsModified;
             }
             return true;
         }
@@ -1972,17 +1972,17 @@ namespace SelvaRa.Scanner.Define.Forms {
                 {
                     McControl control = obj as McControl;
                     string oldName = (string)oldValue;
-                    control.Name = (string)newValue;
-                    if (!CheckName(oldName)) {
+                    control.Name = oldName;
+                    if (!CheckName((string)newValue)) {
                         flag = false;
                     }
                     else {
-                        if (!CheckExistName(oldName))
+                        if (!CheckExistName((string)newValue))
                         {
                             flag = false;
                         }
                         else {
-                            control.Name = oldName;
+                            control.Name = (string)newValue;
                         }
                     }
                 }
@@ -2212,8 +2212,14 @@ namespace SelvaRa.Scanner.Define.Forms {
 					if (imageFile.Replace('\\', '/') != newImageFile.Replace('\\', '/'))	// Mono's File.Copy onto the file itself empties it
 						File.Copy(imageFile, newImageFile, true);
 				}
-				catch
+				catch (Exception ex)
 				{
+					if (!File.Exists(newImageFile))
+					{
+						doc.Pages[i].ImageFile = imageFile;
+						MsgBox.Show(ex.Message, PubVars.ProNameBrief);
+						return false;
+					}
 				}
 				Bitmap bitmap = doc.Pages[i].GetBitmap(false);
 				page = doc.Pages[i];
