@@ -477,6 +477,10 @@ namespace SelvaRa.Scanner
                 {
                     this.toolWindowTabControl.TabPages.Remove(documentTreeTabPage);
                 }
+                else if (!this.toolWindowTabControl.TabPages.Contains(documentTreeTabPage))
+                {
+                    this.toolWindowTabControl.TabPages.Add(documentTreeTabPage);
+                }
             }
             else
             {
