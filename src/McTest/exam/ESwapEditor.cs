@@ -392,6 +392,8 @@ namespace SelvaRa.Exam
 
 		private void mnuItem2_Click(object sender, EventArgs e)
 		{
+			if (!(pmtTree2.SelectedDataNode is TreeHelper.QuestionNode))
+				return;
 			SwapAnswers frm = new SwapAnswers();
 			frm.NoOfAnswers = Convert.ToInt16((pmtTree2.SelectedDataNode as TreeHelper.QuestionNode).NoOfAnswers);
             frm.quest = pmtTree2.SelectedDataNode as TreeHelper.QuestionNode;
