@@ -138,7 +138,7 @@ namespace SelvaRa
         { return QGetNextNbr(sub, 0); }
         public static string QGetNextNbr(string sub, int added)
         {
-            DataTable tab = DbConnect.Select("SELECT Max(QuestionNbr) FROM Question WHERE SubjectID=" + ToGuid(PublicVars.CurSubjectID) + " AND ChildYN = false ");
+            DataTable tab = DbConnect.Select("SELECT Max(QuestionNbr) FROM Question WHERE SubjectID=" + ToGuid(sub) + " AND ChildYN = false ");
             string curNbr = "";
             if (tab.Rows.Count > 0)
                 curNbr = tab.Rows[0][0].ToString();
