@@ -221,7 +221,7 @@ namespace SelvaRa.Exam
                 DbConnect.ExecSql(@"Delete From SwapPaperQuestion");
 
                 DbConnect.ExecSql(@"Insert Into ExamInfo(ExamID,ExamNbr,Descr,Version,CreateDate,Notes) Values(" +
-                                  PubFuncs.ToGuid(ExamID) + ",?,?,?,#" + DateTime.Now + @"#,?)",
+                                  PubFuncs.ToGuid(ExamID) + ",?,?,?,#" + DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + @"#,?)",
                                   new OleDbParameter[] { new OleDbParameter("ExamNbr", dbeExamNbr.Text),
                                                          new OleDbParameter("Descr", dbeDescr.Text),
                                                          new OleDbParameter("Version", PublicVars.ProductVersion),
