@@ -668,7 +668,7 @@ namespace SelvaRa.Scanner
 
 				if (Array.Exists(System.IO.Directory.GetFiles(subdir), f => f.EndsWith(ImageExt, StringComparison.OrdinalIgnoreCase)))
 				{
-					tblResult.Rows.Clear();
+					Invoke(new MethodInvoker(delegate { tblResult.Rows.Clear(); }));
 					scanForm2(exam);
 				}
 			}
@@ -737,7 +737,7 @@ namespace SelvaRa.Scanner
 
 		private void ConTextMenu_Popup(object sender, System.EventArgs e)
 		{
-			string error								= dataGrid1.CurrentRow.Cells[0].Value.ToString().Trim();
+			string error								= (m_checkedclick != null && m_checkedclick.Type == DataGridViewHitTestType.Cell) ? Convert.ToString(dataGrid1.Rows[m_checkedclick.RowIndex].Cells[0].Value).Trim() : "";
 			if (error != "")
 			{
 				menuViewError.Visible					= true;
@@ -747,7 +747,7 @@ namespace SelvaRa.Scanner
 
 		private void mnuViewError_Click(object sender, System.EventArgs e)
 		{
-			string error				= dataGrid1.CurrentRow.Cells[0].Value.ToString().Trim();
+			string error				= Convert.ToString((m_checkedclick != null && m_checkedclick.Type == DataGridViewHitTestType.Cell ? dataGrid1.Rows[m_checkedclick.RowIndex] : dataGrid1.CurrentRow).Cells[0].Value).Trim();
 			try
 			{
 				MsgBox.Show(Common.GetErrorDesc(Convert.ToInt16(error)), PubVars.ProNameBrief);
