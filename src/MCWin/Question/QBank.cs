@@ -1195,9 +1195,7 @@ namespace SelvaRa.Question
                     rtf = (byte[])DbConnect.ReadImage("Select * From SamplePaperGroup Where PaperID = " + PublicVars.CurSubjectID + " And GroupNo=" + nd.Id,"Content");
                 char[] chararray = System.Text.Encoding.UTF8.GetChars(rtf);
                 string mess = new string(chararray);
-                Clipboard.SetData(DataFormats.Rtf, mess);
-                txtPreview.Text = "";
-                txtPreview.Paste();
+                txtPreview.Rtf = mess;
             }
             catch
             {

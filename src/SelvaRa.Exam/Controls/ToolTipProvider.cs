@@ -41,13 +41,8 @@ namespace SelvaRa.TreeHelper
 
                 string rtf = new string(charContent);
 
-                Clipboard.SetData(DataFormats.Rtf, rtf);
                 rtb.Text = "";
-                rtb.Paste();
-                rtb.SelectAll();
-                Clipboard.Clear();
-                rtb.Copy();
-                try { return Clipboard.GetText(TextDataFormat.UnicodeText); }
+                try { rtb.Rtf = rtf; return rtb.Text; }
                 catch
                 { 
                     return "";
