@@ -39,8 +39,8 @@ namespace SelvaRa.Marker
             if ((No1 == 0 && No2 == 0) || traloi.ToString().Length < Math.Max(From1 + No1, From2 + No2) - 1)
                 return 0;
 
-            string q1 = traloi.ToString().Substring(From1 - 1, No1);
-            string q2 = traloi.ToString().Substring(From2 - 1, No2);
+            string q1 = No1 > 0 ? traloi.ToString().Substring(From1 - 1, No1) : "";
+            string q2 = No2 > 0 ? traloi.ToString().Substring(From2 - 1, No2) : "";
 
             if (q1.Replace("-", "") == "")                
                 return 2;    
@@ -191,29 +191,30 @@ namespace SelvaRa.Marker
                 Microsoft.Office.Interop.Excel.Worksheet ws = (Microsoft.Office.Interop.Excel.Worksheet)wb.Worksheets[1];
                 int col = 0, row = 0;
 
-                for (col = 0; col <= ws.Columns.Count; col++)
+                for (col = 1; col <= ws.Columns.Count; col++)
                 {
-                    if (ws.Cells[0, col].ToString() == "")                                            
+                    if (XlText(ws, 1, col) == "")                                            
                         break;                                            
                 }
                 
-                int ColCount = col;
+                int ColCount = col - 1;
 
                 bool STOP = false;
-                row = 1;
+                row = 2;
                 int j = 0;
                 while (!STOP)
                 {
-                    if (ws.Cells[row, 0].ToString() == "")
+                    if (XlText(ws, row, 1) == "")
                     {
                         STOP = true; // gap dong trong, dung
+                        break;
                     }
 
                     DataRow dr = dt.NewRow();
 
                     for (j = 0; j < ColCount; j++)
                     {
-                        dr[j] = ws.Cells[row, j];
+                        dr[j] = XlText(ws, row, j + 1);
                     }
 
                     for (j = ColCount; j < dt.Columns.Count; j++) dr[j] = "E";
@@ -225,7 +226,22 @@ namespace SelvaRa.Marker
             }
             catch { }
 
+            finally
+            {
+                if (xlApp != null)
+                {
+                    xlApp.Workbooks.Close();
+                    xlApp.Quit();
+                }
+            }
+
             return dt;
+        }
+
+        static string XlText(Microsoft.Office.Interop.Excel.Worksheet ws, int row, int col)
+        {
+            object v = ((Microsoft.Office.Interop.Excel.Range)ws.Cells[row, col]).Value2;
+            return v == null ? "" : v.ToString();
         }
 
         static string CellText(object a)

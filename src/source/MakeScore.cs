@@ -116,7 +116,7 @@ namespace SelvaRa.Marker
             if (DbTools.From1 > 0 && s.Length >= Math.Max(DbTools.From1 + DbTools.No1, DbTools.From2 + DbTools.No2) - 1)
             {
                 s1 = s.Substring(DbTools.From1 - 1, DbTools.No1);
-                s2 = s.Substring(DbTools.From2 - 1, DbTools.No2);
+                s2 = DbTools.No2 > 0 ? s.Substring(DbTools.From2 - 1, DbTools.No2) : "";
             }
             s1 = s1.ToString().Replace("A", "").Replace("B", "").Replace("C", "").Replace("D", "").Replace("E", "");
             s2 = s2.ToString().Replace("A", "").Replace("B", "").Replace("C", "").Replace("D", "").Replace("E", "");

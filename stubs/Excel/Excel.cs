@@ -21,6 +21,10 @@ namespace Microsoft.Office.Interop.Excel
         {
             get { return workbooks; }
         }
+
+        public void Quit()
+        {
+        }
     }
 
     public class Workbooks
@@ -30,6 +34,10 @@ namespace Microsoft.Office.Interop.Excel
             object Notify, object Converter, object AddToMru, object Local, object CorruptLoad)
         {
             throw new NotSupportedException("Microsoft Excel is not installed: cannot open " + Filename);
+        }
+
+        public void Close()
+        {
         }
     }
 
@@ -79,7 +87,12 @@ namespace Microsoft.Office.Interop.Excel
 
         public object this[object row, object column]
         {
-            get { return ""; }
+            get { return this; }
+        }
+
+        public object Value2
+        {
+            get { return null; }
         }
     }
 }
