@@ -386,6 +386,7 @@ namespace SelvaRa.Question
         {
             if (PaperID != "")
             {
+                InitList();
                 TestLoadPaperID(PaperID);
             }
             chkResult.Value = 0;
@@ -423,9 +424,9 @@ namespace SelvaRa.Question
             if (edQuestIDTo.Text.Trim() != "")
                 FilterString += " AND QuestionNbr<='" + edQuestIDTo.Text.Trim().Replace("'", "''") + "'";
             if (edInputDateFrom.CustomText != "")
-                FilterString += " AND InputDate>='" + edInputDateFrom.Value.ToLongDateString() + "'";
+                FilterString += " AND InputDate>=#" + edInputDateFrom.Value.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#";
             if (edInputDateTo.CustomText != "")
-                FilterString += " AND InputDate<='" + edInputDateTo.Value.ToLongDateString() + "'";
+                FilterString += " AND InputDate<=#" + edInputDateTo.Value.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#";
             if (edNoOfAnswers.Value != 0)
                 FilterString += " AND NoOfAnswers=" + Convert.ToInt16(edNoOfAnswers.Value);
             if (cboTheAnswer.Text != "")
