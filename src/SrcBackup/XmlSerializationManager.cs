@@ -101,7 +101,10 @@ namespace SelvaRa.Scanner.Tools
 					prop = t.GetProperty(m_Reader.Name);
 
 					if (prop == null)
+					{
+						SkipElement();
 						continue;
+					}
 
 					if (prop.PropertyType.GetInterface("IEnumerable") != null)
 					{
@@ -120,6 +123,10 @@ namespace SelvaRa.Scanner.Tools
 									propValue = addMethod.Invoke(oldValue, addMethodParams);
 								}
 							}
+						}
+						else
+						{
+							SkipElement();
 						}
 					}
 					if (prop.PropertyType.IsSubclassOf(typeof (Atom)))
@@ -157,7 +164,7 @@ namespace SelvaRa.Scanner.Tools
 		private  MethodInfo GetAddMethod(Type t)
 		{
 			MethodInfo res = t.GetMethod("Add");
-			if (res.GetParameters().Length != 1)
+			if (res == null || res.GetParameters().Length != 1)
 			{
 				return null;
 			}
@@ -173,6 +180,15 @@ namespace SelvaRa.Scanner.Tools
 		private void FindEndElement()
 		{
 			while (m_Reader.Read() && m_Reader.NodeType != XmlNodeType.EndElement)
+			{ }
+		}
+
+		private void SkipElement()
+		{
+			if (m_Reader.IsEmptyElement)
+				return;
+			int depth = m_Reader.Depth;
+			while (m_Reader.Read() && !(m_Reader.NodeType == XmlNodeType.EndElement && m_Reader.Depth == depth))
 			{ }
 		}
 
