@@ -247,7 +247,7 @@ namespace SelvaRa.Print
                         MsgBox.Show("Đã lưu đề thi vào\n" + PublicVars.ExamDir + "\\" + PublicVars.CurExam + "_" + PublicVars.CurSubject + "_" + FileName,
                             PublicVars.msgTitle, this);
                 }
-                if (CloseWhenLoaded)
+                if (CloseWhenLoaded && k == PaperIDs.Length - 1)
                 {
                     Close();
                 }
