@@ -86,6 +86,7 @@ namespace SelvaRa.Scanner.Tools
 		}
 
 		private Control control;
+		private bool mirrored = false;
 
 		public Control Control
 		{
@@ -104,6 +105,7 @@ namespace SelvaRa.Scanner.Tools
 				}
 				
 				this.control = value;
+				this.mirrored = false;
 				
 				if (this.control != null)
 				{
@@ -240,8 +242,11 @@ namespace SelvaRa.Scanner.Tools
 			if (this.control != null && !this.DesignMode)
 			{
 				LocalizationManager.LocalizeControl(this.control, this.section);
-				if (this.NeedMirror && LocalizationManager.RightToLeft)
+				if (this.mirrored != (this.NeedMirror && LocalizationManager.RightToLeft))
+				{
 					MirrorControlCollection(this.control);
+					this.mirrored = !this.mirrored;
+				}
 			}
 			
 			this.OnLocalize();
