@@ -54,15 +54,17 @@ namespace SelvaRa.WordApp
         {
             int end = range.End;
             range.Select();
+            bool copied = false;
             try
             {
                 range.Copy();
+                copied = true;
             }
             catch { }
             range.End = range.Start;
             range.Select();
             range.SetRange(range.Start, end);
-            return ReadFromWord();
+            return copied ? ReadFromWord() : new byte[0];
         }
 
         public static string GetNewDocument()
@@ -76,7 +78,7 @@ namespace SelvaRa.WordApp
                 fileName = "Blank.doc";
 
             string sourcePath = Program.ExeDir + "\\" + DocDir + "\\" + fileName;
-            string destPath = Program.ExeDir + "\\" + TempDir + "\\" + fileName;
+            string destPath = Program.ExeDir + "\\" + TempDir + "\\" + Path.GetFileName(fileName);
             if (fileName.IndexOf("\\") >= 0)
                 sourcePath = fileName;
 
