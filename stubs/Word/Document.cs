@@ -223,6 +223,11 @@ namespace Microsoft.Office.Interop.Word
             get { return app; }
         }
 
+        public void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)
+        {
+            if (app.activeDocument == this) app.activeDocument = null;
+        }
+
         public Range Content
         {
             get

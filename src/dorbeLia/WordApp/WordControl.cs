@@ -41,6 +41,12 @@ namespace SelvaRa.WordApp
                 oWordApp = new ApplicationClass();
             object file = fileName;
             object missing = Type.Missing;
+            if (oWordDoc != null)
+            {
+                object saveChanges = false;
+                oWordDoc.Close(ref saveChanges, ref missing, ref missing);
+                oWordDoc = null;
+            }
             oWordDoc = oWordApp.Documents.Open(ref file, ref missing, ref missing, ref missing, ref missing,
                 ref missing, ref missing, ref missing, ref missing, ref missing, ref missing,
                 ref missing, ref missing, ref missing, ref missing, ref missing);
@@ -53,6 +59,19 @@ namespace SelvaRa.WordApp
 
             if (AfterRunWord != null)
                 AfterRunWord(this, EventArgs.Empty);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && oWordApp != null)
+            {
+                object saveChanges = false;
+                object missing = Type.Missing;
+                oWordApp.Quit(ref saveChanges, ref missing, ref missing);
+                oWordApp = null;
+                oWordDoc = null;
+            }
+            base.Dispose(disposing);
         }
     }
 }
