@@ -355,6 +355,7 @@ namespace SelvaRa.Question
         {
             try
             {
+                foreach (Control c in new Control[] { dbedQuestionID, cboTheAnswer, dbeNoOfQuestions, nNoOfAnswer, chkA1Swap, chkA2Swap, chkA3Swap, chkA4Swap, chkA5Swap, chkSkipAnswers }) c.DataBindings.Clear();
                 dbedQuestionID.DataBindings.Add("Text", QuestionEditorBindingSource, "QuestionNbr", true, DataSourceUpdateMode.OnValidation);
                 cboTheAnswer.DataBindings.Add("SelectedIndex", QuestionEditorBindingSource, "TheAnswer", true, DataSourceUpdateMode.OnValidation);
                 dbeNoOfQuestions.DataBindings.Add("Value", QuestionEditorBindingSource, "NoOfChildren", true, DataSourceUpdateMode.OnValidation);
@@ -1093,7 +1094,10 @@ namespace SelvaRa.Question
                 InsideAfterSave = true;
                 if (oldWordFile != oWeb.oWordDoc.Content.Text.Trim())
                     if (!GetOneQuestion())
+                    {
+                        InsideAfterSave = false;
                         return;
+                    }
                 childWordDive = 0;
                 if (!SaveQuestion())
                     return;
@@ -1306,7 +1310,7 @@ namespace SelvaRa.Question
                 return;
 
             tvList.SelectedNode = node;
-            QuestionEditorBindingSource.Filter = "QuestionID='" + (node.Tag as Node).Id + "'";
+            QuestionEditorBindingSource.Filter = "QuestionID=Convert('" + (node.Tag as Node).Id + "','System.Guid')";
         }
 
         #region Windows Form Designer generated code
