@@ -29,7 +29,7 @@ namespace SelvaRa.Localize {
             }
 
             //source value is the subclass of destinationType
-            if (value.GetType ().IsSubclassOf (destinationType)) {
+            if (destinationType.IsAssignableFrom (value.GetType ())) {
                 return value;
             }
 

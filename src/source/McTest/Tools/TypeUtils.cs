@@ -31,7 +31,7 @@ namespace SelvaRa.Scanner.Tools
 			{
 				return value;
 			}
-			if (value.GetType().IsSubclassOf(destinationType))
+			if (destinationType.IsAssignableFrom(value.GetType()))
 			{
 				return value;
 			}
