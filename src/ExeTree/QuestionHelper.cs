@@ -34,7 +34,7 @@ namespace SelvaRa.TreeHelper
 			childNode.A4Swap = dr["Answer4SwapYN"].ToString() == "True";
 			childNode.A5Swap = dr["Answer5SwapYN"].ToString() == "True";
 
-			int iTheAnswer = (int)dr["TheAnswer"] + 64;
+			int iTheAnswer = (dr["TheAnswer"] is int ? (int)dr["TheAnswer"] : 0) + 64;
 			if(iTheAnswer < 65 || iTheAnswer > 69)
 				childNode.TheAnswer = "-";
 			else

@@ -297,7 +297,7 @@ namespace SelvaRa.Exam
             {
             }
             
-            node.TheAnswer = QUtils.ChangeToABC((int)quest["TheAnswer"]);
+            node.TheAnswer = QUtils.ChangeToABC(quest["TheAnswer"] is int ? (int)quest["TheAnswer"] : 0);
         }
 
 		private void treeViewCtl21_ItemDrag(object sender, System.Windows.Forms.ItemDragEventArgs e)

@@ -662,7 +662,7 @@ namespace SelvaRa.Print
             {
                 i = (int)child["ChildOrderNo"];
                 oTable.Cell(i + 2, 1).Range.Text = i.ToString();
-                if (child["TheAnswer"].ToString() != "0")
+                if (child["TheAnswer"] != System.DBNull.Value && child["TheAnswer"].ToString() != "0")
                     oTable.Cell(i + 2, 2).Range.Text =
                         SelvaRa.Question.QUtils.ChangeToABC((int)child["TheAnswer"]);
 
