@@ -357,8 +357,11 @@ namespace SelvaRa.Tests
         {
             Subject(3);
             List<string> orders = new List<string>();
+            Exception unselected = null;
             InSwapList(list => AddPaper(list, f =>
             {
+                App.Field<PmtTree>(f, "pmtTree2").SelectedNode = null;
+                unselected = Record.Exception(() => App.Field<MenuItem>(f, "mnuItem2").PerformClick());
                 for (int i = 0; i < 40; i++)
                 {
                     App.Click(f, "bnRandom");
@@ -367,6 +370,7 @@ namespace SelvaRa.Tests
                 }
                 App.Answer(DialogResult.No);
             }));
+            Assert.Null(unselected);
             foreach (string o in orders)
             {
                 Assert.Matches("005_[13]:[ABCD]{4};005_2:[ABCD]{4};005_[13]", o);

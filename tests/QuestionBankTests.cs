@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Aga.Controls.Tree;
 using Aga.Controls.Tree.NodeControls;
@@ -117,16 +118,19 @@ namespace SelvaRa.Tests
         public void QuestionsTypedInTheEditorAreCheckedAndSaved()
         {
             bool[] keys = new bool[2];
+            bool bound = false;
             Func<string> refused = null;
             QBank bank = Bank(f =>
             {
                 keys[0] = Save(f, Capital);
                 keys[1] = Save(f, River);
+                bound = App.Field<Control>(f, "dbedQuestionID").DataBindings[0].DataSource == App.Field<BindingSource>(f, "QuestionEditorBindingSource");
                 refused = App.Answer();
                 App.Click(f, "bnSave");
                 App.Click(f, "bnExit");
             });
             Assert.Equal(new[] { true, true }, keys);
+            Assert.True(bound, "the editor's boxes are still bound to the question saved before");
             Assert.Equal("Chưa nhập câu hỏi!", refused());
             DataTable rows = Rows();
             Assert.Equal("001:2/4 002:3/3", Summary(rows));
@@ -140,16 +144,20 @@ namespace SelvaRa.Tests
         [Fact]
         public void CheckingAQuestionWithoutOptionARefusesIt()
         {
-            string refused = null;
+            string refused = null, saveRefused = null;
             QBank bank = Bank(f =>
             {
                 Write(f, "Câu hỏi thiếu lựa chọn đầu?\nB. một\nC. hai");
                 Func<string> shown = App.Answer();
+                App.Click(f, "bnSave");
+                saveRefused = shown();
+                shown = App.Answer();
                 App.Click(f, "bnCheck");
                 refused = shown();
                 App.Answer(DialogResult.No);
                 App.Click(f, "bnExit");
             });
+            Assert.Equal("Không thấy lựa chọn A.", saveRefused);
             Assert.Equal("Không thấy lựa chọn A.", refused);
             Assert.Empty(Rows().Rows);
             bank.Close();
@@ -209,16 +217,39 @@ namespace SelvaRa.Tests
         public void AnOrderChangedByDragAndDropIsSavedOnClose()
         {
             QBank bank = Bank(Capital, River);
-            PmtTree tree = Tree(bank);
-            TreeNodeAdv dragged = tree.Root.Nodes[1], target = tree.Root.Nodes[0];
-            tree.SelectedNode = dragged;
-            Point drop = tree.PointToScreen(new Point(20, Enumerable.Range(0, tree.Height).First(y => tree.GetNodeAt(new Point(20, y)) == target)));
-            typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] {
-                new DragEventArgs(new DataObject(new[] { dragged }), 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move) });
+            Drop(Tree(bank), Tree(bank).Root.Nodes[1], Tree(bank).Root.Nodes[0]);
             Func<string> asked = App.Answer(DialogResult.Yes);
             bank.Close();
             Assert.Equal("Câu hỏi đã được hoán vị, lưu lại?", asked());
             Assert.Equal("002:3/3 001:2/4", Summary(Rows()));
+        }
+
+        [Fact]
+        public void AGroupDroppedOnItsOwnChildStaysAndAnOrderNotSavedIsDropped()
+        {
+            QBank bank = Bank(Capital, Group);
+            TreeNodeAdv group = Tree(bank).Root.Nodes[1];
+            group.IsExpanded = true;
+            Drop(Tree(bank), group, group.Nodes[0]);
+            Assert.Equal(2, Tree(bank).DataNodes.Count);
+            Drop(Tree(bank), Tree(bank).Root.Nodes[1], Tree(bank).Root.Nodes[0]);
+            Func<string> asked = App.Answer(DialogResult.No);
+            Thread format = App.When(f => f is SelvaRa.Sample.TemplateEdit, f => f.Close());
+            App.Click(bank, "bnStdPrint");
+            format.Join();
+            bank.Close();
+            Assert.Equal("Câu hỏi đã được hoán vị, lưu lại?", asked());
+            Assert.Equal("001:2/4 002:0/", Summary(Rows()));
+        }
+
+        // Drags the node and drops it on the target, as the mouse does.
+        static void Drop(PmtTree tree, TreeNodeAdv dragged, TreeNodeAdv target)
+        {
+            tree.SelectedNode = dragged;
+            Application.DoEvents();
+            Point drop = tree.PointToScreen(new Point(40, Enumerable.Range(0, tree.Height).First(y => tree.GetNodeAt(new Point(40, y)) == target)));
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] {
+                new DragEventArgs(new DataObject(new[] { dragged }), 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move) });
         }
 
         [Fact]
