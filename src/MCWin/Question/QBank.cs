@@ -1195,9 +1195,7 @@ namespace SelvaRa.Question
                     rtf = (byte[])DbConnect.ReadImage("Select * From SamplePaperGroup Where PaperID = " + PublicVars.CurSubjectID + " And GroupNo=" + nd.Id,"Content");
                 char[] chararray = System.Text.Encoding.UTF8.GetChars(rtf);
                 string mess = new string(chararray);
-                Clipboard.SetData(DataFormats.Rtf, mess);
-                txtPreview.Text = "";
-                txtPreview.Paste();
+                txtPreview.Rtf = mess;
             }
             catch
             {
@@ -1467,7 +1465,7 @@ namespace SelvaRa.Question
                 }
                 else
                     return false;
-                return true;
+                return false;
             }
             finally
             {
@@ -1553,6 +1551,7 @@ namespace SelvaRa.Question
                 if (((SelvaRa.TreeHelper.QuestionNode)destNode).QuestionType == SelvaRa.TreeHelper.QuestionType.qtChild)
                 {
                     destNode = destNode.Parent as SelvaRa.TreeHelper.BaseNode;
+                    dest = dest.Parent;
                 }
                 if (destNode.Parent == null)
                     parent = tvMain.DataNodes;
@@ -1964,7 +1963,8 @@ namespace SelvaRa.Question
             {
                 if (IsSwapped)
                 {
-                    saveSwapPaper();
+                    if (!saveSwapPaper())
+                        LoadQuestions();
                 }
                 if (PublicVars.HasSwapPaper)
                 {

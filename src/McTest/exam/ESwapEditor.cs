@@ -297,7 +297,7 @@ namespace SelvaRa.Exam
             {
             }
             
-            node.TheAnswer = QUtils.ChangeToABC((int)quest["TheAnswer"]);
+            node.TheAnswer = QUtils.ChangeToABC(quest["TheAnswer"] is int ? (int)quest["TheAnswer"] : 0);
         }
 
 		private void treeViewCtl21_ItemDrag(object sender, System.Windows.Forms.ItemDragEventArgs e)
@@ -368,7 +368,7 @@ namespace SelvaRa.Exam
 
 			ArrayList lstNodes = new ArrayList(sel);
 
-			if (sel.Length == list.Count || lstNodes.Contains(pmtTree2.DropPosition.Node))
+			if (sel.Length == list.Count || lstNodes.Contains(pmtTree2.DropPosition.Node) || dropNode != null && lstNodes.Contains(pmtTree2.DropPosition.Node.Parent))
 				return;
 
 			foreach (TreeNodeAdv node in sel)
@@ -392,6 +392,8 @@ namespace SelvaRa.Exam
 
 		private void mnuItem2_Click(object sender, EventArgs e)
 		{
+			if (!(pmtTree2.SelectedDataNode is TreeHelper.QuestionNode))
+				return;
 			SwapAnswers frm = new SwapAnswers();
 			frm.NoOfAnswers = Convert.ToInt16((pmtTree2.SelectedDataNode as TreeHelper.QuestionNode).NoOfAnswers);
             frm.quest = pmtTree2.SelectedDataNode as TreeHelper.QuestionNode;
