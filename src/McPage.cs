@@ -313,7 +313,7 @@ namespace SelvaRa.Scanner.Define.Objects
 			ptLocal = new PointF(point.X - base.Location.X, point.Y - base.Location.Y);
 
 			//先从最外层开始，循环判断相应坐标是在哪个控件内的。
-			foreach (McControl c in new jungle.RuntimeHelpers.ListReverser(this.Controls))
+			foreach (McControl c in new ListReverser(this.Controls))
 			{
 				McControl fnd;
 				fnd = c.ControlAt(ptLocal);
@@ -331,7 +331,7 @@ namespace SelvaRa.Scanner.Define.Objects
 			{
 				return null;
 			}
-			foreach (McControl ch in new jungle.RuntimeHelpers.ListReverser(this.Controls))
+			foreach (McControl ch in new ListReverser(this.Controls))
 			{
 				IContainerControl cnt;
 				cnt = ch.FindParent(c);

@@ -5,7 +5,7 @@ using System.Collections;
 
 #endregion
 
-namespace jungle.RuntimeHelpers
+namespace SelvaRa.Scanner.Tools
 {
 	internal class ListReverser: IEnumerable
 	{
