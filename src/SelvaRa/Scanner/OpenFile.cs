@@ -9,15 +9,15 @@ namespace SelvaRa.Scanner
 {
     public class OpenFile
     {
-        private static string buc(string a,int b,int c)
+        private static string SafeSubstring(string s,int start,int length)
         {
-            if (a.Length <= b)
+            if (s.Length <= start)
                 return "";
             else
-                if (b + c < a.Length)
-                    return a.Substring(b, c);
+                if (start + length < s.Length)
+                    return s.Substring(start, length);
                 else
-                    return a.Substring(b);
+                    return s.Substring(start);
         }
 
         public static DataTable Open(string file)
@@ -47,15 +47,15 @@ namespace SelvaRa.Scanner
             string line = r.ReadLine();
             try 
             {
-                int totalPagesPerDoc = Convert.ToInt16(buc(line, 2, 2));
+                int totalPagesPerDoc = Convert.ToInt16(SafeSubstring(line, 2, 2));
                 while (line!=null && line.Trim()!="")
                 {
                     DataRow dr = dt.NewRow();
                     GetRow(line,template,ref dr);
-                    dr["Err"] = buc(line, 0, 2).Trim();
-                    dr["STT"] = buc(line, 4, 6).Trim();
+                    dr["Err"] = SafeSubstring(line, 0, 2).Trim();
+                    dr["STT"] = SafeSubstring(line, 4, 6).Trim();
                     dr["Pages"] = totalPagesPerDoc;
-                    dr["SourceFile"] = buc(line, 11, 30).Trim();
+                    dr["SourceFile"] = SafeSubstring(line, 11, 30).Trim();
                     int pos = line.IndexOf("//");
                     if (pos >=0) dr["Diff"] = line.Substring(pos + 2);
                     dt.Rows.Add(dr);
