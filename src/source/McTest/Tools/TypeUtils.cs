@@ -7,8 +7,8 @@ namespace SelvaRa.Scanner.Tools
 {
 	public class TypeUtils
 	{
-		private static Hashtable table1;
-		private static Hashtable table2;
+		private static Hashtable mtdTable;
+		private static Hashtable typeTable;
 
 		private TypeUtils()
 		{
@@ -16,8 +16,8 @@ namespace SelvaRa.Scanner.Tools
 		
 		static TypeUtils()
 		{
-			table1 = new Hashtable();
-			table2 = new Hashtable();
+			mtdTable = new Hashtable();
+			typeTable = new Hashtable();
 
 		}
 		
@@ -70,22 +70,22 @@ namespace SelvaRa.Scanner.Tools
 		internal static MetaType FindMetaType(Type type)
 		{
 			MetaType metaType;
-			if (table1.ContainsKey(type))
+			if (mtdTable.ContainsKey(type))
 			{
-				return (MetaType)table1[type];
+				return (MetaType)mtdTable[type];
 			}
 
 			metaType = new MetaType(type);
 
-			lock(table1)
+			lock(mtdTable)
 			{
-				if (!table1.ContainsKey(type))
+				if (!mtdTable.ContainsKey(type))
 				{
-					table1.Add(type, metaType);
+					mtdTable.Add(type, metaType);
 				}
 				else
 				{
-					metaType = (MetaType)table1[type];
+					metaType = (MetaType)mtdTable[type];
 				}
 			}
 			return metaType;
@@ -94,27 +94,27 @@ namespace SelvaRa.Scanner.Tools
 		public static Type FindType(string typeName)
 		{
 			Type type;
-			if (table2.ContainsKey(typeName))
+			if (typeTable.ContainsKey(typeName))
 			{
-				return (Type)table2[typeName];
+				return (Type)typeTable[typeName];
 			}
 
-			type = FindType1(typeName);
+			type = FindTypeFromAppDomain(typeName);
 
 			if (type == null)
 			{
 				return type;
 			}
 
-			lock(table2)
+			lock(typeTable)
 			{
-				if (!table2.ContainsKey(typeName))
+				if (!typeTable.ContainsKey(typeName))
 				{
-					table2.Add(typeName, type);
+					typeTable.Add(typeName, type);
 				}
 				else
 				{
-					type = (Type)table2[typeName];
+					type = (Type)typeTable[typeName];
 				}
 			}
 			return type;
@@ -125,7 +125,7 @@ namespace SelvaRa.Scanner.Tools
 		/// </summary>
 		/// <param name="strTypeName"></param>
 		/// <returns></returns>
-		private static Type FindType1(string strTypeName)
+		private static Type FindTypeFromAppDomain(string strTypeName)
 		{
 			Type type;
 
@@ -133,11 +133,8 @@ namespace SelvaRa.Scanner.Tools
 			
 			if (type == null)
 			{
-				Assembly assembly;
-
-				foreach (Assembly assembbly1 in AppDomain.CurrentDomain.GetAssemblies())
+				foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
 				{
-					assembly = assembbly1;
 					type = assembly.GetType(strTypeName);
 					if (type != null)
 					{
@@ -190,10 +187,10 @@ namespace SelvaRa.Scanner.Tools
 				//IList  DataRowCollection属于Ilist和IEnumerator
 				if (sourceList is IList)
 				{
-					IList list1 = (IList)sourceList;
-					if (list1.Count > 0)
+					IList pList = (IList)sourceList;
+					if (pList.Count > 0)
 					{
-						return TypeDescriptor.GetProperties(list1[0]);
+						return TypeDescriptor.GetProperties(pList[0]);
 					}
 				}
 
