@@ -63,7 +63,7 @@ namespace SelvaRa.Scanner.Define.Forms {
         private string fileName = string.Empty;
 		private McTemplate template = null;
         private McField tempDragControl = null;
-        private System.Windows.Forms.HelpProvider hpSupplierLeads;
+        private System.Windows.Forms.HelpProvider helpProvider;
         private HRuler hRuler;
         private System.Windows.Forms.HScrollBar hScrollBar;
         private int executingCommand = 0;
@@ -103,7 +103,7 @@ namespace SelvaRa.Scanner.Define.Forms {
         private MainToolArgs tempToolArgs;
         private ViewController view;
         public bool ShowContextMenu = true;
-		private Point pMenuLocotionPrenium = Point.Empty;
+		private Point pMenuLocation = Point.Empty;
 
         public McDesigner() {
             showRulers = false;
@@ -680,7 +680,7 @@ namespace SelvaRa.Scanner.Define.Forms {
             this.menuItemSeparator3 = new System.Windows.Forms.MenuItem();
             this.menuItemChangeMasZoneImage = new System.Windows.Forms.MenuItem();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
-            this.hpSupplierLeads = new System.Windows.Forms.HelpProvider();
+            this.helpProvider = new System.Windows.Forms.HelpProvider();
             this.contextViewMenu = new PmtSoft.Windows.Forms.PmtContextMenu();
             this.menuItemPan = new System.Windows.Forms.MenuItem();
             this.paintBox = new PaintBox();
@@ -1077,7 +1077,7 @@ namespace SelvaRa.Scanner.Define.Forms {
         private void OnPaintBoxMouseDown(MouseEventArgs e)
         {
             bool ret = paintBox.Focus();
-            pMenuLocotionPrenium = e.Location;
+            pMenuLocation = e.Location;
             this.MouseMode.MouseDown(new MouseModeArgs(e, Control.ModifierKeys));
             SetMouseModeCursor();
         }
@@ -1291,9 +1291,9 @@ namespace SelvaRa.Scanner.Define.Forms {
         private void addRegionClick(object sender, EventArgs e){
             MainForm mof = ((MainForm)this.Parent.Parent);
             mof.designerToolBox.SetFieldClick();
-            MouseEventArgs se = new MouseEventArgs(MouseButtons.Left, 1, pMenuLocotionPrenium.X, pMenuLocotionPrenium.Y, 0);
+            MouseEventArgs se = new MouseEventArgs(MouseButtons.Left, 1, pMenuLocation.X, pMenuLocation.Y, 0);
             this.OnPaintBoxMouseDown(se);
-            se = new MouseEventArgs(MouseButtons.Left, 1, pMenuLocotionPrenium.X + 10, pMenuLocotionPrenium.Y + 10, 0);
+            se = new MouseEventArgs(MouseButtons.Left, 1, pMenuLocation.X + 10, pMenuLocation.Y + 10, 0);
             this.OnPaintBoxMouseUp(null,se);
         }
 

@@ -138,7 +138,7 @@ namespace SelvaRa.Scanner
 			this.MinimizeBox = false;
 			this.Name = "Options";
 			this.Text = "Chương Trình Nhận Dạng Bài Thi Trắc Nghiệm";
-			this.Load += new System.EventHandler(this.Acquire_Load);
+			this.Load += new System.EventHandler(this.Options_Load);
 			this.Controls.SetChildIndex(this.panelHeader, 0);
 			this.Controls.SetChildIndex(this.stInfo, 0);
 			this.Controls.SetChildIndex(this.groupBox2, 0);
@@ -153,7 +153,7 @@ namespace SelvaRa.Scanner
 		}
 		#endregion
 
-		private void Acquire_Load(object sender, System.EventArgs e)
+		private void Options_Load(object sender, System.EventArgs e)
 		{
 			MaximumSize=this.Size;
 			this.Text=Common.FormatText(this.Text);

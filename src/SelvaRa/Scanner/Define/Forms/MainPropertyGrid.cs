@@ -14,19 +14,19 @@ namespace SelvaRa.Scanner.Define.Forms
 	public class MainPropertyGrid : MainToolControl
 	{
 		private Tools.ControlLocalizer localizer;
-		private System.Windows.Forms.ComboBox MrComboBox;
+		private System.Windows.Forms.ComboBox comboBox;
         private System.ComponentModel.IContainer components;
 	    private bool updatingOnly;
-	    private readonly ArrayList MrobjectsL;
-	    private McComponent[] MrobjectsA;
+	    private readonly ArrayList objectsList;
+	    private McComponent[] objectsArray;
 	    private PropertyGrid propertyGridView;
 	    private readonly Hashtable oldValues = new Hashtable();
 
 		public MainPropertyGrid()
 		{
             updatingOnly = false;
-			MrobjectsL = new ArrayList();
-			MrobjectsA = null;
+			objectsList = new ArrayList();
+			objectsArray = null;
 			InitializeComponent();
             AfterInitializeComponent();
 		}
@@ -43,11 +43,11 @@ namespace SelvaRa.Scanner.Define.Forms
         {
 			int nIdx;
             if (parent.GetType() != typeof (McTemplate))
-                nIdx = MrobjectsL.Add(parent);
+                nIdx = objectsList.Add(parent);
             foreach (McComponent obj in parent.Controls)
             {
                 if (obj is IContainerControl == false)
-                    nIdx = MrobjectsL.Add(obj);
+                    nIdx = objectsList.Add(obj);
                 else
                     AddObject(obj as IContainerControl);
             }
@@ -62,7 +62,7 @@ namespace SelvaRa.Scanner.Define.Forms
             if (updatingOnly == false)
             {
                 updatingOnly = true;
-                Designer.Selection.SelectedObject = MrobjectsL[MrComboBox.SelectedIndex];
+                Designer.Selection.SelectedObject = objectsList[comboBox.SelectedIndex];
                 this.updatingOnly = false;
             }
         }
@@ -99,7 +99,7 @@ namespace SelvaRa.Scanner.Define.Forms
 		{
 			this.components = new System.ComponentModel.Container();
 			this.propertyGridView = new System.Windows.Forms.PropertyGrid();
-			this.MrComboBox = new System.Windows.Forms.ComboBox();
+			this.comboBox = new System.Windows.Forms.ComboBox();
 			this.localizer = new SelvaRa.Scanner.Tools.ControlLocalizer(this.components);
 			this.SuspendLayout();
 			// 
@@ -116,13 +116,13 @@ namespace SelvaRa.Scanner.Define.Forms
 			// 
 			// comboBox
 			// 
-			this.MrComboBox.Dock = System.Windows.Forms.DockStyle.Top;
-			this.MrComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.MrComboBox.Location = new System.Drawing.Point(2, 2);
-			this.MrComboBox.Name = "comboBox";
-			this.MrComboBox.Size = new System.Drawing.Size(188, 21);
-			this.MrComboBox.TabIndex = 1;
-			this.MrComboBox.SelectedIndexChanged += new System.EventHandler(this.SelectedIndexChangedHandler);
+			this.comboBox.Dock = System.Windows.Forms.DockStyle.Top;
+			this.comboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.comboBox.Location = new System.Drawing.Point(2, 2);
+			this.comboBox.Name = "comboBox";
+			this.comboBox.Size = new System.Drawing.Size(188, 21);
+			this.comboBox.TabIndex = 1;
+			this.comboBox.SelectedIndexChanged += new System.EventHandler(this.SelectedIndexChangedHandler);
 			// 
 			// localizer
 			// 
@@ -133,7 +133,7 @@ namespace SelvaRa.Scanner.Define.Forms
 			// MainPropertyGrid
 			// 
 			this.Controls.Add(this.propertyGridView);
-			this.Controls.Add(this.MrComboBox);
+			this.Controls.Add(this.comboBox);
 			this.Name = "MainPropertyGrid";
 			this.Padding = new System.Windows.Forms.Padding(2);
 			this.Size = new System.Drawing.Size(192, 248);
@@ -186,40 +186,40 @@ namespace SelvaRa.Scanner.Define.Forms
           if (Designer.Document.IsTemplate)
             {           
                 updatingOnly = true;
-                MrComboBox.BeginUpdate();
-                MrComboBox.Items.Clear();
-                foreach (McComponent obj in MrobjectsA)
+                comboBox.BeginUpdate();
+                comboBox.Items.Clear();
+                foreach (McComponent obj in objectsArray)
 				{
 					if (obj.GetType()==typeof(McPage))
-						MrComboBox.Items.Add("Trang  "+obj.Name.Substring(6));
+						comboBox.Items.Add("Trang  "+obj.Name.Substring(6));
 					else if (obj.GetType()==typeof(McField))
-						MrComboBox.Items.Add("Vùng:  "+((McField)obj).Text);
-					else MrComboBox.Items.Add("+Gốc");
+						comboBox.Items.Add("Vùng:  "+((McField)obj).Text);
+					else comboBox.Items.Add("+Gốc");
 				}
-                MrComboBox.EndUpdate();
+                comboBox.EndUpdate();
                 updatingOnly = false;
             }          
         }
 
         private void UpdateDocumentList()
         {
-            MrobjectsL.Clear();
+            objectsList.Clear();
             if (Designer.Document != null)
             {
-				int idx = MrobjectsL.Add(Designer.Document);
+				int idx = objectsList.Add(Designer.Document);
                 if (Designer.Document.IsTemplate)
                 {
                     foreach (McComponent obj in Designer.NameList.Values)
-						idx = MrobjectsL.Add(obj);
+						idx = objectsList.Add(obj);
                 }
                 else
                 {
                     foreach (McPage page in Designer.Document.Pages)
                         AddObject(page);
                 }
-                MrobjectsA = (McComponent[]) MrobjectsL.ToArray(typeof(McComponent));
-                MrobjectsL.Clear();
-                MrobjectsL.AddRange(MrobjectsA);
+                objectsArray = (McComponent[]) objectsList.ToArray(typeof(McComponent));
+                objectsList.Clear();
+                objectsList.AddRange(objectsArray);
             }
             UpdateDocComboBox();
         }
@@ -229,10 +229,10 @@ namespace SelvaRa.Scanner.Define.Forms
             updatingOnly = true;
             propertyGridView.SelectedObjects = Designer.Selection.SelectedObjects;
             SaveValues();
-            if (MrComboBox.Visible == true)
+            if (comboBox.Visible == true)
             {
-                int idx = MrobjectsL.IndexOf(propertyGridView.SelectedObject);
-                MrComboBox.SelectedIndex = idx;
+                int idx = objectsList.IndexOf(propertyGridView.SelectedObject);
+                comboBox.SelectedIndex = idx;
             }
             updatingOnly = false;
         }
@@ -250,7 +250,7 @@ namespace SelvaRa.Scanner.Define.Forms
 			if (Designer!=null &&
 				Designer.Document!=null)
 			{
-				MrComboBox.Visible = Designer.Document.IsTemplate;
+				comboBox.Visible = Designer.Document.IsTemplate;
 				if (args.Init || args.DocumentChanged)
 				{
 					UpdateDocumentList();
