@@ -10,7 +10,7 @@ using Xunit;
 namespace SelvaRa.Tests
 {
     /// <summary>
-    /// Marking (issue 8): subject TOAN, 10 questions of 1 point; paper 101 is the standard paper (key ABCDABCDAB),
+    /// Marking: subject TOAN, 10 questions of 1 point; paper 101 is the standard paper (key ABCDABCDAB),
     /// 202 a shuffled one (questions in reverse order, answers a,b,c,d shown as c,d,a,b: key DCBADCBADC), 303 a
     /// paper whose key was imported as it is printed (BACDBACDBA); the optional parts are questions 7-8 and 9-10.
     /// </summary>
@@ -25,7 +25,7 @@ namespace SelvaRa.Tests
             for (int q = 1; q <= 10; q++)
             {
                 string key = "'" + "ABCDABCDAB"[q - 1] + "'";
-                Sql("Insert Into hoanvi Values('TOAN','101'," + q + "," + q + ",'a','b','c','d','e'," + key + ",''," + "1.0)");
+                Sql("Insert Into hoanvi Values('TOAN','101'," + q + "," + q + ",'a','b','c','d','e'," + key + ",'',1.0)");
                 Sql("Insert Into hoanvi Values('TOAN','202'," + q + "," + (11 - q) + ",'c','d','a','b','e'," + key + ",'',1.0)");
                 Sql("Insert Into hoanvi Values('TOAN','303'," + q + "," + q + ",'','','','','',NULL,'" + "BACDBACDBA"[q - 1] + "',1.0)");
             }

@@ -23,8 +23,7 @@ namespace Microsoft.Office.Interop.Word
 
             public State Copy()
             {
-                State s = (State)MemberwiseClone();
-                return s;
+                return (State)MemberwiseClone();
             }
         }
 

@@ -1463,8 +1463,6 @@ namespace SelvaRa.Question
                         return true;
                     }
                 }
-                else
-                    return false;
                 return false;
             }
             finally
