@@ -75,12 +75,12 @@ namespace Microsoft.Office.Interop.Word
 
         public void Copy()
         {
-            Clipboard.SetData("Rich Text Format", Rtf.WriteRange(story, start, end));
+            Clipboard.SetData(DataFormats.Rtf, Rtf.WriteRange(story, start, end));
         }
 
         public void Paste()
         {
-            object rtf = Clipboard.GetData("Rich Text Format");
+            object rtf = Clipboard.GetData(DataFormats.Rtf);
             if (rtf != null)
             {
                 List<CharFormat> formats;

@@ -53,7 +53,7 @@ namespace Microsoft.Office.Interop.Word
             doc.leftMargin = page[1];
             doc.rightMargin = page[2];
             Story[] stories = { doc.main, doc.header, doc.footer };
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < stories.Length; i++)
             {
                 if (texts[i].Length > 0 && texts[i][texts[i].Length - 1] == '\r')
                 {

@@ -50,7 +50,7 @@ namespace SelvaRa.Exam
             string[] answers = { quest.A1, quest.A2, quest.A3, quest.A4, quest.A5 };
             bool[] swaps = { quest.A1Swap, quest.A2Swap, quest.A3Swap, quest.A4Swap, quest.A5Swap };
             bool canSwap = quest.QuestionType != TreeHelper.QuestionType.qtCombo && !quest.SkipAnswers && !PublicVars.NoSwapAnswers;
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < cbos.Length; i++)
             {
                 for (int j = 0; j < NoOfAnswers; j++)
                     cbos[i].Items.Add(((char)('A' + j)).ToString());
@@ -64,7 +64,7 @@ namespace SelvaRa.Exam
 
         protected override void RunCmdDefault()
         {
-            string[] answers = new string[5];
+            string[] answers = new string[cbos.Length];
             string used = "";
             for (int i = 0; i < NoOfAnswers; i++)
             {
