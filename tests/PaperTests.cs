@@ -114,7 +114,7 @@ namespace SelvaRa.Tests
 
         static string PaperID(string code)
         {
-            return PubFuncs.ToGuid(DbConnect.Select("Select PaperID From SwapPaper Where PaperNbr='" + code + "'").Rows[0][0].ToString());
+            return PubFuncs.ToGuid(DbConnect.Select("Select PaperID From SwapPaper Where PaperNbr='" + code + "'").Rows[0][0]);
         }
 
         // the page format as the user fills it in and saves it

@@ -47,7 +47,7 @@ namespace SelvaRa.Sample
             foreach (DataRow row in dt.Rows)
             {
                 SwapPaperNode node = new SwapPaperNode();
-                node.Id = PubFuncs.ToGuid(row["PaperID"].ToString());
+                node.Id = PubFuncs.ToGuid(row["PaperID"]);
                 node.Nbr = row["PaperNbr"].ToString();
                 tvSwap.DataNodes.Add(node);
             }

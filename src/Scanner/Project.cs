@@ -114,7 +114,7 @@ namespace SelvaRa.Scanner
 
 		private string TemplateDir
 		{
-			get { return Path.Combine(Path.Combine(PublicVars.CurDir, "Data"), "Templates"); }
+			get { return Path.Combine(PublicVars.CurDir, "Data", "Templates"); }
 		}
 
 		private void Project_Load(object sender, EventArgs e)
