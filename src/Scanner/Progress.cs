@@ -735,9 +735,18 @@ namespace SelvaRa.Scanner
 				logfile.Close();
 		}
 
+		// the row whose cell the user last clicked, null if no cell was clicked
+		private DataGridViewRow ClickedRow()
+		{
+			if (m_checkedclick != null && m_checkedclick.Type == DataGridViewHitTestType.Cell)
+				return dataGrid1.Rows[m_checkedclick.RowIndex];
+			return null;
+		}
+
 		private void ConTextMenu_Popup(object sender, System.EventArgs e)
 		{
-			string error								= (m_checkedclick != null && m_checkedclick.Type == DataGridViewHitTestType.Cell) ? Convert.ToString(dataGrid1.Rows[m_checkedclick.RowIndex].Cells[0].Value).Trim() : "";
+			DataGridViewRow row							= ClickedRow();
+			string error								= row == null ? "" : Convert.ToString(row.Cells[0].Value).Trim();
 			if (error != "")
 			{
 				menuViewError.Visible					= true;
@@ -747,7 +756,7 @@ namespace SelvaRa.Scanner
 
 		private void mnuViewError_Click(object sender, System.EventArgs e)
 		{
-			string error				= Convert.ToString((m_checkedclick != null && m_checkedclick.Type == DataGridViewHitTestType.Cell ? dataGrid1.Rows[m_checkedclick.RowIndex] : dataGrid1.CurrentRow).Cells[0].Value).Trim();
+			string error				= Convert.ToString((ClickedRow() ?? dataGrid1.CurrentRow).Cells[0].Value).Trim();
 			try
 			{
 				MsgBox.Show(Common.GetErrorDesc(Convert.ToInt16(error)), PubVars.ProNameBrief);
