@@ -225,8 +225,10 @@ namespace SelvaRa.Tests
             App.NewExam();
             App.NewSubject("A", 10);
             App.NewSubject("B", 20);
-            DbConnect.ExecSql("Update Subject Set RoundMode=4 Where SubjectNbr='B'");
+            DbConnect.ExecSql("Update Subject Set RoundMode=4, MarkOpt=NULL, From1=7, NoQuest1=2, From2=9, NoQuest2=17 Where SubjectNbr='B'");
             DbConnect.ExecSql("Insert Into dethi values('A','101')");
+            string printed = (PublicVars.ExamDir + "_B_degoc.doc").Replace('\\', '/');
+            File.WriteAllText(printed, "");
             string shown = null;
             using (MainFormMix main = ShowMain())
             {
@@ -244,6 +246,7 @@ namespace SelvaRa.Tests
             DataRow r = DbConnect.Select("Select * From Subject Where SubjectNbr='B'").Rows[0];
             Assert.Equal(new object[] { "Môn B sửa", 25 }, new[] { r["Descr"], r["NoOfQuestions"] });
             Assert.Equal("A", DbConnect.Select("Select mamon From dethi").Rows[0][0]);
+            Assert.True(File.Exists(printed));
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using SelvaRa.Marker;
@@ -132,6 +133,7 @@ namespace SelvaRa.Tests
             Assert.True(editor.Join(30000));
             DataRow saved = DbConnect.Select("Select sbd1, made1, traloi1 From baithi").Rows[0];
             string edited = Rows(g) + " " + Cell(g, 0, "trangthai") + Cell(g, 0, "made") + Cell(g, 0, "traloi");
+            Sheet(2, "000106", "101", "ABCDABCD--", "lot1", 1); // a sheet added by hand, gone with the undo
 
             Func<string> question = App.Answer(DialogResult.Yes);
             App.Click(f, "bnUndo");
@@ -150,6 +152,7 @@ namespace SelvaRa.Tests
         public void TaskListImportsATextFileWithTheColumnPositionsOfImportTaskOption()
         {
             Subject();
+            Sql("Update Subject Set NoQuest1=0, From2=0, NoQuest2=0"); // "Từ câu" 7 of part 1 left without a count
             Sheet(1, "000100", "202", "BDAAACABAA");
             ImportTaskOption o = Show<ImportTaskOption>();
             o.pfsbd.Value = 56; o.pnsbd.Value = 6; o.pfmade.Value = 53; o.pnmade.Value = 3;
@@ -162,6 +165,8 @@ namespace SelvaRa.Tests
             File.WriteAllText(PublicVars.ExamDir.Replace('\\', '/') + "/TOAN_lot2.txt",
                 "  0 000001 a1                             ABCDABCDAB303000100//   0   0   0   0\r\n" +
                 "  0 000002 a2                             ABCDABCD--1010001*6//   0   0   0   0\r\n");
+            File.WriteAllText(PublicVars.ExamDir.Replace('\\', '/') + "/LY_lot1.txt", // another subject's lot, not this one's
+                "  0 000009 b1                             ABCDABCDAB303000100//   0   0   0   0\r\n");
 
             TaskList f = Show<TaskList>();
             Func<string> done = App.Answer();
@@ -219,6 +224,10 @@ namespace SelvaRa.Tests
             Within(() =>
             {
                 MakeScore f = Show<MakeScore>();
+                Sheet(8, "000108", "101", "ABCDABCD--", "lot1", 1); // added by hand, gone when the edits are undone (Ctrl+Z)
+                Func<string> undo = App.Answer(DialogResult.Yes);
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(App.Field<DataGridView>(f, "grid"), new object[] { new KeyEventArgs(Keys.Control | Keys.Z) });
+                Assert.Equal("Hủy dữ liệu đã sửa?", undo());
                 f.Close();
                 f.Dispose();
             });

@@ -113,6 +113,8 @@ namespace SelvaRa.Tests
         [InlineData("Câu dẫn\r(<1>) Con một?\rA. x\rB. y\r(<3>) Con ba?\rA. x\rB. y", "Không tìm thấy  2!")]
         [InlineData("Câu dẫn từ {<1>}\r(<1>) Con một?\rA. x\rB. y", "Ký hiệu {<từ câu>}, {<đến câu>} sai qui định!")]
         [InlineData("Câu dẫn\r(<1>) Con một?\rB. x\rC. y", "Câu hỏi con 1\nKhông thấy lựa chọn A.")]
+        [InlineData("Câu dẫn\r(<2>) Con hai?\rA. x\rB. y", "Không tìm thấy  1!")]
+        [InlineData("Câu dẫn\r(<1>) Con một?\rA. x\rB. y\r(<1>) Con một?\rA. x\rB. y", " 1 bị trùng!")]
         public void AGroupIsRefusedWithoutLeadOrWithBrokenTags(string text, string refused)
         {
             Func<string> shown = App.Answer();

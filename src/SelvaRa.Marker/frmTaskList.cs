@@ -158,7 +158,7 @@ namespace SelvaRa.Marker
             if (DbTools.From1 > 0 && _str.Length >= Math.Max(DbTools.From1 + DbTools.No1, DbTools.From2 + DbTools.No2) - 1)
             {
                 _s1 = _str.Substring(DbTools.From1 - 1, DbTools.No1);
-                _s2 = _str.Substring(DbTools.From2 - 1, DbTools.No2);
+                _s2 = DbTools.No2 > 0 ? _str.Substring(DbTools.From2 - 1, DbTools.No2) : "";
             }
             _s1 = _s1.ToString().Replace("A", "").Replace("B", "").Replace("C", "").Replace("D", "").Replace("E", "");
             _s2 = _s2.ToString().Replace("A", "").Replace("B", "").Replace("C", "").Replace("D", "").Replace("E", "");
@@ -597,9 +597,9 @@ namespace SelvaRa.Marker
         {
             if (MsgBox.Show("Hủy dữ liệu đã sửa?", MsgBoxButton.YesNo) == DialogResult.Yes)
             {
-                DbConnect.ExecSql("Update baithi set sbd1='', made1='',traloi1='', xoa=0 Where mamon=?",
-                    new OleDbParameter("mamon", PublicVars.CurSubject));
                 DbConnect.ExecSql("Delete From baithi Where xoa=1 And mamon=?",
+                    new OleDbParameter("mamon", PublicVars.CurSubject));
+                DbConnect.ExecSql("Update baithi set sbd1='', made1='',traloi1='', xoa=0 Where mamon=?",
                     new OleDbParameter("mamon", PublicVars.CurSubject));
                 loadData();
                 updateView();
@@ -834,7 +834,7 @@ namespace SelvaRa.Marker
         private void on_ImportRowData(object sender, EventArgs e)
         {
             string _directoryPath = PublicVars.ExamDir;
-            string[] _files = Directory.GetFiles(_directoryPath, "*.txt");
+            string[] _files = Directory.GetFiles(_directoryPath, PublicVars.CurSubject + "_*.txt");
 
             int n = 0;
             foreach (string _file in _files)

@@ -286,8 +286,8 @@ namespace SelvaRa.Marker
         {
             if (MsgBox.Show("Hủy dữ liệu đã sửa?", MsgBoxButton.YesNo) == DialogResult.Yes)
             {
-                DbConnect.ExecSql("Update baithi set sbd1='', made1='',traloi1='', xoa=0 Where mamon=?", new OleDbParameter("mamon", PublicVars.CurSubject));
                 DbConnect.ExecSql("Delete From baithi Where xoa=1 And mamon=?", new OleDbParameter("mamon", PublicVars.CurSubject));
+                DbConnect.ExecSql("Update baithi set sbd1='', made1='',traloi1='', xoa=0 Where mamon=?", new OleDbParameter("mamon", PublicVars.CurSubject));
                 ReadData();
                 SkipSwapCheck();
             }

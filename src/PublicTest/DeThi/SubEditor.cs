@@ -117,14 +117,13 @@ namespace SelvaRa.Lists
             {
                 try
                 {
+                    mSubjectNbr= ((System.Data.DataRowView)mySource.Current)["SubjectNbr"].ToString();
                     int mod = Convert.ToInt16(((System.Data.DataRowView)mySource.Current)["RoundMode"]);
                     if (mod == 1) rad0.Checked = true;
                     else if (mod == 10) rad1.Checked = true;
                     else if (mod == 4) rad2.Checked = true;
                     else rad3.Checked = true;
                     MarkOpt =Convert.ToInt16(((System.Data.DataRowView)mySource.Current)["MarkOpt"]);
-                    
-                    mSubjectNbr= ((System.Data.DataRowView)mySource.Current)["SubjectNbr"].ToString();
                 }
                 catch { }
                 txtNbr.Enabled = false;
@@ -261,20 +260,20 @@ namespace SelvaRa.Lists
                     MsgBox.Show("Tùy chọn 2 không đúng!\nPhải nhập số lớn hơn 0.");
                     nFrom2.Focus(); return false;
                 }
-                if (nFrom1.Value + nNo1.Value > nNoOfQuestions.Value)
+                if (nFrom1.Value + nNo1.Value - 1 > nNoOfQuestions.Value)
                 {
                     MsgBox.Show("Tùy chọn 1 không đúng!\nPhải nhập 'từ câu'+'số câu'<" + nNoOfQuestions.Value.ToString());
                     nFrom1.Focus(); return false;
                 }
-                if (nFrom2.Value + nNo2.Value > nNoOfQuestions.Value)
+                if (nFrom2.Value + nNo2.Value - 1 > nNoOfQuestions.Value)
                 {
                     MsgBox.Show("Tùy chọn 2 không đúng!\nPhải nhập 'từ câu'+'số câu'<" + nNoOfQuestions.Value.ToString());
                     nFrom2.Focus(); return false;
                 }
-                if ((nFrom1.Value <= nFrom2.Value && nFrom2.Value <= nFrom1.Value + nNo1.Value)
-                    || (nFrom1.Value <= nFrom2.Value + nNo2.Value && nFrom2.Value + nNo2.Value <= nFrom1.Value + nNo1.Value)
-                    || (nFrom2.Value <= nFrom1.Value && nFrom1.Value <= nFrom2.Value + nNo2.Value)
-                    || (nFrom2.Value <= nFrom1.Value + nNo1.Value && nFrom1.Value + nNo1.Value <= nFrom2.Value + nNo2.Value)
+                if ((nFrom1.Value <= nFrom2.Value && nFrom2.Value <= nFrom1.Value + nNo1.Value - 1)
+                    || (nFrom1.Value <= nFrom2.Value + nNo2.Value - 1 && nFrom2.Value + nNo2.Value - 1 <= nFrom1.Value + nNo1.Value - 1)
+                    || (nFrom2.Value <= nFrom1.Value && nFrom1.Value <= nFrom2.Value + nNo2.Value - 1)
+                    || (nFrom2.Value <= nFrom1.Value + nNo1.Value - 1 && nFrom1.Value + nNo1.Value - 1 <= nFrom2.Value + nNo2.Value - 1)
                     )
                 {
                     MsgBox.Show("Các khoảng tùy chọn không được chồng nhau!");

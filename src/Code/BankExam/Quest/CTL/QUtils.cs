@@ -571,6 +571,7 @@ namespace SelvaRa.Question
             #endregion
 
             //Validate Q0:
+            if (!_MValidateSingler(hQ1, "")) return false;
             range.End = (int)hQ1["1"];
             if (range.Text == null || range.Text.Trim() == "")
             {
